@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.Content;
 using Domain.DataModel.AppShell.NavObjects;
-using LSPay.Engine.Domain;
-using LSPay.Engine.Domain.BarcodeReader;
-using LSPay.Engine.Domain.EFT;
-using LSPay.Engine.Domain.ExternalAccessoryManagement;
-using LSPay.Engine.Domain.ExternalAccessoryManagement.Pairing;
-using LSPay.Engine.Factory;
-using LSRetail.Omni.Domain.DataModel.Base;
-using LSRetail.Omni.Domain.DataModel.Base.Log;
-using LSRetail.Omni.Domain.Services.Base.Logs;
+using MelveDex.Engine.Domain;
+using MelveDex.Engine.Domain.BarcodeReader;
+using MelveDex.Engine.Domain.EFT;
+using MelveDex.Engine.Domain.ExternalAccessoryManagement;
+using MelveDex.Engine.Domain.ExternalAccessoryManagement.Pairing;
+using MelveDex.Engine.Factory;
+using MelriVik.Omni.Domain.DataModel.Base;
+using MelriVik.Omni.Domain.DataModel.Base.Log;
+using MelriVik.Omni.Domain.Services.Base.Logs;
 using Newtonsoft.Json;
 using Nito.AsyncEx;
 using Plugin.Settings;
@@ -24,7 +24,7 @@ namespace SytaNia
     {
         private IEAManagement eaManagement;
         private IBarcodeReaderService barcodeScanner;
-        private ILogRepository logRepository;
+        private ILogRepository logRepository = new MelriVik.Omni.Infrastructure.Data.SQLite.Logs.LogRepository();
         private Context context;
         private TaskCompletionSource<bool> connectionTaskCompletionSource;
         private static PaymentService paymentService;
@@ -492,12 +492,12 @@ namespace SytaNia
 
         private void HandlePisPurchaseRequest(IPIS pis, PurchaseRequest purchaseRequest)
         {
-            // The result is returned to the named response activity in this app's package. That
-            // class name has to match the activity registered in the app.
+            // The result is returned to the response activity in this app's package. That address
+            // has to match the data scheme of the response activity's intent filter.
             Intent intent = (Intent)pis.GetPurchaseInitiationService(
                 purchaseRequest,
                 Application.Context.PackageName,
-                "LSOmni.AppShell.LSPayPisResponseActivity");
+                "DordaVia.AppShell.LSPayPisResponseActivity");
 
             context.StartActivity(intent);
         }
@@ -597,7 +597,7 @@ namespace SytaNia
             Intent intent = (Intent)pis.GetVoidInitiationService(
                 voidRequest,
                 Application.Context.PackageName,
-                "LSOmni.AppShell.LSPayPisResponseActivity");
+                "DordaVia.AppShell.LSPayPisResponseActivity");
 
             context.StartActivity(intent);
         }
@@ -684,7 +684,7 @@ namespace SytaNia
             Intent intent = (Intent)pis.GetRefundInitiationService(
                 refundRequest,
                 Application.Context.PackageName,
-                "LSOmni.AppShell.LSPayPisResponseActivity");
+                "DordaVia.AppShell.LSPayPisResponseActivity");
 
             context.StartActivity(intent);
         }
@@ -743,7 +743,7 @@ namespace SytaNia
         {
             Intent intent = (Intent)pis.GetLastTransaction(
                 Application.Context.PackageName,
-                "LSOmni.AppShell.LSPayPisResponseActivity");
+                "DordaVia.AppShell.LSPayPisResponseActivity");
 
             context.StartActivity(intent);
         }
@@ -782,9 +782,9 @@ namespace SytaNia
         /// Each amount is converted to decimal. Convert.ToDecimal throws OverflowException for
         /// values outside the decimal range and for NaN or infinity.
         /// </summary>
-        LSPay.Engine.Domain.EFT.AmountBreakdown ConvertToLSPayAmountBreakdown(AmountBreakdown amountBreakDown)
+        MelveDex.Engine.Domain.EFT.AmountBreakdown ConvertToLSPayAmountBreakdown(AmountBreakdown amountBreakDown)
         {
-            return new LSPay.Engine.Domain.EFT.AmountBreakdown
+            return new MelveDex.Engine.Domain.EFT.AmountBreakdown
             {
                 TotalAmount = Convert.ToDecimal(amountBreakDown.TotalAmount),
                 TaxAmount = Convert.ToDecimal(amountBreakDown.TaxAmount),

@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace SytaNia {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		public partial class Id {
 			// aapt resource value: 0x7f090039
@@ -934,6 +933,72 @@ namespace SytaNia {
 			// aapt resource value: 0x7f090035
 			public const int wrap_content = 2131296309;
 
+			// aapt resource value: 0x7f090136
+			public const int web_view = 2131296566;
+
+			// aapt resource value: 0x7f090137
+			public const int progress_bar = 2131296567;
+
+			// aapt resource value: 0x7f090138
+			public const int url_failed_layout = 2131296568;
+
+			// aapt resource value: 0x7f090139
+			public const int url_failed_url = 2131296569;
+
+			// aapt resource value: 0x7f09013a
+			public const int url_failed_errorcode = 2131296570;
+
+			// aapt resource value: 0x7f09013b
+			public const int url_failed_description = 2131296571;
+
+			// aapt resource value: 0x7f09013c
+			public const int reload_button = 2131296572;
+
+			// aapt resource value: 0x7f09013d
+			public const int pager = 2131296573;
+
+			// aapt resource value: 0x7f09013e
+			public const int tabs = 2131296574;
+
+			// aapt resource value: 0x7f09013f
+			public const int recycler_view = 2131296575;
+
+			// aapt resource value: 0x7f090140
+			public const int log_item_type = 2131296576;
+
+			// aapt resource value: 0x7f090141
+			public const int log_item_title = 2131296577;
+
+			// aapt resource value: 0x7f090142
+			public const int log_item_body = 2131296578;
+
+			// aapt resource value: 0x7f090143
+			public const int viewpager = 2131296579;
+
+			// aapt resource value: 0x7f090144
+			public const int tabLayout = 2131296580;
+
+			// aapt resource value: 0x7f090145
+			public const int settings_container = 2131296581;
+
+			// aapt resource value: 0x7f090146
+			public const int menu_send_log_text = 2131296582;
+
+			// aapt resource value: 0x7f090147
+			public const int menu_send_database = 2131296583;
+
+			// aapt resource value: 0x7f090148
+			public const int loglevel = 2131296584;
+
+			// aapt resource value: 0x7f090149
+			public const int settings_errorlog = 2131296585;
+
+			// aapt resource value: 0x7f09014a
+			public const int settings_export = 2131296586;
+
+			// aapt resource value: 0x7f09014b
+			public const int settings_import = 2131296587;
+
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1254,6 +1319,24 @@ namespace SytaNia {
 			// aapt resource value: 0x7f03004b
 			public const int zxingscannerfragmentlayout = 2130903115;
 
+			// aapt resource value: 0x7f03004c
+			public const int webview_activity = 2130903116;
+
+			// aapt resource value: 0x7f03004d
+			public const int ErrorLogLayout = 2130903117;
+
+			// aapt resource value: 0x7f03004e
+			public const int LogFragmentLayout = 2130903118;
+
+			// aapt resource value: 0x7f03004f
+			public const int LogItemLayout = 2130903119;
+
+			// aapt resource value: 0x7f030050
+			public const int Settings = 2130903120;
+
+			// aapt resource value: 0x7f030051
+			public const int settings_activity = 2130903121;
+
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1274,6 +1357,15 @@ namespace SytaNia {
 
 			// aapt resource value: 0x7f0f0002
 			public const int LogLevelMenu = 2131689474;
+
+			// aapt resource value: 0x7f0f0003
+			public const int error_log_menu = 2131689475;
+
+			// aapt resource value: 0x7f0f0004
+			public const int log_level_menu = 2131689476;
+
+			// aapt resource value: 0x7f0f0005
+			public const int settings_toolbar = 2131689477;
 
 			static Menu()
 			{
@@ -1829,6 +1921,72 @@ namespace SytaNia {
 
 			// aapt resource value: 0x7f0c0035
 			public const int status_bar_notification_info_overflow = 2131492917;
+
+			// aapt resource value: 0x7f0c00b5
+			public const int basic = 2131493045;
+
+			// aapt resource value: 0x7f0c00b6
+			public const int melvedex = 2131493046;
+
+			// aapt resource value: 0x7f0c00b7
+			public const int ok = 2131493047;
+
+			// aapt resource value: 0x7f0c00b8
+			public const int logerror = 2131493048;
+
+			// aapt resource value: 0x7f0c00b9
+			public const int loglevel_err = 2131493049;
+
+			// aapt resource value: 0x7f0c00ba
+			public const int loglevel_warning = 2131493050;
+
+			// aapt resource value: 0x7f0c00bb
+			public const int loglevel_info = 2131493051;
+
+			// aapt resource value: 0x7f0c00bc
+			public const int configErrorSelected = 2131493052;
+
+			// aapt resource value: 0x7f0c00bd
+			public const int configMissingMessage = 2131493053;
+
+			// aapt resource value: 0x7f0c00be
+			public const int configAccept = 2131493054;
+
+			// aapt resource value: 0x7f0c00bf
+			public const int configChoose = 2131493055;
+
+			// aapt resource value: 0x7f0c00c0
+			public const int configConfirmation = 2131493056;
+
+			// aapt resource value: 0x7f0c00c1
+			public const int Url = 2131493057;
+
+			// aapt resource value: 0x7f0c00c2
+			public const int configEft = 2131493058;
+
+			// aapt resource value: 0x7f0c00c3
+			public const int configPrinter = 2131493059;
+
+			// aapt resource value: 0x7f0c00c4
+			public const int configFound = 2131493060;
+
+			// aapt resource value: 0x7f0c00c5
+			public const int configRefuse = 2131493061;
+
+			// aapt resource value: 0x7f0c00c6
+			public const int PermissionRequestMessage = 2131493062;
+
+			// aapt resource value: 0x7f0c00c7
+			public const int PermissionGoToSettingsMessage = 2131493063;
+
+			// aapt resource value: 0x7f0c00c8
+			public const int GeneralSettings = 2131493064;
+
+			// aapt resource value: 0x7f0c00c9
+			public const int ExternalAccessorySettings = 2131493065;
+
+			// aapt resource value: 0x7f0c00ca
+			public const int tooltip_back_press = 2131493066;
 
 			static String()
 			{

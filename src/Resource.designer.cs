@@ -1064,6 +1064,4435 @@ namespace SytaNia {
 			private Boolean() {
             }
 		}
+		
+		public partial class Color {
+			
+			public const int abc_background_cache_hint_selector_material_dark = 2131427436;
+			
+			public const int abc_background_cache_hint_selector_material_light = 2131427437;
+			
+			public const int abc_btn_colored_borderless_text_material = 2131427438;
+			
+			public const int abc_btn_colored_text_material = 2131427439;
+			
+			public const int abc_color_highlight_material = 2131427440;
+			
+			public const int abc_hint_foreground_material_dark = 2131427441;
+			
+			public const int abc_hint_foreground_material_light = 2131427442;
+			
+			public const int abc_input_method_navigation_guard = 2131427332;
+			
+			public const int abc_primary_text_disable_only_material_dark = 2131427443;
+			
+			public const int abc_primary_text_disable_only_material_light = 2131427444;
+			
+			public const int abc_primary_text_material_dark = 2131427445;
+			
+			public const int abc_primary_text_material_light = 2131427446;
+			
+			public const int abc_search_url_text = 2131427447;
+			
+			public const int abc_search_url_text_normal = 2131427333;
+			
+			public const int abc_search_url_text_pressed = 2131427334;
+			
+			public const int abc_search_url_text_selected = 2131427335;
+			
+			public const int abc_secondary_text_material_dark = 2131427448;
+			
+			public const int abc_secondary_text_material_light = 2131427449;
+			
+			public const int abc_tint_btn_checkable = 2131427450;
+			
+			public const int abc_tint_default = 2131427451;
+			
+			public const int abc_tint_edittext = 2131427452;
+			
+			public const int abc_tint_seek_thumb = 2131427453;
+			
+			public const int abc_tint_spinner = 2131427454;
+			
+			public const int abc_tint_switch_track = 2131427455;
+			
+			public const int accent = 2131427418;
+			
+			public const int accent_material_dark = 2131427336;
+			
+			public const int accent_material_light = 2131427337;
+			
+			public const int accentactivated = 2131427422;
+			
+			public const int accentdark = 2131427419;
+			
+			public const int accenthighlight = 2131427423;
+			
+			public const int accentnormal = 2131427421;
+			
+			public const int accentpressed = 2131427420;
+			
+			public const int background_floating_material_dark = 2131427338;
+			
+			public const int background_floating_material_light = 2131427339;
+			
+			public const int background_material_dark = 2131427340;
+			
+			public const int background_material_light = 2131427341;
+			
+			public const int background_pressed = 2131427435;
+			
+			public const int backgroundcolor = 2131427429;
+			
+			public const int black54 = 2131427432;
+			
+			public const int black87 = 2131427431;
+			
+			public const int bright_foreground_disabled_material_dark = 2131427342;
+			
+			public const int bright_foreground_disabled_material_light = 2131427343;
+			
+			public const int bright_foreground_inverse_material_dark = 2131427344;
+			
+			public const int bright_foreground_inverse_material_light = 2131427345;
+			
+			public const int bright_foreground_material_dark = 2131427346;
+			
+			public const int bright_foreground_material_light = 2131427347;
+			
+			public const int browser_actions_bg_grey = 2131427412;
+			
+			public const int browser_actions_divider_color = 2131427413;
+			
+			public const int browser_actions_text_color = 2131427414;
+			
+			public const int browser_actions_title_color = 2131427415;
+			
+			public const int button_material_dark = 2131427348;
+			
+			public const int button_material_light = 2131427349;
+			
+			public const int cardview_dark_background = 2131427328;
+			
+			public const int cardview_light_background = 2131427329;
+			
+			public const int cardview_shadow_end_color = 2131427330;
+			
+			public const int cardview_shadow_start_color = 2131427331;
+			
+			public const int design_bottom_navigation_shadow_color = 2131427393;
+			
+			public const int design_default_color_primary = 2131427394;
+			
+			public const int design_default_color_primary_dark = 2131427395;
+			
+			public const int design_error = 2131427456;
+			
+			public const int design_fab_shadow_end_color = 2131427396;
+			
+			public const int design_fab_shadow_mid_color = 2131427397;
+			
+			public const int design_fab_shadow_start_color = 2131427398;
+			
+			public const int design_fab_stroke_end_inner_color = 2131427399;
+			
+			public const int design_fab_stroke_end_outer_color = 2131427400;
+			
+			public const int design_fab_stroke_top_inner_color = 2131427401;
+			
+			public const int design_fab_stroke_top_outer_color = 2131427402;
+			
+			public const int design_snackbar_background_color = 2131427403;
+			
+			public const int design_tint_password_toggle = 2131427457;
+			
+			public const int dim_foreground_disabled_material_dark = 2131427350;
+			
+			public const int dim_foreground_disabled_material_light = 2131427351;
+			
+			public const int dim_foreground_material_dark = 2131427352;
+			
+			public const int dim_foreground_material_light = 2131427353;
+			
+			public const int error_color_material_dark = 2131427354;
+			
+			public const int error_color_material_light = 2131427355;
+			
+			public const int foreground_material_dark = 2131427356;
+			
+			public const int foreground_material_light = 2131427357;
+			
+			public const int highlighted_text_material_dark = 2131427358;
+			
+			public const int highlighted_text_material_light = 2131427359;
+			
+			public const int hinthighlight = 2131427425;
+			
+			public const int hinthighlighttransparent = 2131427424;
+			
+			public const int material_blue_grey_800 = 2131427360;
+			
+			public const int material_blue_grey_900 = 2131427361;
+			
+			public const int material_blue_grey_950 = 2131427362;
+			
+			public const int material_deep_teal_200 = 2131427363;
+			
+			public const int material_deep_teal_500 = 2131427364;
+			
+			public const int material_grey_100 = 2131427365;
+			
+			public const int material_grey_300 = 2131427366;
+			
+			public const int material_grey_50 = 2131427367;
+			
+			public const int material_grey_600 = 2131427368;
+			
+			public const int material_grey_800 = 2131427369;
+			
+			public const int material_grey_850 = 2131427370;
+			
+			public const int material_grey_900 = 2131427371;
+			
+			public const int mtrl_bottom_nav_colored_item_tint = 2131427458;
+			
+			public const int mtrl_bottom_nav_item_tint = 2131427459;
+			
+			public const int mtrl_btn_bg_color_disabled = 2131427404;
+			
+			public const int mtrl_btn_bg_color_selector = 2131427460;
+			
+			public const int mtrl_btn_ripple_color = 2131427461;
+			
+			public const int mtrl_btn_stroke_color_selector = 2131427462;
+			
+			public const int mtrl_btn_text_btn_ripple_color = 2131427463;
+			
+			public const int mtrl_btn_text_color_disabled = 2131427405;
+			
+			public const int mtrl_btn_text_color_selector = 2131427464;
+			
+			public const int mtrl_btn_transparent_bg_color = 2131427406;
+			
+			public const int mtrl_chip_background_color = 2131427465;
+			
+			public const int mtrl_chip_close_icon_tint = 2131427466;
+			
+			public const int mtrl_chip_ripple_color = 2131427467;
+			
+			public const int mtrl_chip_text_color = 2131427468;
+			
+			public const int mtrl_fab_ripple_color = 2131427469;
+			
+			public const int mtrl_scrim_color = 2131427407;
+			
+			public const int mtrl_tabs_colored_ripple_color = 2131427470;
+			
+			public const int mtrl_tabs_icon_color_selector = 2131427471;
+			
+			public const int mtrl_tabs_icon_color_selector_colored = 2131427472;
+			
+			public const int mtrl_tabs_legacy_text_color_selector = 2131427473;
+			
+			public const int mtrl_tabs_ripple_color = 2131427474;
+			
+			public const int mtrl_text_btn_text_color_selector = 2131427475;
+			
+			public const int mtrl_textinput_default_box_stroke_color = 2131427408;
+			
+			public const int mtrl_textinput_disabled_color = 2131427409;
+			
+			public const int mtrl_textinput_filled_box_default_background_color = 2131427410;
+			
+			public const int mtrl_textinput_hovered_box_stroke_color = 2131427411;
+			
+			public const int negative = 2131427426;
+			
+			public const int notification_action_color_filter = 2131427416;
+			
+			public const int notification_icon_bg_color = 2131427417;
+			
+			public const int notification_material_background_media_default_color = 2131427392;
+			
+			public const int primary_dark_material_dark = 2131427372;
+			
+			public const int primary_dark_material_light = 2131427373;
+			
+			public const int primary_material_dark = 2131427374;
+			
+			public const int primary_material_light = 2131427375;
+			
+			public const int primary_text_default_material_dark = 2131427376;
+			
+			public const int primary_text_default_material_light = 2131427377;
+			
+			public const int primary_text_disabled_material_dark = 2131427378;
+			
+			public const int primary_text_disabled_material_light = 2131427379;
+			
+			public const int ripple_material_dark = 2131427380;
+			
+			public const int ripple_material_light = 2131427381;
+			
+			public const int secondary_text_default_material_dark = 2131427382;
+			
+			public const int secondary_text_default_material_light = 2131427383;
+			
+			public const int secondary_text_disabled_material_dark = 2131427384;
+			
+			public const int secondary_text_disabled_material_light = 2131427385;
+			
+			public const int switch_thumb_disabled_material_dark = 2131427386;
+			
+			public const int switch_thumb_disabled_material_light = 2131427387;
+			
+			public const int switch_thumb_material_dark = 2131427476;
+			
+			public const int switch_thumb_material_light = 2131427477;
+			
+			public const int switch_thumb_normal_material_dark = 2131427388;
+			
+			public const int switch_thumb_normal_material_light = 2131427389;
+			
+			public const int tooltip_background_dark = 2131427390;
+			
+			public const int tooltip_background_light = 2131427391;
+			
+			public const int transparent = 2131427428;
+			
+			public const int warning = 2131427427;
+			
+			public const int white = 2131427430;
+			
+			public const int white54 = 2131427434;
+			
+			public const int white87 = 2131427433;
+			
+			public const int primary = 2131427478;
+			
+			public const int primary_dark = 2131427479;
+			
+			public const int primary_text = 2131427480;
+			
+			public const int secondary_Text = 2131427481;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
+		public partial class Dimension {
+			
+			public const int BasePadding = 2131230941;
+			
+			public const int ButtonHeight = 2131230942;
+			
+			public const int ContextMenuWidth = 2131230945;
+			
+			public const int HalfBasePadding = 2131230944;
+			
+			public const int OneDP = 2131230947;
+			
+			public const int TwoDP = 2131230948;
+			
+			public const int TwoLineListItemHeight = 2131230943;
+			
+			public const int ViewInset = 2131230946;
+			
+			public const int abc_action_bar_content_inset_material = 2131230740;
+			
+			public const int abc_action_bar_content_inset_with_nav = 2131230741;
+			
+			public const int abc_action_bar_default_height_material = 2131230730;
+			
+			public const int abc_action_bar_default_padding_end_material = 2131230742;
+			
+			public const int abc_action_bar_default_padding_start_material = 2131230743;
+			
+			public const int abc_action_bar_elevation_material = 2131230745;
+			
+			public const int abc_action_bar_icon_vertical_padding_material = 2131230746;
+			
+			public const int abc_action_bar_overflow_padding_end_material = 2131230747;
+			
+			public const int abc_action_bar_overflow_padding_start_material = 2131230748;
+			
+			public const int abc_action_bar_stacked_max_height = 2131230749;
+			
+			public const int abc_action_bar_stacked_tab_max_width = 2131230750;
+			
+			public const int abc_action_bar_subtitle_bottom_margin_material = 2131230751;
+			
+			public const int abc_action_bar_subtitle_top_margin_material = 2131230752;
+			
+			public const int abc_action_button_min_height_material = 2131230753;
+			
+			public const int abc_action_button_min_width_material = 2131230754;
+			
+			public const int abc_action_button_min_width_overflow_material = 2131230755;
+			
+			public const int abc_alert_dialog_button_bar_height = 2131230729;
+			
+			public const int abc_alert_dialog_button_dimen = 2131230756;
+			
+			public const int abc_button_inset_horizontal_material = 2131230757;
+			
+			public const int abc_button_inset_vertical_material = 2131230758;
+			
+			public const int abc_button_padding_horizontal_material = 2131230759;
+			
+			public const int abc_button_padding_vertical_material = 2131230760;
+			
+			public const int abc_cascading_menus_min_smallest_width = 2131230761;
+			
+			public const int abc_config_prefDialogWidth = 2131230733;
+			
+			public const int abc_control_corner_material = 2131230762;
+			
+			public const int abc_control_inset_material = 2131230763;
+			
+			public const int abc_control_padding_material = 2131230764;
+			
+			public const int abc_dialog_corner_radius_material = 2131230765;
+			
+			public const int abc_dialog_fixed_height_major = 2131230734;
+			
+			public const int abc_dialog_fixed_height_minor = 2131230735;
+			
+			public const int abc_dialog_fixed_width_major = 2131230736;
+			
+			public const int abc_dialog_fixed_width_minor = 2131230737;
+			
+			public const int abc_dialog_list_padding_bottom_no_buttons = 2131230766;
+			
+			public const int abc_dialog_list_padding_top_no_title = 2131230767;
+			
+			public const int abc_dialog_min_width_major = 2131230738;
+			
+			public const int abc_dialog_min_width_minor = 2131230739;
+			
+			public const int abc_dialog_padding_material = 2131230768;
+			
+			public const int abc_dialog_padding_top_material = 2131230769;
+			
+			public const int abc_dialog_title_divider_material = 2131230770;
+			
+			public const int abc_disabled_alpha_material_dark = 2131230771;
+			
+			public const int abc_disabled_alpha_material_light = 2131230772;
+			
+			public const int abc_dropdownitem_icon_width = 2131230773;
+			
+			public const int abc_dropdownitem_text_padding_left = 2131230774;
+			
+			public const int abc_dropdownitem_text_padding_right = 2131230775;
+			
+			public const int abc_edit_text_inset_bottom_material = 2131230776;
+			
+			public const int abc_edit_text_inset_horizontal_material = 2131230777;
+			
+			public const int abc_edit_text_inset_top_material = 2131230778;
+			
+			public const int abc_floating_window_z = 2131230779;
+			
+			public const int abc_list_item_padding_horizontal_material = 2131230780;
+			
+			public const int abc_panel_menu_list_width = 2131230781;
+			
+			public const int abc_progress_bar_height_material = 2131230782;
+			
+			public const int abc_search_view_preferred_height = 2131230783;
+			
+			public const int abc_search_view_preferred_width = 2131230784;
+			
+			public const int abc_seekbar_track_background_height_material = 2131230785;
+			
+			public const int abc_seekbar_track_progress_height_material = 2131230786;
+			
+			public const int abc_select_dialog_padding_start_material = 2131230787;
+			
+			public const int abc_switch_padding = 2131230744;
+			
+			public const int abc_text_size_body_1_material = 2131230788;
+			
+			public const int abc_text_size_body_2_material = 2131230789;
+			
+			public const int abc_text_size_button_material = 2131230790;
+			
+			public const int abc_text_size_caption_material = 2131230791;
+			
+			public const int abc_text_size_display_1_material = 2131230792;
+			
+			public const int abc_text_size_display_2_material = 2131230793;
+			
+			public const int abc_text_size_display_3_material = 2131230794;
+			
+			public const int abc_text_size_display_4_material = 2131230795;
+			
+			public const int abc_text_size_headline_material = 2131230796;
+			
+			public const int abc_text_size_large_material = 2131230797;
+			
+			public const int abc_text_size_medium_material = 2131230798;
+			
+			public const int abc_text_size_menu_header_material = 2131230799;
+			
+			public const int abc_text_size_menu_material = 2131230800;
+			
+			public const int abc_text_size_small_material = 2131230801;
+			
+			public const int abc_text_size_subhead_material = 2131230802;
+			
+			public const int abc_text_size_subtitle_material_toolbar = 2131230731;
+			
+			public const int abc_text_size_title_material = 2131230803;
+			
+			public const int abc_text_size_title_material_toolbar = 2131230732;
+			
+			public const int browser_actions_context_menu_max_width = 2131230917;
+			
+			public const int browser_actions_context_menu_min_padding = 2131230918;
+			
+			public const int cardview_compat_inset_shadow = 2131230726;
+			
+			public const int cardview_default_elevation = 2131230727;
+			
+			public const int cardview_default_radius = 2131230728;
+			
+			public const int compat_button_inset_horizontal_material = 2131230923;
+			
+			public const int compat_button_inset_vertical_material = 2131230924;
+			
+			public const int compat_button_padding_horizontal_material = 2131230925;
+			
+			public const int compat_button_padding_vertical_material = 2131230926;
+			
+			public const int compat_control_corner_material = 2131230927;
+			
+			public const int compat_notification_large_icon_max_height = 2131230928;
+			
+			public const int compat_notification_large_icon_max_width = 2131230929;
+			
+			public const int design_appbar_elevation = 2131230833;
+			
+			public const int design_bottom_navigation_active_item_max_width = 2131230834;
+			
+			public const int design_bottom_navigation_active_item_min_width = 2131230835;
+			
+			public const int design_bottom_navigation_active_text_size = 2131230836;
+			
+			public const int design_bottom_navigation_elevation = 2131230837;
+			
+			public const int design_bottom_navigation_height = 2131230838;
+			
+			public const int design_bottom_navigation_icon_size = 2131230839;
+			
+			public const int design_bottom_navigation_item_max_width = 2131230840;
+			
+			public const int design_bottom_navigation_item_min_width = 2131230841;
+			
+			public const int design_bottom_navigation_margin = 2131230842;
+			
+			public const int design_bottom_navigation_shadow_height = 2131230843;
+			
+			public const int design_bottom_navigation_text_size = 2131230844;
+			
+			public const int design_bottom_sheet_modal_elevation = 2131230845;
+			
+			public const int design_bottom_sheet_peek_height_min = 2131230846;
+			
+			public const int design_fab_border_width = 2131230847;
+			
+			public const int design_fab_elevation = 2131230848;
+			
+			public const int design_fab_image_size = 2131230849;
+			
+			public const int design_fab_size_mini = 2131230850;
+			
+			public const int design_fab_size_normal = 2131230851;
+			
+			public const int design_fab_translation_z_hovered_focused = 2131230852;
+			
+			public const int design_fab_translation_z_pressed = 2131230853;
+			
+			public const int design_navigation_elevation = 2131230854;
+			
+			public const int design_navigation_icon_padding = 2131230855;
+			
+			public const int design_navigation_icon_size = 2131230856;
+			
+			public const int design_navigation_item_horizontal_padding = 2131230857;
+			
+			public const int design_navigation_item_icon_padding = 2131230858;
+			
+			public const int design_navigation_max_width = 2131230825;
+			
+			public const int design_navigation_padding_bottom = 2131230859;
+			
+			public const int design_navigation_separator_vertical_padding = 2131230860;
+			
+			public const int design_snackbar_action_inline_max_width = 2131230826;
+			
+			public const int design_snackbar_background_corner_radius = 2131230827;
+			
+			public const int design_snackbar_elevation = 2131230861;
+			
+			public const int design_snackbar_extra_spacing_horizontal = 2131230828;
+			
+			public const int design_snackbar_max_width = 2131230829;
+			
+			public const int design_snackbar_min_width = 2131230830;
+			
+			public const int design_snackbar_padding_horizontal = 2131230862;
+			
+			public const int design_snackbar_padding_vertical = 2131230863;
+			
+			public const int design_snackbar_padding_vertical_2lines = 2131230831;
+			
+			public const int design_snackbar_text_size = 2131230864;
+			
+			public const int design_tab_max_width = 2131230865;
+			
+			public const int design_tab_scrollable_min_width = 2131230832;
+			
+			public const int design_tab_text_size = 2131230866;
+			
+			public const int design_tab_text_size_2line = 2131230867;
+			
+			public const int design_textinput_caption_translate_y = 2131230868;
+			
+			public const int disabled_alpha_material_dark = 2131230804;
+			
+			public const int disabled_alpha_material_light = 2131230805;
+			
+			public const int fastscroll_default_thickness = 2131230720;
+			
+			public const int fastscroll_margin = 2131230721;
+			
+			public const int fastscroll_minimum_range = 2131230722;
+			
+			public const int highlight_alpha_material_colored = 2131230806;
+			
+			public const int highlight_alpha_material_dark = 2131230807;
+			
+			public const int highlight_alpha_material_light = 2131230808;
+			
+			public const int hint_alpha_material_dark = 2131230809;
+			
+			public const int hint_alpha_material_light = 2131230810;
+			
+			public const int hint_pressed_alpha_material_dark = 2131230811;
+			
+			public const int hint_pressed_alpha_material_light = 2131230812;
+			
+			public const int item_touch_helper_max_drag_scroll_per_frame = 2131230723;
+			
+			public const int item_touch_helper_swipe_escape_max_velocity = 2131230724;
+			
+			public const int item_touch_helper_swipe_escape_velocity = 2131230725;
+			
+			public const int mtrl_bottomappbar_fabOffsetEndMode = 2131230869;
+			
+			public const int mtrl_bottomappbar_fab_cradle_margin = 2131230870;
+			
+			public const int mtrl_bottomappbar_fab_cradle_rounded_corner_radius = 2131230871;
+			
+			public const int mtrl_bottomappbar_fab_cradle_vertical_offset = 2131230872;
+			
+			public const int mtrl_bottomappbar_height = 2131230873;
+			
+			public const int mtrl_btn_corner_radius = 2131230874;
+			
+			public const int mtrl_btn_dialog_btn_min_width = 2131230875;
+			
+			public const int mtrl_btn_disabled_elevation = 2131230876;
+			
+			public const int mtrl_btn_disabled_z = 2131230877;
+			
+			public const int mtrl_btn_elevation = 2131230878;
+			
+			public const int mtrl_btn_focused_z = 2131230879;
+			
+			public const int mtrl_btn_hovered_z = 2131230880;
+			
+			public const int mtrl_btn_icon_btn_padding_left = 2131230881;
+			
+			public const int mtrl_btn_icon_padding = 2131230882;
+			
+			public const int mtrl_btn_inset = 2131230883;
+			
+			public const int mtrl_btn_letter_spacing = 2131230884;
+			
+			public const int mtrl_btn_padding_bottom = 2131230885;
+			
+			public const int mtrl_btn_padding_left = 2131230886;
+			
+			public const int mtrl_btn_padding_right = 2131230887;
+			
+			public const int mtrl_btn_padding_top = 2131230888;
+			
+			public const int mtrl_btn_pressed_z = 2131230889;
+			
+			public const int mtrl_btn_stroke_size = 2131230890;
+			
+			public const int mtrl_btn_text_btn_icon_padding = 2131230891;
+			
+			public const int mtrl_btn_text_btn_padding_left = 2131230892;
+			
+			public const int mtrl_btn_text_btn_padding_right = 2131230893;
+			
+			public const int mtrl_btn_text_size = 2131230894;
+			
+			public const int mtrl_btn_z = 2131230895;
+			
+			public const int mtrl_card_elevation = 2131230896;
+			
+			public const int mtrl_card_spacing = 2131230897;
+			
+			public const int mtrl_chip_pressed_translation_z = 2131230898;
+			
+			public const int mtrl_chip_text_size = 2131230899;
+			
+			public const int mtrl_fab_elevation = 2131230900;
+			
+			public const int mtrl_fab_translation_z_hovered_focused = 2131230901;
+			
+			public const int mtrl_fab_translation_z_pressed = 2131230902;
+			
+			public const int mtrl_navigation_elevation = 2131230903;
+			
+			public const int mtrl_navigation_item_horizontal_padding = 2131230904;
+			
+			public const int mtrl_navigation_item_icon_padding = 2131230905;
+			
+			public const int mtrl_snackbar_background_corner_radius = 2131230906;
+			
+			public const int mtrl_snackbar_margin = 2131230907;
+			
+			public const int mtrl_textinput_box_bottom_offset = 2131230908;
+			
+			public const int mtrl_textinput_box_corner_radius_medium = 2131230909;
+			
+			public const int mtrl_textinput_box_corner_radius_small = 2131230910;
+			
+			public const int mtrl_textinput_box_label_cutout_padding = 2131230911;
+			
+			public const int mtrl_textinput_box_padding_end = 2131230912;
+			
+			public const int mtrl_textinput_box_stroke_width_default = 2131230913;
+			
+			public const int mtrl_textinput_box_stroke_width_focused = 2131230914;
+			
+			public const int mtrl_textinput_outline_box_expanded_padding = 2131230915;
+			
+			public const int mtrl_toolbar_default_height = 2131230916;
+			
+			public const int notification_action_icon_size = 2131230930;
+			
+			public const int notification_action_text_size = 2131230931;
+			
+			public const int notification_big_circle_margin = 2131230932;
+			
+			public const int notification_content_margin_start = 2131230920;
+			
+			public const int notification_large_icon_height = 2131230933;
+			
+			public const int notification_large_icon_width = 2131230934;
+			
+			public const int notification_main_column_padding_top = 2131230921;
+			
+			public const int notification_media_narrow_margin = 2131230922;
+			
+			public const int notification_right_icon_size = 2131230935;
+			
+			public const int notification_right_side_padding_top = 2131230919;
+			
+			public const int notification_small_icon_background_padding = 2131230936;
+			
+			public const int notification_small_icon_size_as_large = 2131230937;
+			
+			public const int notification_subtext_size = 2131230938;
+			
+			public const int notification_top_pad = 2131230939;
+			
+			public const int notification_top_pad_large_text = 2131230940;
+			
+			public const int subtitle_corner_radius = 2131230821;
+			
+			public const int subtitle_outline_width = 2131230822;
+			
+			public const int subtitle_shadow_offset = 2131230823;
+			
+			public const int subtitle_shadow_radius = 2131230824;
+			
+			public const int tooltip_corner_radius = 2131230813;
+			
+			public const int tooltip_horizontal_padding = 2131230814;
+			
+			public const int tooltip_margin = 2131230815;
+			
+			public const int tooltip_precise_anchor_extra_offset = 2131230816;
+			
+			public const int tooltip_precise_anchor_threshold = 2131230817;
+			
+			public const int tooltip_vertical_padding = 2131230818;
+			
+			public const int tooltip_y_offset_non_touch = 2131230819;
+			
+			public const int tooltip_y_offset_touch = 2131230820;
+			
+			static Dimension() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Dimension() {
+			}
+		}
+		
+		public partial class Drawable {
+			
+			public const int abc_ab_share_pack_mtrl_alpha = 2130837504;
+			
+			public const int abc_action_bar_item_background_material = 2130837505;
+			
+			public const int abc_btn_borderless_material = 2130837506;
+			
+			public const int abc_btn_check_material = 2130837507;
+			
+			public const int abc_btn_check_to_on_mtrl_000 = 2130837508;
+			
+			public const int abc_btn_check_to_on_mtrl_015 = 2130837509;
+			
+			public const int abc_btn_colored_material = 2130837510;
+			
+			public const int abc_btn_default_mtrl_shape = 2130837511;
+			
+			public const int abc_btn_radio_material = 2130837512;
+			
+			public const int abc_btn_radio_to_on_mtrl_000 = 2130837513;
+			
+			public const int abc_btn_radio_to_on_mtrl_015 = 2130837514;
+			
+			public const int abc_btn_switch_to_on_mtrl_00001 = 2130837515;
+			
+			public const int abc_btn_switch_to_on_mtrl_00012 = 2130837516;
+			
+			public const int abc_cab_background_internal_bg = 2130837517;
+			
+			public const int abc_cab_background_top_material = 2130837518;
+			
+			public const int abc_cab_background_top_mtrl_alpha = 2130837519;
+			
+			public const int abc_control_background_material = 2130837520;
+			
+			public const int abc_dialog_material_background = 2130837521;
+			
+			public const int abc_edit_text_material = 2130837522;
+			
+			public const int abc_ic_ab_back_material = 2130837523;
+			
+			public const int abc_ic_arrow_drop_right_black_24dp = 2130837524;
+			
+			public const int abc_ic_clear_material = 2130837525;
+			
+			public const int abc_ic_commit_search_api_mtrl_alpha = 2130837526;
+			
+			public const int abc_ic_go_search_api_material = 2130837527;
+			
+			public const int abc_ic_menu_copy_mtrl_am_alpha = 2130837528;
+			
+			public const int abc_ic_menu_cut_mtrl_alpha = 2130837529;
+			
+			public const int abc_ic_menu_overflow_material = 2130837530;
+			
+			public const int abc_ic_menu_paste_mtrl_am_alpha = 2130837531;
+			
+			public const int abc_ic_menu_selectall_mtrl_alpha = 2130837532;
+			
+			public const int abc_ic_menu_share_mtrl_alpha = 2130837533;
+			
+			public const int abc_ic_search_api_material = 2130837534;
+			
+			public const int abc_ic_star_black_16dp = 2130837535;
+			
+			public const int abc_ic_star_black_36dp = 2130837536;
+			
+			public const int abc_ic_star_black_48dp = 2130837537;
+			
+			public const int abc_ic_star_half_black_16dp = 2130837538;
+			
+			public const int abc_ic_star_half_black_36dp = 2130837539;
+			
+			public const int abc_ic_star_half_black_48dp = 2130837540;
+			
+			public const int abc_ic_voice_search_api_material = 2130837541;
+			
+			public const int abc_item_background_holo_dark = 2130837542;
+			
+			public const int abc_item_background_holo_light = 2130837543;
+			
+			public const int abc_list_divider_material = 2130837544;
+			
+			public const int abc_list_divider_mtrl_alpha = 2130837545;
+			
+			public const int abc_list_focused_holo = 2130837546;
+			
+			public const int abc_list_longpressed_holo = 2130837547;
+			
+			public const int abc_list_pressed_holo_dark = 2130837548;
+			
+			public const int abc_list_pressed_holo_light = 2130837549;
+			
+			public const int abc_list_selector_background_transition_holo_dark = 2130837550;
+			
+			public const int abc_list_selector_background_transition_holo_light = 2130837551;
+			
+			public const int abc_list_selector_disabled_holo_dark = 2130837552;
+			
+			public const int abc_list_selector_disabled_holo_light = 2130837553;
+			
+			public const int abc_list_selector_holo_dark = 2130837554;
+			
+			public const int abc_list_selector_holo_light = 2130837555;
+			
+			public const int abc_menu_hardkey_panel_mtrl_mult = 2130837556;
+			
+			public const int abc_popup_background_mtrl_mult = 2130837557;
+			
+			public const int abc_ratingbar_indicator_material = 2130837558;
+			
+			public const int abc_ratingbar_material = 2130837559;
+			
+			public const int abc_ratingbar_small_material = 2130837560;
+			
+			public const int abc_scrubber_control_off_mtrl_alpha = 2130837561;
+			
+			public const int abc_scrubber_control_to_pressed_mtrl_000 = 2130837562;
+			
+			public const int abc_scrubber_control_to_pressed_mtrl_005 = 2130837563;
+			
+			public const int abc_scrubber_primary_mtrl_alpha = 2130837564;
+			
+			public const int abc_scrubber_track_mtrl_alpha = 2130837565;
+			
+			public const int abc_seekbar_thumb_material = 2130837566;
+			
+			public const int abc_seekbar_tick_mark_material = 2130837567;
+			
+			public const int abc_seekbar_track_material = 2130837568;
+			
+			public const int abc_spinner_mtrl_am_alpha = 2130837569;
+			
+			public const int abc_spinner_textfield_background_material = 2130837570;
+			
+			public const int abc_switch_thumb_material = 2130837571;
+			
+			public const int abc_switch_track_mtrl_alpha = 2130837572;
+			
+			public const int abc_tab_indicator_material = 2130837573;
+			
+			public const int abc_tab_indicator_mtrl_alpha = 2130837574;
+			
+			public const int abc_text_cursor_material = 2130837575;
+			
+			public const int abc_text_select_handle_left_mtrl_dark = 2130837576;
+			
+			public const int abc_text_select_handle_left_mtrl_light = 2130837577;
+			
+			public const int abc_text_select_handle_middle_mtrl_dark = 2130837578;
+			
+			public const int abc_text_select_handle_middle_mtrl_light = 2130837579;
+			
+			public const int abc_text_select_handle_right_mtrl_dark = 2130837580;
+			
+			public const int abc_text_select_handle_right_mtrl_light = 2130837581;
+			
+			public const int abc_textfield_activated_mtrl_alpha = 2130837582;
+			
+			public const int abc_textfield_default_mtrl_alpha = 2130837583;
+			
+			public const int abc_textfield_search_activated_mtrl_alpha = 2130837584;
+			
+			public const int abc_textfield_search_default_mtrl_alpha = 2130837585;
+			
+			public const int abc_textfield_search_material = 2130837586;
+			
+			public const int abc_vector_test = 2130837587;
+			
+			public const int avd_hide_password = 2130837588;
+			
+			public const int avd_hide_password_1 = 2130837639;
+			
+			public const int avd_hide_password_2 = 2130837640;
+			
+			public const int avd_hide_password_3 = 2130837641;
+			
+			public const int avd_show_password = 2130837589;
+			
+			public const int avd_show_password_1 = 2130837642;
+			
+			public const int avd_show_password_2 = 2130837643;
+			
+			public const int avd_show_password_3 = 2130837644;
+			
+			public const int baseline_link_24 = 2130837590;
+			
+			public const int baseline_link_black_18 = 2130837591;
+			
+			public const int baseline_link_black_24 = 2130837592;
+			
+			public const int baseline_link_black_36 = 2130837593;
+			
+			public const int baseline_link_black_48 = 2130837594;
+			
+			public const int baseline_person_24 = 2130837595;
+			
+			public const int baseline_person_black_18 = 2130837596;
+			
+			public const int baseline_person_black_24 = 2130837597;
+			
+			public const int baseline_person_black_36 = 2130837598;
+			
+			public const int baseline_person_black_48 = 2130837599;
+			
+			public const int baseline_vpn_key_24 = 2130837600;
+			
+			public const int baseline_vpn_key_black_18 = 2130837601;
+			
+			public const int baseline_vpn_key_black_24 = 2130837602;
+			
+			public const int baseline_vpn_key_black_36 = 2130837603;
+			
+			public const int baseline_vpn_key_black_48 = 2130837604;
+			
+			public const int content_copy = 2130837605;
+			
+			public const int design_bottom_navigation_item_background = 2130837606;
+			
+			public const int design_fab_background = 2130837607;
+			
+			public const int design_ic_visibility = 2130837608;
+			
+			public const int design_ic_visibility_off = 2130837609;
+			
+			public const int design_password_eye = 2130837610;
+			
+			public const int design_snackbar_background = 2130837611;
+			
+			public const int file_download_outline = 2130837612;
+			
+			public const int file_upload_outline = 2130837613;
+			
+			public const int ic_launcher = 2130837614;
+			
+			public const int ic_FendaTixLogo = 2130837615;
+			
+			public const int ic_FendaTixSettingsLogo = 2130837616;
+			
+			public const int ic_mtrl_chip_checked_black = 2130837617;
+			
+			public const int ic_mtrl_chip_checked_circle = 2130837618;
+			
+			public const int ic_mtrl_chip_close_circle = 2130837619;
+			
+			public const int ic_settings_launcher = 2130837620;
+			
+			public const int mtrl_snackbar_background = 2130837621;
+			
+			public const int mtrl_tabs_default_indicator = 2130837622;
+			
+			public const int navigation_empty_icon = 2130837623;
+			
+			public const int notification_action_background = 2130837624;
+			
+			public const int notification_bg = 2130837625;
+			
+			public const int notification_bg_low = 2130837626;
+			
+			public const int notification_bg_low_normal = 2130837627;
+			
+			public const int notification_bg_low_pressed = 2130837628;
+			
+			public const int notification_bg_normal = 2130837629;
+			
+			public const int notification_bg_normal_pressed = 2130837630;
+			
+			public const int notification_icon_background = 2130837631;
+			
+			public const int notification_template_icon_bg = 2130837637;
+			
+			public const int notification_template_icon_low_bg = 2130837638;
+			
+			public const int notification_tile_bg = 2130837632;
+			
+			public const int notify_panel_notification_icon_bg = 2130837633;
+			
+			public const int SelectableBackgroundInside = 2130837634;
+			
+			public const int tooltip_frame_dark = 2130837635;
+			
+			public const int tooltip_frame_light = 2130837636;
+			
+			public const int logtype_error = 2130837645;
+			
+			public const int logtype_warning = 2130837646;
+			
+			public const int logtype_info = 2130837647;
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Style {
+			
+			public const int AlertDialog_AppCompat = 2131361933;
+			
+			public const int AlertDialog_AppCompat_Light = 2131361934;
+			
+			public const int Animation_AppCompat_Dialog = 2131361935;
+			
+			public const int Animation_AppCompat_DropDownUp = 2131361936;
+			
+			public const int Animation_AppCompat_Tooltip = 2131361937;
+			
+			public const int Animation_Design_BottomSheetDialog = 2131362146;
+			
+			public const int ApplicationTheme = 2131362292;
+			
+			public const int ApplicationThemeNoActionBar = 2131362293;
+			
+			public const int Base_AlertDialog_AppCompat = 2131361938;
+			
+			public const int Base_AlertDialog_AppCompat_Light = 2131361939;
+			
+			public const int Base_Animation_AppCompat_Dialog = 2131361940;
+			
+			public const int Base_Animation_AppCompat_DropDownUp = 2131361941;
+			
+			public const int Base_Animation_AppCompat_Tooltip = 2131361942;
+			
+			public const int Base_CardView = 2131361793;
+			
+			public const int Base_DialogWindowTitle_AppCompat = 2131361943;
+			
+			public const int Base_DialogWindowTitleBackground_AppCompat = 2131361944;
+			
+			public const int Base_TextAppearance_AppCompat = 2131361825;
+			
+			public const int Base_TextAppearance_AppCompat_Body1 = 2131361826;
+			
+			public const int Base_TextAppearance_AppCompat_Body2 = 2131361827;
+			
+			public const int Base_TextAppearance_AppCompat_Button = 2131361828;
+			
+			public const int Base_TextAppearance_AppCompat_Caption = 2131361829;
+			
+			public const int Base_TextAppearance_AppCompat_Display1 = 2131361830;
+			
+			public const int Base_TextAppearance_AppCompat_Display2 = 2131361831;
+			
+			public const int Base_TextAppearance_AppCompat_Display3 = 2131361832;
+			
+			public const int Base_TextAppearance_AppCompat_Display4 = 2131361833;
+			
+			public const int Base_TextAppearance_AppCompat_Headline = 2131361834;
+			
+			public const int Base_TextAppearance_AppCompat_Inverse = 2131361835;
+			
+			public const int Base_TextAppearance_AppCompat_Large = 2131361836;
+			
+			public const int Base_TextAppearance_AppCompat_Large_Inverse = 2131361837;
+			
+			public const int Base_TextAppearance_AppCompat_Light_Widget_PopupMenu_Large = 2131361838;
+			
+			public const int Base_TextAppearance_AppCompat_Light_Widget_PopupMenu_Small = 2131361839;
+			
+			public const int Base_TextAppearance_AppCompat_Medium = 2131361840;
+			
+			public const int Base_TextAppearance_AppCompat_Medium_Inverse = 2131361841;
+			
+			public const int Base_TextAppearance_AppCompat_Menu = 2131361842;
+			
+			public const int Base_TextAppearance_AppCompat_SearchResult = 2131361945;
+			
+			public const int Base_TextAppearance_AppCompat_SearchResult_Subtitle = 2131361843;
+			
+			public const int Base_TextAppearance_AppCompat_SearchResult_Title = 2131361844;
+			
+			public const int Base_TextAppearance_AppCompat_Small = 2131361845;
+			
+			public const int Base_TextAppearance_AppCompat_Small_Inverse = 2131361846;
+			
+			public const int Base_TextAppearance_AppCompat_Subhead = 2131361847;
+			
+			public const int Base_TextAppearance_AppCompat_Subhead_Inverse = 2131361946;
+			
+			public const int Base_TextAppearance_AppCompat_Title = 2131361848;
+			
+			public const int Base_TextAppearance_AppCompat_Title_Inverse = 2131361947;
+			
+			public const int Base_TextAppearance_AppCompat_Tooltip = 2131361948;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_ActionBar_Menu = 2131361916;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_ActionBar_Subtitle = 2131361849;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_ActionBar_Subtitle_Inverse = 2131361850;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_ActionBar_Title = 2131361851;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_ActionBar_Title_Inverse = 2131361852;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_ActionMode_Subtitle = 2131361853;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_ActionMode_Title = 2131361854;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_Button = 2131361855;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_Button_Borderless_Colored = 2131361923;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_Button_Colored = 2131361924;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_Button_Inverse = 2131361917;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_DropDownItem = 2131361949;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_PopupMenu_Header = 2131361856;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_PopupMenu_Large = 2131361857;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_PopupMenu_Small = 2131361858;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_Switch = 2131361859;
+			
+			public const int Base_TextAppearance_AppCompat_Widget_TextView_SpinnerItem = 2131361860;
+			
+			public const int Base_TextAppearance_Widget_AppCompat_ExpandedMenu_Item = 2131361950;
+			
+			public const int Base_TextAppearance_Widget_AppCompat_Toolbar_Subtitle = 2131361861;
+			
+			public const int Base_TextAppearance_Widget_AppCompat_Toolbar_Title = 2131361862;
+			
+			public const int Base_Theme_AppCompat = 2131361863;
+			
+			public const int Base_Theme_AppCompat_CompactMenu = 2131361951;
+			
+			public const int Base_Theme_AppCompat_Dialog = 2131361864;
+			
+			public const int Base_Theme_AppCompat_Dialog_Alert = 2131361952;
+			
+			public const int Base_Theme_AppCompat_Dialog_FixedSize = 2131361953;
+			
+			public const int Base_Theme_AppCompat_Dialog_MinWidth = 2131361954;
+			
+			public const int Base_Theme_AppCompat_DialogWhenLarge = 2131361797;
+			
+			public const int Base_Theme_AppCompat_Light = 2131361865;
+			
+			public const int Base_Theme_AppCompat_Light_DarkActionBar = 2131361955;
+			
+			public const int Base_Theme_AppCompat_Light_Dialog = 2131361866;
+			
+			public const int Base_Theme_AppCompat_Light_Dialog_Alert = 2131361956;
+			
+			public const int Base_Theme_AppCompat_Light_Dialog_FixedSize = 2131361957;
+			
+			public const int Base_Theme_AppCompat_Light_Dialog_MinWidth = 2131361958;
+			
+			public const int Base_Theme_AppCompat_Light_DialogWhenLarge = 2131361798;
+			
+			public const int Base_Theme_MaterialComponents = 2131362147;
+			
+			public const int Base_Theme_MaterialComponents_Bridge = 2131362148;
+			
+			public const int Base_Theme_MaterialComponents_CompactMenu = 2131362149;
+			
+			public const int Base_Theme_MaterialComponents_Dialog = 2131362150;
+			
+			public const int Base_Theme_MaterialComponents_Dialog_Alert = 2131362151;
+			
+			public const int Base_Theme_MaterialComponents_Dialog_FixedSize = 2131362152;
+			
+			public const int Base_Theme_MaterialComponents_Dialog_MinWidth = 2131362153;
+			
+			public const int Base_Theme_MaterialComponents_DialogWhenLarge = 2131362140;
+			
+			public const int Base_Theme_MaterialComponents_Light = 2131362154;
+			
+			public const int Base_Theme_MaterialComponents_Light_Bridge = 2131362155;
+			
+			public const int Base_Theme_MaterialComponents_Light_DarkActionBar = 2131362156;
+			
+			public const int Base_Theme_MaterialComponents_Light_DarkActionBar_Bridge = 2131362157;
+			
+			public const int Base_Theme_MaterialComponents_Light_Dialog = 2131362158;
+			
+			public const int Base_Theme_MaterialComponents_Light_Dialog_Alert = 2131362159;
+			
+			public const int Base_Theme_MaterialComponents_Light_Dialog_FixedSize = 2131362160;
+			
+			public const int Base_Theme_MaterialComponents_Light_Dialog_MinWidth = 2131362161;
+			
+			public const int Base_Theme_MaterialComponents_Light_DialogWhenLarge = 2131362141;
+			
+			public const int Base_ThemeOverlay_AppCompat = 2131361959;
+			
+			public const int Base_ThemeOverlay_AppCompat_ActionBar = 2131361960;
+			
+			public const int Base_ThemeOverlay_AppCompat_Dark = 2131361961;
+			
+			public const int Base_ThemeOverlay_AppCompat_Dark_ActionBar = 2131361962;
+			
+			public const int Base_ThemeOverlay_AppCompat_Dialog = 2131361867;
+			
+			public const int Base_ThemeOverlay_AppCompat_Dialog_Alert = 2131361963;
+			
+			public const int Base_ThemeOverlay_AppCompat_Light = 2131361964;
+			
+			public const int Base_ThemeOverlay_MaterialComponents_Dialog = 2131362162;
+			
+			public const int Base_ThemeOverlay_MaterialComponents_Dialog_Alert = 2131362163;
+			
+			public const int Base_V14_Theme_MaterialComponents = 2131362164;
+			
+			public const int Base_V14_Theme_MaterialComponents_Bridge = 2131362165;
+			
+			public const int Base_V14_Theme_MaterialComponents_Dialog = 2131362166;
+			
+			public const int Base_V14_Theme_MaterialComponents_Light = 2131362167;
+			
+			public const int Base_V14_Theme_MaterialComponents_Light_Bridge = 2131362168;
+			
+			public const int Base_V14_Theme_MaterialComponents_Light_DarkActionBar_Bridge = 2131362169;
+			
+			public const int Base_V14_Theme_MaterialComponents_Light_Dialog = 2131362170;
+			
+			public const int Base_V14_ThemeOverlay_MaterialComponents_Dialog = 2131362171;
+			
+			public const int Base_V14_ThemeOverlay_MaterialComponents_Dialog_Alert = 2131362172;
+			
+			public const int Base_V21_Theme_AppCompat = 2131361868;
+			
+			public const int Base_V21_Theme_AppCompat_Dialog = 2131361869;
+			
+			public const int Base_V21_Theme_AppCompat_Light = 2131361870;
+			
+			public const int Base_V21_Theme_AppCompat_Light_Dialog = 2131361871;
+			
+			public const int Base_V21_ThemeOverlay_AppCompat_Dialog = 2131361872;
+			
+			public const int Base_V22_Theme_AppCompat = 2131361914;
+			
+			public const int Base_V22_Theme_AppCompat_Light = 2131361915;
+			
+			public const int Base_V23_Theme_AppCompat = 2131361918;
+			
+			public const int Base_V23_Theme_AppCompat_Light = 2131361919;
+			
+			public const int Base_V26_Theme_AppCompat = 2131361927;
+			
+			public const int Base_V26_Theme_AppCompat_Light = 2131361928;
+			
+			public const int Base_V26_Widget_AppCompat_Toolbar = 2131361929;
+			
+			public const int Base_V28_Theme_AppCompat = 2131361931;
+			
+			public const int Base_V28_Theme_AppCompat_Light = 2131361932;
+			
+			public const int Base_V7_Theme_AppCompat = 2131361965;
+			
+			public const int Base_V7_Theme_AppCompat_Dialog = 2131361966;
+			
+			public const int Base_V7_Theme_AppCompat_Light = 2131361967;
+			
+			public const int Base_V7_Theme_AppCompat_Light_Dialog = 2131361968;
+			
+			public const int Base_V7_ThemeOverlay_AppCompat_Dialog = 2131361969;
+			
+			public const int Base_V7_Widget_AppCompat_AutoCompleteTextView = 2131361970;
+			
+			public const int Base_V7_Widget_AppCompat_EditText = 2131361971;
+			
+			public const int Base_V7_Widget_AppCompat_Toolbar = 2131361972;
+			
+			public const int Base_Widget_AppCompat_ActionBar = 2131361973;
+			
+			public const int Base_Widget_AppCompat_ActionBar_Solid = 2131361974;
+			
+			public const int Base_Widget_AppCompat_ActionBar_TabBar = 2131361975;
+			
+			public const int Base_Widget_AppCompat_ActionBar_TabText = 2131361873;
+			
+			public const int Base_Widget_AppCompat_ActionBar_TabView = 2131361874;
+			
+			public const int Base_Widget_AppCompat_ActionButton = 2131361875;
+			
+			public const int Base_Widget_AppCompat_ActionButton_CloseMode = 2131361876;
+			
+			public const int Base_Widget_AppCompat_ActionButton_Overflow = 2131361877;
+			
+			public const int Base_Widget_AppCompat_ActionMode = 2131361976;
+			
+			public const int Base_Widget_AppCompat_ActivityChooserView = 2131361977;
+			
+			public const int Base_Widget_AppCompat_AutoCompleteTextView = 2131361878;
+			
+			public const int Base_Widget_AppCompat_Button = 2131361879;
+			
+			public const int Base_Widget_AppCompat_Button_Borderless = 2131361880;
+			
+			public const int Base_Widget_AppCompat_Button_Borderless_Colored = 2131361881;
+			
+			public const int Base_Widget_AppCompat_Button_ButtonBar_AlertDialog = 2131361978;
+			
+			public const int Base_Widget_AppCompat_Button_Colored = 2131361920;
+			
+			public const int Base_Widget_AppCompat_Button_Small = 2131361882;
+			
+			public const int Base_Widget_AppCompat_ButtonBar = 2131361883;
+			
+			public const int Base_Widget_AppCompat_ButtonBar_AlertDialog = 2131361979;
+			
+			public const int Base_Widget_AppCompat_CompoundButton_CheckBox = 2131361884;
+			
+			public const int Base_Widget_AppCompat_CompoundButton_RadioButton = 2131361885;
+			
+			public const int Base_Widget_AppCompat_CompoundButton_Switch = 2131361980;
+			
+			public const int Base_Widget_AppCompat_DrawerArrowToggle = 2131361796;
+			
+			public const int Base_Widget_AppCompat_DrawerArrowToggle_Common = 2131361981;
+			
+			public const int Base_Widget_AppCompat_DropDownItem_Spinner = 2131361886;
+			
+			public const int Base_Widget_AppCompat_EditText = 2131361887;
+			
+			public const int Base_Widget_AppCompat_ImageButton = 2131361888;
+			
+			public const int Base_Widget_AppCompat_Light_ActionBar = 2131361982;
+			
+			public const int Base_Widget_AppCompat_Light_ActionBar_Solid = 2131361983;
+			
+			public const int Base_Widget_AppCompat_Light_ActionBar_TabBar = 2131361984;
+			
+			public const int Base_Widget_AppCompat_Light_ActionBar_TabText = 2131361889;
+			
+			public const int Base_Widget_AppCompat_Light_ActionBar_TabText_Inverse = 2131361890;
+			
+			public const int Base_Widget_AppCompat_Light_ActionBar_TabView = 2131361891;
+			
+			public const int Base_Widget_AppCompat_Light_PopupMenu = 2131361892;
+			
+			public const int Base_Widget_AppCompat_Light_PopupMenu_Overflow = 2131361893;
+			
+			public const int Base_Widget_AppCompat_ListMenuView = 2131361985;
+			
+			public const int Base_Widget_AppCompat_ListPopupWindow = 2131361894;
+			
+			public const int Base_Widget_AppCompat_ListView = 2131361895;
+			
+			public const int Base_Widget_AppCompat_ListView_DropDown = 2131361896;
+			
+			public const int Base_Widget_AppCompat_ListView_Menu = 2131361897;
+			
+			public const int Base_Widget_AppCompat_PopupMenu = 2131361898;
+			
+			public const int Base_Widget_AppCompat_PopupMenu_Overflow = 2131361899;
+			
+			public const int Base_Widget_AppCompat_PopupWindow = 2131361986;
+			
+			public const int Base_Widget_AppCompat_ProgressBar = 2131361900;
+			
+			public const int Base_Widget_AppCompat_ProgressBar_Horizontal = 2131361901;
+			
+			public const int Base_Widget_AppCompat_RatingBar = 2131361902;
+			
+			public const int Base_Widget_AppCompat_RatingBar_Indicator = 2131361921;
+			
+			public const int Base_Widget_AppCompat_RatingBar_Small = 2131361922;
+			
+			public const int Base_Widget_AppCompat_SearchView = 2131361987;
+			
+			public const int Base_Widget_AppCompat_SearchView_ActionBar = 2131361988;
+			
+			public const int Base_Widget_AppCompat_SeekBar = 2131361903;
+			
+			public const int Base_Widget_AppCompat_SeekBar_Discrete = 2131361989;
+			
+			public const int Base_Widget_AppCompat_Spinner = 2131361904;
+			
+			public const int Base_Widget_AppCompat_Spinner_Underlined = 2131361799;
+			
+			public const int Base_Widget_AppCompat_TextView_SpinnerItem = 2131361905;
+			
+			public const int Base_Widget_AppCompat_Toolbar = 2131361930;
+			
+			public const int Base_Widget_AppCompat_Toolbar_Button_Navigation = 2131361906;
+			
+			public const int Base_Widget_Design_TabLayout = 2131362173;
+			
+			public const int Base_Widget_MaterialComponents_Chip = 2131362174;
+			
+			public const int Base_Widget_MaterialComponents_TextInputEditText = 2131362175;
+			
+			public const int Base_Widget_MaterialComponents_TextInputLayout = 2131362176;
+			
+			public const int Body1 = 2131362302;
+			
+			public const int Body1Light = 2131362314;
+			
+			public const int Body2 = 2131362301;
+			
+			public const int Body2Light = 2131362313;
+			
+			public const int Button = 2131362305;
+			
+			public const int ButtonLight = 2131362317;
+			
+			public const int Caption = 2131362303;
+			
+			public const int CaptionLight = 2131362315;
+			
+			public const int CardView = 2131361792;
+			
+			public const int CardView_Dark = 2131361794;
+			
+			public const int CardView_Light = 2131361795;
+			
+			public const int Display1 = 2131362297;
+			
+			public const int Display1Light = 2131362309;
+			
+			public const int Display2 = 2131362296;
+			
+			public const int Display2Light = 2131362308;
+			
+			public const int Display3 = 2131362295;
+			
+			public const int Display3Light = 2131362307;
+			
+			public const int Display4 = 2131362294;
+			
+			public const int Display4Light = 2131362306;
+			
+			public const int HeadLine = 2131362298;
+			
+			public const int HeadLineLight = 2131362310;
+			
+			public const int Menu = 2131362304;
+			
+			public const int MenuLight = 2131362316;
+			
+			public const int Platform_AppCompat = 2131361907;
+			
+			public const int Platform_AppCompat_Light = 2131361908;
+			
+			public const int Platform_MaterialComponents = 2131362177;
+			
+			public const int Platform_MaterialComponents_Dialog = 2131362178;
+			
+			public const int Platform_MaterialComponents_Light = 2131362179;
+			
+			public const int Platform_MaterialComponents_Light_Dialog = 2131362180;
+			
+			public const int Platform_ThemeOverlay_AppCompat = 2131361909;
+			
+			public const int Platform_ThemeOverlay_AppCompat_Dark = 2131361910;
+			
+			public const int Platform_ThemeOverlay_AppCompat_Light = 2131361911;
+			
+			public const int Platform_V21_AppCompat = 2131361912;
+			
+			public const int Platform_V21_AppCompat_Light = 2131361913;
+			
+			public const int Platform_V25_AppCompat = 2131361925;
+			
+			public const int Platform_V25_AppCompat_Light = 2131361926;
+			
+			public const int Platform_Widget_AppCompat_Spinner = 2131361990;
+			
+			public const int RtlOverlay_DialogWindowTitle_AppCompat = 2131361808;
+			
+			public const int RtlOverlay_Widget_AppCompat_ActionBar_TitleItem = 2131361809;
+			
+			public const int RtlOverlay_Widget_AppCompat_DialogTitle_Icon = 2131361810;
+			
+			public const int RtlOverlay_Widget_AppCompat_PopupMenuItem = 2131361811;
+			
+			public const int RtlOverlay_Widget_AppCompat_PopupMenuItem_InternalGroup = 2131361812;
+			
+			public const int RtlOverlay_Widget_AppCompat_PopupMenuItem_Shortcut = 2131361813;
+			
+			public const int RtlOverlay_Widget_AppCompat_PopupMenuItem_SubmenuArrow = 2131361814;
+			
+			public const int RtlOverlay_Widget_AppCompat_PopupMenuItem_Text = 2131361815;
+			
+			public const int RtlOverlay_Widget_AppCompat_PopupMenuItem_Title = 2131361816;
+			
+			public const int RtlOverlay_Widget_AppCompat_Search_DropDown = 2131361817;
+			
+			public const int RtlOverlay_Widget_AppCompat_Search_DropDown_Icon1 = 2131361818;
+			
+			public const int RtlOverlay_Widget_AppCompat_Search_DropDown_Icon2 = 2131361819;
+			
+			public const int RtlOverlay_Widget_AppCompat_Search_DropDown_Query = 2131361820;
+			
+			public const int RtlOverlay_Widget_AppCompat_Search_DropDown_Text = 2131361821;
+			
+			public const int RtlOverlay_Widget_AppCompat_SearchView_MagIcon = 2131361822;
+			
+			public const int RtlUnderlay_Widget_AppCompat_ActionButton = 2131361823;
+			
+			public const int RtlUnderlay_Widget_AppCompat_ActionButton_Overflow = 2131361824;
+			
+			public const int Subhead = 2131362300;
+			
+			public const int SubheadLight = 2131362312;
+			
+			public const int TextAppearance_AppCompat = 2131361991;
+			
+			public const int TextAppearance_AppCompat_Body1 = 2131361992;
+			
+			public const int TextAppearance_AppCompat_Body2 = 2131361993;
+			
+			public const int TextAppearance_AppCompat_Button = 2131361994;
+			
+			public const int TextAppearance_AppCompat_Caption = 2131361995;
+			
+			public const int TextAppearance_AppCompat_Display1 = 2131361996;
+			
+			public const int TextAppearance_AppCompat_Display2 = 2131361997;
+			
+			public const int TextAppearance_AppCompat_Display3 = 2131361998;
+			
+			public const int TextAppearance_AppCompat_Display4 = 2131361999;
+			
+			public const int TextAppearance_AppCompat_Headline = 2131362000;
+			
+			public const int TextAppearance_AppCompat_Inverse = 2131362001;
+			
+			public const int TextAppearance_AppCompat_Large = 2131362002;
+			
+			public const int TextAppearance_AppCompat_Large_Inverse = 2131362003;
+			
+			public const int TextAppearance_AppCompat_Light_SearchResult_Subtitle = 2131362004;
+			
+			public const int TextAppearance_AppCompat_Light_SearchResult_Title = 2131362005;
+			
+			public const int TextAppearance_AppCompat_Light_Widget_PopupMenu_Large = 2131362006;
+			
+			public const int TextAppearance_AppCompat_Light_Widget_PopupMenu_Small = 2131362007;
+			
+			public const int TextAppearance_AppCompat_Medium = 2131362008;
+			
+			public const int TextAppearance_AppCompat_Medium_Inverse = 2131362009;
+			
+			public const int TextAppearance_AppCompat_Menu = 2131362010;
+			
+			public const int TextAppearance_AppCompat_SearchResult_Subtitle = 2131362011;
+			
+			public const int TextAppearance_AppCompat_SearchResult_Title = 2131362012;
+			
+			public const int TextAppearance_AppCompat_Small = 2131362013;
+			
+			public const int TextAppearance_AppCompat_Small_Inverse = 2131362014;
+			
+			public const int TextAppearance_AppCompat_Subhead = 2131362015;
+			
+			public const int TextAppearance_AppCompat_Subhead_Inverse = 2131362016;
+			
+			public const int TextAppearance_AppCompat_Title = 2131362017;
+			
+			public const int TextAppearance_AppCompat_Title_Inverse = 2131362018;
+			
+			public const int TextAppearance_AppCompat_Tooltip = 2131361807;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionBar_Menu = 2131362019;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionBar_Subtitle = 2131362020;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionBar_Subtitle_Inverse = 2131362021;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionBar_Title = 2131362022;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionBar_Title_Inverse = 2131362023;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionMode_Subtitle = 2131362024;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionMode_Subtitle_Inverse = 2131362025;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionMode_Title = 2131362026;
+			
+			public const int TextAppearance_AppCompat_Widget_ActionMode_Title_Inverse = 2131362027;
+			
+			public const int TextAppearance_AppCompat_Widget_Button = 2131362028;
+			
+			public const int TextAppearance_AppCompat_Widget_Button_Borderless_Colored = 2131362029;
+			
+			public const int TextAppearance_AppCompat_Widget_Button_Colored = 2131362030;
+			
+			public const int TextAppearance_AppCompat_Widget_Button_Inverse = 2131362031;
+			
+			public const int TextAppearance_AppCompat_Widget_DropDownItem = 2131362032;
+			
+			public const int TextAppearance_AppCompat_Widget_PopupMenu_Header = 2131362033;
+			
+			public const int TextAppearance_AppCompat_Widget_PopupMenu_Large = 2131362034;
+			
+			public const int TextAppearance_AppCompat_Widget_PopupMenu_Small = 2131362035;
+			
+			public const int TextAppearance_AppCompat_Widget_Switch = 2131362036;
+			
+			public const int TextAppearance_AppCompat_Widget_TextView_SpinnerItem = 2131362037;
+			
+			public const int TextAppearance_Compat_Notification = 2131362285;
+			
+			public const int TextAppearance_Compat_Notification_Info = 2131362286;
+			
+			public const int TextAppearance_Compat_Notification_Info_Media = 2131362134;
+			
+			public const int TextAppearance_Compat_Notification_Line2 = 2131362291;
+			
+			public const int TextAppearance_Compat_Notification_Line2_Media = 2131362138;
+			
+			public const int TextAppearance_Compat_Notification_Media = 2131362135;
+			
+			public const int TextAppearance_Compat_Notification_Time = 2131362287;
+			
+			public const int TextAppearance_Compat_Notification_Time_Media = 2131362136;
+			
+			public const int TextAppearance_Compat_Notification_Title = 2131362288;
+			
+			public const int TextAppearance_Compat_Notification_Title_Media = 2131362137;
+			
+			public const int TextAppearance_Design_CollapsingToolbar_Expanded = 2131362181;
+			
+			public const int TextAppearance_Design_Counter = 2131362182;
+			
+			public const int TextAppearance_Design_Counter_Overflow = 2131362183;
+			
+			public const int TextAppearance_Design_Error = 2131362184;
+			
+			public const int TextAppearance_Design_HelperText = 2131362185;
+			
+			public const int TextAppearance_Design_Hint = 2131362186;
+			
+			public const int TextAppearance_Design_Snackbar_Message = 2131362187;
+			
+			public const int TextAppearance_Design_Tab = 2131362188;
+			
+			public const int TextAppearance_MaterialComponents_Body1 = 2131362189;
+			
+			public const int TextAppearance_MaterialComponents_Body2 = 2131362190;
+			
+			public const int TextAppearance_MaterialComponents_Button = 2131362142;
+			
+			public const int TextAppearance_MaterialComponents_Caption = 2131362191;
+			
+			public const int TextAppearance_MaterialComponents_Chip = 2131362192;
+			
+			public const int TextAppearance_MaterialComponents_Headline1 = 2131362193;
+			
+			public const int TextAppearance_MaterialComponents_Headline2 = 2131362194;
+			
+			public const int TextAppearance_MaterialComponents_Headline3 = 2131362195;
+			
+			public const int TextAppearance_MaterialComponents_Headline4 = 2131362196;
+			
+			public const int TextAppearance_MaterialComponents_Headline5 = 2131362197;
+			
+			public const int TextAppearance_MaterialComponents_Headline6 = 2131362143;
+			
+			public const int TextAppearance_MaterialComponents_Overline = 2131362144;
+			
+			public const int TextAppearance_MaterialComponents_Subtitle1 = 2131362198;
+			
+			public const int TextAppearance_MaterialComponents_Subtitle2 = 2131362145;
+			
+			public const int TextAppearance_MaterialComponents_Tab = 2131362199;
+			
+			public const int TextAppearance_Widget_AppCompat_ExpandedMenu_Item = 2131362038;
+			
+			public const int TextAppearance_Widget_AppCompat_Toolbar_Subtitle = 2131362039;
+			
+			public const int TextAppearance_Widget_AppCompat_Toolbar_Title = 2131362040;
+			
+			public const int Theme_AppCompat = 2131362041;
+			
+			public const int Theme_AppCompat_CompactMenu = 2131362042;
+			
+			public const int Theme_AppCompat_DayNight = 2131361800;
+			
+			public const int Theme_AppCompat_DayNight_DarkActionBar = 2131361801;
+			
+			public const int Theme_AppCompat_DayNight_Dialog = 2131361802;
+			
+			public const int Theme_AppCompat_DayNight_Dialog_Alert = 2131361803;
+			
+			public const int Theme_AppCompat_DayNight_Dialog_MinWidth = 2131361804;
+			
+			public const int Theme_AppCompat_DayNight_DialogWhenLarge = 2131361805;
+			
+			public const int Theme_AppCompat_DayNight_NoActionBar = 2131361806;
+			
+			public const int Theme_AppCompat_Dialog = 2131362043;
+			
+			public const int Theme_AppCompat_Dialog_Alert = 2131362044;
+			
+			public const int Theme_AppCompat_Dialog_MinWidth = 2131362045;
+			
+			public const int Theme_AppCompat_DialogWhenLarge = 2131362046;
+			
+			public const int Theme_AppCompat_Light = 2131362047;
+			
+			public const int Theme_AppCompat_Light_DarkActionBar = 2131362048;
+			
+			public const int Theme_AppCompat_Light_Dialog = 2131362049;
+			
+			public const int Theme_AppCompat_Light_Dialog_Alert = 2131362050;
+			
+			public const int Theme_AppCompat_Light_Dialog_MinWidth = 2131362051;
+			
+			public const int Theme_AppCompat_Light_DialogWhenLarge = 2131362052;
+			
+			public const int Theme_AppCompat_Light_NoActionBar = 2131362053;
+			
+			public const int Theme_AppCompat_NoActionBar = 2131362054;
+			
+			public const int Theme_Design = 2131362200;
+			
+			public const int Theme_Design_BottomSheetDialog = 2131362201;
+			
+			public const int Theme_Design_Light = 2131362202;
+			
+			public const int Theme_Design_Light_BottomSheetDialog = 2131362203;
+			
+			public const int Theme_Design_Light_NoActionBar = 2131362204;
+			
+			public const int Theme_Design_NoActionBar = 2131362205;
+			
+			public const int Theme_MaterialComponents = 2131362206;
+			
+			public const int Theme_MaterialComponents_BottomSheetDialog = 2131362207;
+			
+			public const int Theme_MaterialComponents_Bridge = 2131362208;
+			
+			public const int Theme_MaterialComponents_CompactMenu = 2131362209;
+			
+			public const int Theme_MaterialComponents_Dialog = 2131362210;
+			
+			public const int Theme_MaterialComponents_Dialog_Alert = 2131362211;
+			
+			public const int Theme_MaterialComponents_Dialog_MinWidth = 2131362212;
+			
+			public const int Theme_MaterialComponents_DialogWhenLarge = 2131362213;
+			
+			public const int Theme_MaterialComponents_Light = 2131362214;
+			
+			public const int Theme_MaterialComponents_Light_BottomSheetDialog = 2131362215;
+			
+			public const int Theme_MaterialComponents_Light_Bridge = 2131362216;
+			
+			public const int Theme_MaterialComponents_Light_DarkActionBar = 2131362217;
+			
+			public const int Theme_MaterialComponents_Light_DarkActionBar_Bridge = 2131362218;
+			
+			public const int Theme_MaterialComponents_Light_Dialog = 2131362219;
+			
+			public const int Theme_MaterialComponents_Light_Dialog_Alert = 2131362220;
+			
+			public const int Theme_MaterialComponents_Light_Dialog_MinWidth = 2131362221;
+			
+			public const int Theme_MaterialComponents_Light_DialogWhenLarge = 2131362222;
+			
+			public const int Theme_MaterialComponents_Light_NoActionBar = 2131362223;
+			
+			public const int Theme_MaterialComponents_Light_NoActionBar_Bridge = 2131362224;
+			
+			public const int Theme_MaterialComponents_NoActionBar = 2131362225;
+			
+			public const int Theme_MaterialComponents_NoActionBar_Bridge = 2131362226;
+			
+			public const int ThemeOverlay_AppCompat = 2131362055;
+			
+			public const int ThemeOverlay_AppCompat_ActionBar = 2131362056;
+			
+			public const int ThemeOverlay_AppCompat_Dark = 2131362057;
+			
+			public const int ThemeOverlay_AppCompat_Dark_ActionBar = 2131362058;
+			
+			public const int ThemeOverlay_AppCompat_Dialog = 2131362059;
+			
+			public const int ThemeOverlay_AppCompat_Dialog_Alert = 2131362060;
+			
+			public const int ThemeOverlay_AppCompat_Light = 2131362061;
+			
+			public const int ThemeOverlay_MaterialComponents = 2131362227;
+			
+			public const int ThemeOverlay_MaterialComponents_ActionBar = 2131362228;
+			
+			public const int ThemeOverlay_MaterialComponents_Dark = 2131362229;
+			
+			public const int ThemeOverlay_MaterialComponents_Dark_ActionBar = 2131362230;
+			
+			public const int ThemeOverlay_MaterialComponents_Dialog = 2131362231;
+			
+			public const int ThemeOverlay_MaterialComponents_Dialog_Alert = 2131362232;
+			
+			public const int ThemeOverlay_MaterialComponents_Light = 2131362233;
+			
+			public const int ThemeOverlay_MaterialComponents_TextInputEditText = 2131362234;
+			
+			public const int ThemeOverlay_MaterialComponents_TextInputEditText_FilledBox = 2131362235;
+			
+			public const int ThemeOverlay_MaterialComponents_TextInputEditText_FilledBox_Dense = 2131362236;
+			
+			public const int ThemeOverlay_MaterialComponents_TextInputEditText_OutlinedBox = 2131362237;
+			
+			public const int ThemeOverlay_MaterialComponents_TextInputEditText_OutlinedBox_Dense = 2131362238;
+			
+			public const int Title = 2131362299;
+			
+			public const int TitleLight = 2131362311;
+			
+			public const int Widget_AppCompat_ActionBar = 2131362062;
+			
+			public const int Widget_AppCompat_ActionBar_Solid = 2131362063;
+			
+			public const int Widget_AppCompat_ActionBar_TabBar = 2131362064;
+			
+			public const int Widget_AppCompat_ActionBar_TabText = 2131362065;
+			
+			public const int Widget_AppCompat_ActionBar_TabView = 2131362066;
+			
+			public const int Widget_AppCompat_ActionButton = 2131362067;
+			
+			public const int Widget_AppCompat_ActionButton_CloseMode = 2131362068;
+			
+			public const int Widget_AppCompat_ActionButton_Overflow = 2131362069;
+			
+			public const int Widget_AppCompat_ActionMode = 2131362070;
+			
+			public const int Widget_AppCompat_ActivityChooserView = 2131362071;
+			
+			public const int Widget_AppCompat_AutoCompleteTextView = 2131362072;
+			
+			public const int Widget_AppCompat_Button = 2131362073;
+			
+			public const int Widget_AppCompat_Button_Borderless = 2131362074;
+			
+			public const int Widget_AppCompat_Button_Borderless_Colored = 2131362075;
+			
+			public const int Widget_AppCompat_Button_ButtonBar_AlertDialog = 2131362076;
+			
+			public const int Widget_AppCompat_Button_Colored = 2131362077;
+			
+			public const int Widget_AppCompat_Button_Small = 2131362078;
+			
+			public const int Widget_AppCompat_ButtonBar = 2131362079;
+			
+			public const int Widget_AppCompat_ButtonBar_AlertDialog = 2131362080;
+			
+			public const int Widget_AppCompat_CompoundButton_CheckBox = 2131362081;
+			
+			public const int Widget_AppCompat_CompoundButton_RadioButton = 2131362082;
+			
+			public const int Widget_AppCompat_CompoundButton_Switch = 2131362083;
+			
+			public const int Widget_AppCompat_DrawerArrowToggle = 2131362084;
+			
+			public const int Widget_AppCompat_DropDownItem_Spinner = 2131362085;
+			
+			public const int Widget_AppCompat_EditText = 2131362086;
+			
+			public const int Widget_AppCompat_ImageButton = 2131362087;
+			
+			public const int Widget_AppCompat_Light_ActionBar = 2131362088;
+			
+			public const int Widget_AppCompat_Light_ActionBar_Solid = 2131362089;
+			
+			public const int Widget_AppCompat_Light_ActionBar_Solid_Inverse = 2131362090;
+			
+			public const int Widget_AppCompat_Light_ActionBar_TabBar = 2131362091;
+			
+			public const int Widget_AppCompat_Light_ActionBar_TabBar_Inverse = 2131362092;
+			
+			public const int Widget_AppCompat_Light_ActionBar_TabText = 2131362093;
+			
+			public const int Widget_AppCompat_Light_ActionBar_TabText_Inverse = 2131362094;
+			
+			public const int Widget_AppCompat_Light_ActionBar_TabView = 2131362095;
+			
+			public const int Widget_AppCompat_Light_ActionBar_TabView_Inverse = 2131362096;
+			
+			public const int Widget_AppCompat_Light_ActionButton = 2131362097;
+			
+			public const int Widget_AppCompat_Light_ActionButton_CloseMode = 2131362098;
+			
+			public const int Widget_AppCompat_Light_ActionButton_Overflow = 2131362099;
+			
+			public const int Widget_AppCompat_Light_ActionMode_Inverse = 2131362100;
+			
+			public const int Widget_AppCompat_Light_ActivityChooserView = 2131362101;
+			
+			public const int Widget_AppCompat_Light_AutoCompleteTextView = 2131362102;
+			
+			public const int Widget_AppCompat_Light_DropDownItem_Spinner = 2131362103;
+			
+			public const int Widget_AppCompat_Light_ListPopupWindow = 2131362104;
+			
+			public const int Widget_AppCompat_Light_ListView_DropDown = 2131362105;
+			
+			public const int Widget_AppCompat_Light_PopupMenu = 2131362106;
+			
+			public const int Widget_AppCompat_Light_PopupMenu_Overflow = 2131362107;
+			
+			public const int Widget_AppCompat_Light_SearchView = 2131362108;
+			
+			public const int Widget_AppCompat_Light_Spinner_DropDown_ActionBar = 2131362109;
+			
+			public const int Widget_AppCompat_ListMenuView = 2131362110;
+			
+			public const int Widget_AppCompat_ListPopupWindow = 2131362111;
+			
+			public const int Widget_AppCompat_ListView = 2131362112;
+			
+			public const int Widget_AppCompat_ListView_DropDown = 2131362113;
+			
+			public const int Widget_AppCompat_ListView_Menu = 2131362114;
+			
+			public const int Widget_AppCompat_PopupMenu = 2131362115;
+			
+			public const int Widget_AppCompat_PopupMenu_Overflow = 2131362116;
+			
+			public const int Widget_AppCompat_PopupWindow = 2131362117;
+			
+			public const int Widget_AppCompat_ProgressBar = 2131362118;
+			
+			public const int Widget_AppCompat_ProgressBar_Horizontal = 2131362119;
+			
+			public const int Widget_AppCompat_RatingBar = 2131362120;
+			
+			public const int Widget_AppCompat_RatingBar_Indicator = 2131362121;
+			
+			public const int Widget_AppCompat_RatingBar_Small = 2131362122;
+			
+			public const int Widget_AppCompat_SearchView = 2131362123;
+			
+			public const int Widget_AppCompat_SearchView_ActionBar = 2131362124;
+			
+			public const int Widget_AppCompat_SeekBar = 2131362125;
+			
+			public const int Widget_AppCompat_SeekBar_Discrete = 2131362126;
+			
+			public const int Widget_AppCompat_Spinner = 2131362127;
+			
+			public const int Widget_AppCompat_Spinner_DropDown = 2131362128;
+			
+			public const int Widget_AppCompat_Spinner_DropDown_ActionBar = 2131362129;
+			
+			public const int Widget_AppCompat_Spinner_Underlined = 2131362130;
+			
+			public const int Widget_AppCompat_TextView_SpinnerItem = 2131362131;
+			
+			public const int Widget_AppCompat_Toolbar = 2131362132;
+			
+			public const int Widget_AppCompat_Toolbar_Button_Navigation = 2131362133;
+			
+			public const int Widget_Compat_NotificationActionContainer = 2131362289;
+			
+			public const int Widget_Compat_NotificationActionText = 2131362290;
+			
+			public const int Widget_Design_AppBarLayout = 2131362239;
+			
+			public const int Widget_Design_BottomNavigationView = 2131362240;
+			
+			public const int Widget_Design_BottomSheet_Modal = 2131362241;
+			
+			public const int Widget_Design_CollapsingToolbar = 2131362242;
+			
+			public const int Widget_Design_FloatingActionButton = 2131362243;
+			
+			public const int Widget_Design_NavigationView = 2131362244;
+			
+			public const int Widget_Design_ScrimInsetsFrameLayout = 2131362245;
+			
+			public const int Widget_Design_Snackbar = 2131362246;
+			
+			public const int Widget_Design_TabLayout = 2131362139;
+			
+			public const int Widget_Design_TextInputLayout = 2131362247;
+			
+			public const int Widget_MaterialComponents_BottomAppBar = 2131362248;
+			
+			public const int Widget_MaterialComponents_BottomAppBar_Colored = 2131362249;
+			
+			public const int Widget_MaterialComponents_BottomNavigationView = 2131362250;
+			
+			public const int Widget_MaterialComponents_BottomNavigationView_Colored = 2131362251;
+			
+			public const int Widget_MaterialComponents_BottomSheet_Modal = 2131362252;
+			
+			public const int Widget_MaterialComponents_Button = 2131362253;
+			
+			public const int Widget_MaterialComponents_Button_Icon = 2131362254;
+			
+			public const int Widget_MaterialComponents_Button_OutlinedButton = 2131362255;
+			
+			public const int Widget_MaterialComponents_Button_OutlinedButton_Icon = 2131362256;
+			
+			public const int Widget_MaterialComponents_Button_TextButton = 2131362257;
+			
+			public const int Widget_MaterialComponents_Button_TextButton_Dialog = 2131362258;
+			
+			public const int Widget_MaterialComponents_Button_TextButton_Dialog_Icon = 2131362259;
+			
+			public const int Widget_MaterialComponents_Button_TextButton_Icon = 2131362260;
+			
+			public const int Widget_MaterialComponents_Button_UnelevatedButton = 2131362261;
+			
+			public const int Widget_MaterialComponents_Button_UnelevatedButton_Icon = 2131362262;
+			
+			public const int Widget_MaterialComponents_CardView = 2131362263;
+			
+			public const int Widget_MaterialComponents_Chip_Action = 2131362264;
+			
+			public const int Widget_MaterialComponents_Chip_Choice = 2131362265;
+			
+			public const int Widget_MaterialComponents_Chip_Entry = 2131362266;
+			
+			public const int Widget_MaterialComponents_Chip_Filter = 2131362267;
+			
+			public const int Widget_MaterialComponents_ChipGroup = 2131362268;
+			
+			public const int Widget_MaterialComponents_FloatingActionButton = 2131362269;
+			
+			public const int Widget_MaterialComponents_NavigationView = 2131362270;
+			
+			public const int Widget_MaterialComponents_Snackbar = 2131362271;
+			
+			public const int Widget_MaterialComponents_Snackbar_FullWidth = 2131362272;
+			
+			public const int Widget_MaterialComponents_TabLayout = 2131362273;
+			
+			public const int Widget_MaterialComponents_TabLayout_Colored = 2131362274;
+			
+			public const int Widget_MaterialComponents_TextInputEditText_FilledBox = 2131362275;
+			
+			public const int Widget_MaterialComponents_TextInputEditText_FilledBox_Dense = 2131362276;
+			
+			public const int Widget_MaterialComponents_TextInputEditText_OutlinedBox = 2131362277;
+			
+			public const int Widget_MaterialComponents_TextInputEditText_OutlinedBox_Dense = 2131362278;
+			
+			public const int Widget_MaterialComponents_TextInputLayout_FilledBox = 2131362279;
+			
+			public const int Widget_MaterialComponents_TextInputLayout_FilledBox_Dense = 2131362280;
+			
+			public const int Widget_MaterialComponents_TextInputLayout_OutlinedBox = 2131362281;
+			
+			public const int Widget_MaterialComponents_TextInputLayout_OutlinedBox_Dense = 2131362282;
+			
+			public const int Widget_MaterialComponents_Toolbar = 2131362283;
+			
+			public const int Widget_Support_CoordinatorLayout = 2131362284;
+		}
+		public partial class Style {
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style()
+			{
+			}
+		}
+		
+		public partial class Xml
+		{
+			// aapt resource value: 0x7F070000
+			public const int Paths = 2131165184;
+			
+			static Xml()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml()
+			{
+			}
+		}
+		
+		public partial class Styleable {
+			
+			
+			public const int ActionBar_background = 10;
+			
+			public const int ActionBar_backgroundSplit = 12;
+			
+			public const int ActionBar_backgroundStacked = 11;
+			
+			public const int ActionBar_contentInsetEnd = 21;
+			
+			public const int ActionBar_contentInsetEndWithActions = 25;
+			
+			public const int ActionBar_contentInsetLeft = 22;
+			
+			public const int ActionBar_contentInsetRight = 23;
+			
+			public const int ActionBar_contentInsetStart = 20;
+			
+			public const int ActionBar_contentInsetStartWithNavigation = 24;
+			
+			public const int ActionBar_customNavigationLayout = 13;
+			
+			public const int ActionBar_displayOptions = 3;
+			
+			public const int ActionBar_divider = 9;
+			
+			public const int ActionBar_elevation = 26;
+			
+			public const int ActionBar_height = 0;
+			
+			public const int ActionBar_hideOnContentScroll = 19;
+			
+			public const int ActionBar_homeAsUpIndicator = 28;
+			
+			public const int ActionBar_homeLayout = 14;
+			
+			public const int ActionBar_icon = 7;
+			
+			public const int ActionBar_indeterminateProgressStyle = 16;
+			
+			public const int ActionBar_itemPadding = 18;
+			
+			public const int ActionBar_logo = 8;
+			
+			public const int ActionBar_navigationMode = 2;
+			
+			public const int ActionBar_popupTheme = 27;
+			
+			public const int ActionBar_progressBarPadding = 17;
+			
+			public const int ActionBar_progressBarStyle = 15;
+			
+			public const int ActionBar_subtitle = 4;
+			
+			public const int ActionBar_subtitleTextStyle = 6;
+			
+			public const int ActionBar_title = 1;
+			
+			public const int ActionBar_titleTextStyle = 5;
+			
+			
+			public const int ActionBarLayout_android_layout_gravity = 0;
+			
+			
+			public const int ActionMenuItemView_android_minWidth = 0;
+			
+			public static int[] ActionMenuView;
+			
+			
+			public const int ActionMode_background = 3;
+			
+			public const int ActionMode_backgroundSplit = 4;
+			
+			public const int ActionMode_closeItemLayout = 5;
+			
+			public const int ActionMode_height = 0;
+			
+			public const int ActionMode_subtitleTextStyle = 2;
+			
+			public const int ActionMode_titleTextStyle = 1;
+			
+			
+			public const int ActivityChooserView_expandActivityOverflowButtonDrawable = 1;
+			
+			public const int ActivityChooserView_initialActivityCount = 0;
+			
+			
+			public const int AlertDialog_android_layout = 0;
+			
+			public const int AlertDialog_buttonIconDimen = 7;
+			
+			public const int AlertDialog_buttonPanelSideLayout = 1;
+			
+			public const int AlertDialog_listItemLayout = 5;
+			
+			public const int AlertDialog_listLayout = 2;
+			
+			public const int AlertDialog_multiChoiceItemLayout = 3;
+			
+			public const int AlertDialog_showTitle = 6;
+			
+			public const int AlertDialog_singleChoiceItemLayout = 4;
+			
+			
+			public const int AnimatedStateListDrawableCompat_android_constantSize = 3;
+			
+			public const int AnimatedStateListDrawableCompat_android_dither = 0;
+			
+			public const int AnimatedStateListDrawableCompat_android_enterFadeDuration = 4;
+			
+			public const int AnimatedStateListDrawableCompat_android_exitFadeDuration = 5;
+			
+			public const int AnimatedStateListDrawableCompat_android_variablePadding = 2;
+			
+			public const int AnimatedStateListDrawableCompat_android_visible = 1;
+			
+			
+			public const int AnimatedStateListDrawableItem_android_drawable = 1;
+			
+			public const int AnimatedStateListDrawableItem_android_id = 0;
+			
+			
+			public const int AnimatedStateListDrawableTransition_android_drawable = 0;
+			
+			public const int AnimatedStateListDrawableTransition_android_fromId = 2;
+			
+			public const int AnimatedStateListDrawableTransition_android_reversible = 3;
+			
+			public const int AnimatedStateListDrawableTransition_android_toId = 1;
+			
+			
+			public const int AppBarLayout_android_background = 0;
+			
+			public const int AppBarLayout_android_keyboardNavigationCluster = 2;
+			
+			public const int AppBarLayout_android_touchscreenBlocksFocus = 1;
+			
+			public const int AppBarLayout_elevation = 3;
+			
+			public const int AppBarLayout_expanded = 4;
+			
+			public const int AppBarLayout_liftOnScroll = 5;
+			
+			
+			public const int AppBarLayoutStates_state_collapsed = 0;
+			
+			public const int AppBarLayoutStates_state_collapsible = 1;
+			
+			public const int AppBarLayoutStates_state_liftable = 3;
+			
+			public const int AppBarLayoutStates_state_lifted = 2;
+			
+			
+			public const int AppBarLayout_Layout_layout_scrollFlags = 0;
+			
+			public const int AppBarLayout_Layout_layout_scrollInterpolator = 1;
+			
+			
+			public const int AppCompatImageView_android_src = 0;
+			
+			public const int AppCompatImageView_srcCompat = 1;
+			
+			public const int AppCompatImageView_tint = 2;
+			
+			public const int AppCompatImageView_tintMode = 3;
+			
+			
+			public const int AppCompatSeekBar_android_thumb = 0;
+			
+			public const int AppCompatSeekBar_tickMark = 1;
+			
+			public const int AppCompatSeekBar_tickMarkTint = 2;
+			
+			public const int AppCompatSeekBar_tickMarkTintMode = 3;
+			
+			
+			public const int AppCompatTextHelper_android_drawableBottom = 2;
+			
+			public const int AppCompatTextHelper_android_drawableEnd = 6;
+			
+			public const int AppCompatTextHelper_android_drawableLeft = 3;
+			
+			public const int AppCompatTextHelper_android_drawableRight = 4;
+			
+			public const int AppCompatTextHelper_android_drawableStart = 5;
+			
+			public const int AppCompatTextHelper_android_drawableTop = 1;
+			
+			public const int AppCompatTextHelper_android_textAppearance = 0;
+			
+			
+			public const int AppCompatTextView_android_textAppearance = 0;
+			
+			public const int AppCompatTextView_autoSizeMaxTextSize = 6;
+			
+			public const int AppCompatTextView_autoSizeMinTextSize = 5;
+			
+			public const int AppCompatTextView_autoSizePresetSizes = 4;
+			
+			public const int AppCompatTextView_autoSizeStepGranularity = 3;
+			
+			public const int AppCompatTextView_autoSizeTextType = 2;
+			
+			public const int AppCompatTextView_firstBaselineToTopHeight = 9;
+			
+			public const int AppCompatTextView_fontFamily = 7;
+			
+			public const int AppCompatTextView_lastBaselineToBottomHeight = 10;
+			
+			public const int AppCompatTextView_lineHeight = 8;
+			
+			public const int AppCompatTextView_textAllCaps = 1;
+			
+			
+			public const int AppCompatTheme_actionBarDivider = 23;
+			
+			public const int AppCompatTheme_actionBarItemBackground = 24;
+			
+			public const int AppCompatTheme_actionBarPopupTheme = 17;
+			
+			public const int AppCompatTheme_actionBarSize = 22;
+			
+			public const int AppCompatTheme_actionBarSplitStyle = 19;
+			
+			public const int AppCompatTheme_actionBarStyle = 18;
+			
+			public const int AppCompatTheme_actionBarTabBarStyle = 13;
+			
+			public const int AppCompatTheme_actionBarTabStyle = 12;
+			
+			public const int AppCompatTheme_actionBarTabTextStyle = 14;
+			
+			public const int AppCompatTheme_actionBarTheme = 20;
+			
+			public const int AppCompatTheme_actionBarWidgetTheme = 21;
+			
+			public const int AppCompatTheme_actionButtonStyle = 51;
+			
+			public const int AppCompatTheme_actionDropDownStyle = 47;
+			
+			public const int AppCompatTheme_actionMenuTextAppearance = 25;
+			
+			public const int AppCompatTheme_actionMenuTextColor = 26;
+			
+			public const int AppCompatTheme_actionModeBackground = 29;
+			
+			public const int AppCompatTheme_actionModeCloseButtonStyle = 28;
+			
+			public const int AppCompatTheme_actionModeCloseDrawable = 31;
+			
+			public const int AppCompatTheme_actionModeCopyDrawable = 33;
+			
+			public const int AppCompatTheme_actionModeCutDrawable = 32;
+			
+			public const int AppCompatTheme_actionModeFindDrawable = 37;
+			
+			public const int AppCompatTheme_actionModePasteDrawable = 34;
+			
+			public const int AppCompatTheme_actionModePopupWindowStyle = 39;
+			
+			public const int AppCompatTheme_actionModeSelectAllDrawable = 35;
+			
+			public const int AppCompatTheme_actionModeShareDrawable = 36;
+			
+			public const int AppCompatTheme_actionModeSplitBackground = 30;
+			
+			public const int AppCompatTheme_actionModeStyle = 27;
+			
+			public const int AppCompatTheme_actionModeWebSearchDrawable = 38;
+			
+			public const int AppCompatTheme_actionOverflowButtonStyle = 15;
+			
+			public const int AppCompatTheme_actionOverflowMenuStyle = 16;
+			
+			public const int AppCompatTheme_activityChooserViewStyle = 59;
+			
+			public const int AppCompatTheme_alertDialogButtonGroupStyle = 96;
+			
+			public const int AppCompatTheme_alertDialogCenterButtons = 97;
+			
+			public const int AppCompatTheme_alertDialogStyle = 95;
+			
+			public const int AppCompatTheme_alertDialogTheme = 98;
+			
+			public const int AppCompatTheme_android_windowAnimationStyle = 1;
+			
+			public const int AppCompatTheme_android_windowIsFloating = 0;
+			
+			public const int AppCompatTheme_autoCompleteTextViewStyle = 103;
+			
+			public const int AppCompatTheme_borderlessButtonStyle = 56;
+			
+			public const int AppCompatTheme_buttonBarButtonStyle = 53;
+			
+			public const int AppCompatTheme_buttonBarNegativeButtonStyle = 101;
+			
+			public const int AppCompatTheme_buttonBarNeutralButtonStyle = 102;
+			
+			public const int AppCompatTheme_buttonBarPositiveButtonStyle = 100;
+			
+			public const int AppCompatTheme_buttonBarStyle = 52;
+			
+			public const int AppCompatTheme_buttonStyle = 104;
+			
+			public const int AppCompatTheme_buttonStyleSmall = 105;
+			
+			public const int AppCompatTheme_checkboxStyle = 106;
+			
+			public const int AppCompatTheme_checkedTextViewStyle = 107;
+			
+			public const int AppCompatTheme_colorAccent = 87;
+			
+			public const int AppCompatTheme_colorBackgroundFloating = 94;
+			
+			public const int AppCompatTheme_colorButtonNormal = 91;
+			
+			public const int AppCompatTheme_colorControlActivated = 89;
+			
+			public const int AppCompatTheme_colorControlHighlight = 90;
+			
+			public const int AppCompatTheme_colorControlNormal = 88;
+			
+			public const int AppCompatTheme_colorError = 119;
+			
+			public const int AppCompatTheme_colorPrimary = 85;
+			
+			public const int AppCompatTheme_colorPrimaryDark = 86;
+			
+			public const int AppCompatTheme_colorSwitchThumbNormal = 92;
+			
+			public const int AppCompatTheme_controlBackground = 93;
+			
+			public const int AppCompatTheme_dialogCornerRadius = 46;
+			
+			public const int AppCompatTheme_dialogPreferredPadding = 44;
+			
+			public const int AppCompatTheme_dialogTheme = 43;
+			
+			public const int AppCompatTheme_dividerHorizontal = 58;
+			
+			public const int AppCompatTheme_dividerVertical = 57;
+			
+			public const int AppCompatTheme_dropDownListViewStyle = 76;
+			
+			public const int AppCompatTheme_dropdownListPreferredItemHeight = 48;
+			
+			public const int AppCompatTheme_editTextBackground = 65;
+			
+			public const int AppCompatTheme_editTextColor = 64;
+			
+			public const int AppCompatTheme_editTextStyle = 108;
+			
+			public const int AppCompatTheme_homeAsUpIndicator = 50;
+			
+			public const int AppCompatTheme_imageButtonStyle = 66;
+			
+			public const int AppCompatTheme_listChoiceBackgroundIndicator = 84;
+			
+			public const int AppCompatTheme_listDividerAlertDialog = 45;
+			
+			public const int AppCompatTheme_listMenuViewStyle = 116;
+			
+			public const int AppCompatTheme_listPopupWindowStyle = 77;
+			
+			public const int AppCompatTheme_listPreferredItemHeight = 71;
+			
+			public const int AppCompatTheme_listPreferredItemHeightLarge = 73;
+			
+			public const int AppCompatTheme_listPreferredItemHeightSmall = 72;
+			
+			public const int AppCompatTheme_listPreferredItemPaddingLeft = 74;
+			
+			public const int AppCompatTheme_listPreferredItemPaddingRight = 75;
+			
+			public const int AppCompatTheme_panelBackground = 81;
+			
+			public const int AppCompatTheme_panelMenuListTheme = 83;
+			
+			public const int AppCompatTheme_panelMenuListWidth = 82;
+			
+			public const int AppCompatTheme_popupMenuStyle = 62;
+			
+			public const int AppCompatTheme_popupWindowStyle = 63;
+			
+			public const int AppCompatTheme_radioButtonStyle = 109;
+			
+			public const int AppCompatTheme_ratingBarStyle = 110;
+			
+			public const int AppCompatTheme_ratingBarStyleIndicator = 111;
+			
+			public const int AppCompatTheme_ratingBarStyleSmall = 112;
+			
+			public const int AppCompatTheme_searchViewStyle = 70;
+			
+			public const int AppCompatTheme_seekBarStyle = 113;
+			
+			public const int AppCompatTheme_selectableItemBackground = 54;
+			
+			public const int AppCompatTheme_selectableItemBackgroundBorderless = 55;
+			
+			public const int AppCompatTheme_spinnerDropDownItemStyle = 49;
+			
+			public const int AppCompatTheme_spinnerStyle = 114;
+			
+			public const int AppCompatTheme_switchStyle = 115;
+			
+			public const int AppCompatTheme_textAppearanceLargePopupMenu = 40;
+			
+			public const int AppCompatTheme_textAppearanceListItem = 78;
+			
+			public const int AppCompatTheme_textAppearanceListItemSecondary = 79;
+			
+			public const int AppCompatTheme_textAppearanceListItemSmall = 80;
+			
+			public const int AppCompatTheme_textAppearancePopupMenuHeader = 42;
+			
+			public const int AppCompatTheme_textAppearanceSearchResultSubtitle = 68;
+			
+			public const int AppCompatTheme_textAppearanceSearchResultTitle = 67;
+			
+			public const int AppCompatTheme_textAppearanceSmallPopupMenu = 41;
+			
+			public const int AppCompatTheme_textColorAlertDialogListItem = 99;
+			
+			public const int AppCompatTheme_textColorSearchUrl = 69;
+			
+			public const int AppCompatTheme_toolbarNavigationButtonStyle = 61;
+			
+			public const int AppCompatTheme_toolbarStyle = 60;
+			
+			public const int AppCompatTheme_tooltipForegroundColor = 118;
+			
+			public const int AppCompatTheme_tooltipFrameBackground = 117;
+			
+			public const int AppCompatTheme_viewInflaterClass = 120;
+			
+			public const int AppCompatTheme_windowActionBar = 2;
+			
+			public const int AppCompatTheme_windowActionBarOverlay = 4;
+			
+			public const int AppCompatTheme_windowActionModeOverlay = 5;
+			
+			public const int AppCompatTheme_windowFixedHeightMajor = 9;
+			
+			public const int AppCompatTheme_windowFixedHeightMinor = 7;
+			
+			public const int AppCompatTheme_windowFixedWidthMajor = 6;
+			
+			public const int AppCompatTheme_windowFixedWidthMinor = 8;
+			
+			public const int AppCompatTheme_windowMinWidthMajor = 10;
+			
+			public const int AppCompatTheme_windowMinWidthMinor = 11;
+			
+			public const int AppCompatTheme_windowNoTitle = 3;
+			
+			
+			public const int BottomAppBar_backgroundTint = 0;
+			
+			public const int BottomAppBar_fabAlignmentMode = 1;
+			
+			public const int BottomAppBar_fabCradleMargin = 2;
+			
+			public const int BottomAppBar_fabCradleRoundedCornerRadius = 3;
+			
+			public const int BottomAppBar_fabCradleVerticalOffset = 4;
+			
+			public const int BottomAppBar_hideOnScroll = 5;
+			
+			
+			public const int BottomNavigationView_elevation = 0;
+			
+			public const int BottomNavigationView_itemBackground = 9;
+			
+			public const int BottomNavigationView_itemHorizontalTranslationEnabled = 5;
+			
+			public const int BottomNavigationView_itemIconSize = 2;
+			
+			public const int BottomNavigationView_itemIconTint = 7;
+			
+			public const int BottomNavigationView_itemTextAppearanceActive = 4;
+			
+			public const int BottomNavigationView_itemTextAppearanceInactive = 3;
+			
+			public const int BottomNavigationView_itemTextColor = 8;
+			
+			public const int BottomNavigationView_labelVisibilityMode = 1;
+			
+			public const int BottomNavigationView_menu = 6;
+			
+			
+			public const int BottomSheetBehavior_Layout_behavior_fitToContents = 3;
+			
+			public const int BottomSheetBehavior_Layout_behavior_hideable = 1;
+			
+			public const int BottomSheetBehavior_Layout_behavior_peekHeight = 0;
+			
+			public const int BottomSheetBehavior_Layout_behavior_skipCollapsed = 2;
+			
+			
+			public const int ButtonBarLayout_allowStacking = 0;
+			
+			
+			public const int CardView_android_minHeight = 1;
+			
+			public const int CardView_android_minWidth = 0;
+			
+			public const int CardView_cardBackgroundColor = 2;
+			
+			public const int CardView_cardCornerRadius = 3;
+			
+			public const int CardView_cardElevation = 4;
+			
+			public const int CardView_cardMaxElevation = 5;
+			
+			public const int CardView_cardPreventCornerOverlap = 7;
+			
+			public const int CardView_cardUseCompatPadding = 6;
+			
+			public const int CardView_contentPadding = 8;
+			
+			public const int CardView_contentPaddingBottom = 12;
+			
+			public const int CardView_contentPaddingLeft = 9;
+			
+			public const int CardView_contentPaddingRight = 10;
+			
+			public const int CardView_contentPaddingTop = 11;
+			
+			
+			public const int Chip_android_checkable = 4;
+			
+			public const int Chip_android_ellipsize = 1;
+			
+			public const int Chip_android_maxWidth = 2;
+			
+			public const int Chip_android_text = 3;
+			
+			public const int Chip_android_textAppearance = 0;
+			
+			public const int Chip_checkedIcon = 25;
+			
+			public const int Chip_checkedIconEnabled = 24;
+			
+			public const int Chip_checkedIconVisible = 23;
+			
+			public const int Chip_chipBackgroundColor = 9;
+			
+			public const int Chip_chipCornerRadius = 11;
+			
+			public const int Chip_chipEndPadding = 33;
+			
+			public const int Chip_chipIcon = 16;
+			
+			public const int Chip_chipIconEnabled = 15;
+			
+			public const int Chip_chipIconSize = 18;
+			
+			public const int Chip_chipIconTint = 17;
+			
+			public const int Chip_chipIconVisible = 14;
+			
+			public const int Chip_chipMinHeight = 10;
+			
+			public const int Chip_chipStartPadding = 26;
+			
+			public const int Chip_chipStrokeColor = 12;
+			
+			public const int Chip_chipStrokeWidth = 13;
+			
+			public const int Chip_closeIcon = 5;
+			
+			public const int Chip_closeIconEnabled = 20;
+			
+			public const int Chip_closeIconEndPadding = 32;
+			
+			public const int Chip_closeIconSize = 22;
+			
+			public const int Chip_closeIconStartPadding = 31;
+			
+			public const int Chip_closeIconTint = 21;
+			
+			public const int Chip_closeIconVisible = 19;
+			
+			public const int Chip_hideMotionSpec = 6;
+			
+			public const int Chip_iconEndPadding = 28;
+			
+			public const int Chip_iconStartPadding = 27;
+			
+			public const int Chip_rippleColor = 7;
+			
+			public const int Chip_showMotionSpec = 8;
+			
+			public const int Chip_textEndPadding = 30;
+			
+			public const int Chip_textStartPadding = 29;
+			
+			
+			public const int ChipGroup_checkedChip = 5;
+			
+			public const int ChipGroup_chipSpacing = 0;
+			
+			public const int ChipGroup_chipSpacingHorizontal = 1;
+			
+			public const int ChipGroup_chipSpacingVertical = 2;
+			
+			public const int ChipGroup_singleLine = 3;
+			
+			public const int ChipGroup_singleSelection = 4;
+			
+			
+			public const int CollapsingToolbarLayout_collapsedTitleGravity = 13;
+			
+			public const int CollapsingToolbarLayout_collapsedTitleTextAppearance = 7;
+			
+			public const int CollapsingToolbarLayout_contentScrim = 8;
+			
+			public const int CollapsingToolbarLayout_expandedTitleGravity = 14;
+			
+			public const int CollapsingToolbarLayout_expandedTitleMargin = 1;
+			
+			public const int CollapsingToolbarLayout_expandedTitleMarginBottom = 5;
+			
+			public const int CollapsingToolbarLayout_expandedTitleMarginEnd = 4;
+			
+			public const int CollapsingToolbarLayout_expandedTitleMarginStart = 2;
+			
+			public const int CollapsingToolbarLayout_expandedTitleMarginTop = 3;
+			
+			public const int CollapsingToolbarLayout_expandedTitleTextAppearance = 6;
+			
+			public const int CollapsingToolbarLayout_scrimAnimationDuration = 12;
+			
+			public const int CollapsingToolbarLayout_scrimVisibleHeightTrigger = 11;
+			
+			public const int CollapsingToolbarLayout_statusBarScrim = 9;
+			
+			public const int CollapsingToolbarLayout_title = 0;
+			
+			public const int CollapsingToolbarLayout_titleEnabled = 15;
+			
+			public const int CollapsingToolbarLayout_toolbarId = 10;
+			
+			
+			public const int CollapsingToolbarLayout_Layout_layout_collapseMode = 0;
+			
+			public const int CollapsingToolbarLayout_Layout_layout_collapseParallaxMultiplier = 1;
+			
+			
+			public const int ColorStateListItem_alpha = 2;
+			
+			public const int ColorStateListItem_android_alpha = 1;
+			
+			public const int ColorStateListItem_android_color = 0;
+			
+			
+			public const int CompoundButton_android_button = 0;
+			
+			public const int CompoundButton_buttonTint = 1;
+			
+			public const int CompoundButton_buttonTintMode = 2;
+			
+			
+			public const int CoordinatorLayout_keylines = 0;
+			
+			public const int CoordinatorLayout_statusBarBackground = 1;
+			
+			
+			public const int CoordinatorLayout_Layout_android_layout_gravity = 0;
+			
+			public const int CoordinatorLayout_Layout_layout_anchor = 2;
+			
+			public const int CoordinatorLayout_Layout_layout_anchorGravity = 4;
+			
+			public const int CoordinatorLayout_Layout_layout_behavior = 1;
+			
+			public const int CoordinatorLayout_Layout_layout_dodgeInsetEdges = 6;
+			
+			public const int CoordinatorLayout_Layout_layout_insetEdge = 5;
+			
+			public const int CoordinatorLayout_Layout_layout_keyline = 3;
+			
+			
+			public const int DesignTheme_bottomSheetDialogTheme = 0;
+			
+			public const int DesignTheme_bottomSheetStyle = 1;
+			
+			
+			public const int DrawerArrowToggle_arrowHeadLength = 4;
+			
+			public const int DrawerArrowToggle_arrowShaftLength = 5;
+			
+			public const int DrawerArrowToggle_barLength = 6;
+			
+			public const int DrawerArrowToggle_color = 0;
+			
+			public const int DrawerArrowToggle_drawableSize = 2;
+			
+			public const int DrawerArrowToggle_gapBetweenBars = 3;
+			
+			public const int DrawerArrowToggle_spinBars = 1;
+			
+			public const int DrawerArrowToggle_thickness = 7;
+			
+			
+			public const int FloatingActionButton_backgroundTint = 1;
+			
+			public const int FloatingActionButton_backgroundTintMode = 2;
+			
+			public const int FloatingActionButton_borderWidth = 10;
+			
+			public const int FloatingActionButton_elevation = 0;
+			
+			public const int FloatingActionButton_fabCustomSize = 7;
+			
+			public const int FloatingActionButton_fabSize = 6;
+			
+			public const int FloatingActionButton_hideMotionSpec = 3;
+			
+			public const int FloatingActionButton_hoveredFocusedTranslationZ = 8;
+			
+			public const int FloatingActionButton_maxImageSize = 12;
+			
+			public const int FloatingActionButton_pressedTranslationZ = 9;
+			
+			public const int FloatingActionButton_rippleColor = 4;
+			
+			public const int FloatingActionButton_showMotionSpec = 5;
+			
+			public const int FloatingActionButton_useCompatPadding = 11;
+			
+			
+			public const int FloatingActionButton_Behavior_Layout_behavior_autoHide = 0;
+			
+			
+			public const int FlowLayout_itemSpacing = 0;
+			
+			public const int FlowLayout_lineSpacing = 1;
+			
+			
+			public const int FontFamily_fontProviderAuthority = 0;
+			
+			public const int FontFamily_fontProviderCerts = 3;
+			
+			public const int FontFamily_fontProviderFetchStrategy = 4;
+			
+			public const int FontFamily_fontProviderFetchTimeout = 5;
+			
+			public const int FontFamily_fontProviderPackage = 1;
+			
+			public const int FontFamily_fontProviderQuery = 2;
+			
+			
+			public const int FontFamilyFont_android_font = 0;
+			
+			public const int FontFamilyFont_android_fontStyle = 2;
+			
+			public const int FontFamilyFont_android_fontVariationSettings = 4;
+			
+			public const int FontFamilyFont_android_fontWeight = 1;
+			
+			public const int FontFamilyFont_android_ttcIndex = 3;
+			
+			public const int FontFamilyFont_font = 6;
+			
+			public const int FontFamilyFont_fontStyle = 5;
+			
+			public const int FontFamilyFont_fontVariationSettings = 8;
+			
+			public const int FontFamilyFont_fontWeight = 7;
+			
+			public const int FontFamilyFont_ttcIndex = 9;
+			
+			
+			public const int ForegroundLinearLayout_android_foreground = 0;
+			
+			public const int ForegroundLinearLayout_android_foregroundGravity = 1;
+			
+			public const int ForegroundLinearLayout_foregroundInsidePadding = 2;
+			
+			
+			public const int GradientColor_android_centerColor = 7;
+			
+			public const int GradientColor_android_centerX = 3;
+			
+			public const int GradientColor_android_centerY = 4;
+			
+			public const int GradientColor_android_endColor = 1;
+			
+			public const int GradientColor_android_endX = 10;
+			
+			public const int GradientColor_android_endY = 11;
+			
+			public const int GradientColor_android_gradientRadius = 5;
+			
+			public const int GradientColor_android_startColor = 0;
+			
+			public const int GradientColor_android_startX = 8;
+			
+			public const int GradientColor_android_startY = 9;
+			
+			public const int GradientColor_android_tileMode = 6;
+			
+			public const int GradientColor_android_type = 2;
+			
+			
+			public const int GradientColorItem_android_color = 0;
+			
+			public const int GradientColorItem_android_offset = 1;
+			
+			
+			public const int LinearLayoutCompat_android_baselineAligned = 2;
+			
+			public const int LinearLayoutCompat_android_baselineAlignedChildIndex = 3;
+			
+			public const int LinearLayoutCompat_android_gravity = 0;
+			
+			public const int LinearLayoutCompat_android_orientation = 1;
+			
+			public const int LinearLayoutCompat_android_weightSum = 4;
+			
+			public const int LinearLayoutCompat_divider = 5;
+			
+			public const int LinearLayoutCompat_dividerPadding = 8;
+			
+			public const int LinearLayoutCompat_measureWithLargestChild = 6;
+			
+			public const int LinearLayoutCompat_showDividers = 7;
+			
+			
+			public const int LinearLayoutCompat_Layout_android_layout_gravity = 0;
+			
+			public const int LinearLayoutCompat_Layout_android_layout_height = 2;
+			
+			public const int LinearLayoutCompat_Layout_android_layout_weight = 3;
+			
+			public const int LinearLayoutCompat_Layout_android_layout_width = 1;
+			
+			
+			public const int ListPopupWindow_android_dropDownHorizontalOffset = 0;
+			
+			public const int ListPopupWindow_android_dropDownVerticalOffset = 1;
+			
+			
+			public const int MaterialButton_android_insetBottom = 3;
+			
+			public const int MaterialButton_android_insetLeft = 0;
+			
+			public const int MaterialButton_android_insetRight = 1;
+			
+			public const int MaterialButton_android_insetTop = 2;
+			
+			public const int MaterialButton_backgroundTint = 7;
+			
+			public const int MaterialButton_backgroundTintMode = 8;
+			
+			public const int MaterialButton_cornerRadius = 15;
+			
+			public const int MaterialButton_icon = 4;
+			
+			public const int MaterialButton_iconGravity = 14;
+			
+			public const int MaterialButton_iconPadding = 13;
+			
+			public const int MaterialButton_iconSize = 12;
+			
+			public const int MaterialButton_iconTint = 5;
+			
+			public const int MaterialButton_iconTintMode = 6;
+			
+			public const int MaterialButton_rippleColor = 9;
+			
+			public const int MaterialButton_strokeColor = 10;
+			
+			public const int MaterialButton_strokeWidth = 11;
+			
+			
+			public const int MaterialCardView_strokeColor = 0;
+			
+			public const int MaterialCardView_strokeWidth = 1;
+			
+			
+			public const int MaterialComponentsTheme_bottomSheetDialogTheme = 5;
+			
+			public const int MaterialComponentsTheme_bottomSheetStyle = 6;
+			
+			public const int MaterialComponentsTheme_chipGroupStyle = 7;
+			
+			public const int MaterialComponentsTheme_chipStandaloneStyle = 8;
+			
+			public const int MaterialComponentsTheme_chipStyle = 9;
+			
+			public const int MaterialComponentsTheme_colorAccent = 2;
+			
+			public const int MaterialComponentsTheme_colorBackgroundFloating = 3;
+			
+			public const int MaterialComponentsTheme_colorPrimary = 0;
+			
+			public const int MaterialComponentsTheme_colorPrimaryDark = 1;
+			
+			public const int MaterialComponentsTheme_colorSecondary = 10;
+			
+			public const int MaterialComponentsTheme_editTextStyle = 4;
+			
+			public const int MaterialComponentsTheme_floatingActionButtonStyle = 11;
+			
+			public const int MaterialComponentsTheme_materialButtonStyle = 12;
+			
+			public const int MaterialComponentsTheme_materialCardViewStyle = 13;
+			
+			public const int MaterialComponentsTheme_navigationViewStyle = 14;
+			
+			public const int MaterialComponentsTheme_scrimBackground = 15;
+			
+			public const int MaterialComponentsTheme_snackbarButtonStyle = 31;
+			
+			public const int MaterialComponentsTheme_tabStyle = 16;
+			
+			public const int MaterialComponentsTheme_textAppearanceBody1 = 17;
+			
+			public const int MaterialComponentsTheme_textAppearanceBody2 = 18;
+			
+			public const int MaterialComponentsTheme_textAppearanceButton = 19;
+			
+			public const int MaterialComponentsTheme_textAppearanceCaption = 20;
+			
+			public const int MaterialComponentsTheme_textAppearanceHeadline1 = 21;
+			
+			public const int MaterialComponentsTheme_textAppearanceHeadline2 = 22;
+			
+			public const int MaterialComponentsTheme_textAppearanceHeadline3 = 23;
+			
+			public const int MaterialComponentsTheme_textAppearanceHeadline4 = 24;
+			
+			public const int MaterialComponentsTheme_textAppearanceHeadline5 = 25;
+			
+			public const int MaterialComponentsTheme_textAppearanceHeadline6 = 26;
+			
+			public const int MaterialComponentsTheme_textAppearanceOverline = 27;
+			
+			public const int MaterialComponentsTheme_textAppearanceSubtitle1 = 28;
+			
+			public const int MaterialComponentsTheme_textAppearanceSubtitle2 = 29;
+			
+			public const int MaterialComponentsTheme_textInputStyle = 30;
+			
+			
+			public const int MenuGroup_android_checkableBehavior = 5;
+			
+			public const int MenuGroup_android_enabled = 0;
+			
+			public const int MenuGroup_android_id = 1;
+			
+			public const int MenuGroup_android_menuCategory = 3;
+			
+			public const int MenuGroup_android_orderInCategory = 4;
+			
+			public const int MenuGroup_android_visible = 2;
+			
+			
+			public const int MenuItem_actionLayout = 16;
+			
+			public const int MenuItem_actionProviderClass = 18;
+			
+			public const int MenuItem_actionViewClass = 17;
+			
+			public const int MenuItem_alphabeticModifiers = 13;
+			
+			public const int MenuItem_android_alphabeticShortcut = 9;
+			
+			public const int MenuItem_android_checkable = 11;
+			
+			public const int MenuItem_android_checked = 3;
+			
+			public const int MenuItem_android_enabled = 1;
+			
+			public const int MenuItem_android_icon = 0;
+			
+			public const int MenuItem_android_id = 2;
+			
+			public const int MenuItem_android_menuCategory = 5;
+			
+			public const int MenuItem_android_numericShortcut = 10;
+			
+			public const int MenuItem_android_onClick = 12;
+			
+			public const int MenuItem_android_orderInCategory = 6;
+			
+			public const int MenuItem_android_title = 7;
+			
+			public const int MenuItem_android_titleCondensed = 8;
+			
+			public const int MenuItem_android_visible = 4;
+			
+			public const int MenuItem_contentDescription = 19;
+			
+			public const int MenuItem_iconTint = 21;
+			
+			public const int MenuItem_iconTintMode = 22;
+			
+			public const int MenuItem_numericModifiers = 14;
+			
+			public const int MenuItem_showAsAction = 15;
+			
+			public const int MenuItem_tooltipText = 20;
+			
+			
+			public const int MenuView_android_headerBackground = 4;
+			
+			public const int MenuView_android_horizontalDivider = 2;
+			
+			public const int MenuView_android_itemBackground = 5;
+			
+			public const int MenuView_android_itemIconDisabledAlpha = 6;
+			
+			public const int MenuView_android_itemTextAppearance = 1;
+			
+			public const int MenuView_android_verticalDivider = 3;
+			
+			public const int MenuView_android_windowAnimationStyle = 0;
+			
+			public const int MenuView_preserveIconSpacing = 7;
+			
+			public const int MenuView_subMenuArrow = 8;
+			
+			
+			public const int NavigationView_android_background = 0;
+			
+			public const int NavigationView_android_fitsSystemWindows = 1;
+			
+			public const int NavigationView_android_maxWidth = 2;
+			
+			public const int NavigationView_elevation = 3;
+			
+			public const int NavigationView_headerLayout = 9;
+			
+			public const int NavigationView_itemBackground = 7;
+			
+			public const int NavigationView_itemHorizontalPadding = 10;
+			
+			public const int NavigationView_itemIconPadding = 11;
+			
+			public const int NavigationView_itemIconTint = 5;
+			
+			public const int NavigationView_itemTextAppearance = 8;
+			
+			public const int NavigationView_itemTextColor = 6;
+			
+			public const int NavigationView_menu = 4;
+			
+			
+			public const int PopupWindow_android_popupAnimationStyle = 1;
+			
+			public const int PopupWindow_android_popupBackground = 0;
+			
+			public const int PopupWindow_overlapAnchor = 2;
+			
+			
+			public const int PopupWindowBackgroundState_state_above_anchor = 0;
+			
+			
+			public const int RecycleListView_paddingBottomNoButtons = 0;
+			
+			public const int RecycleListView_paddingTopNoTitle = 1;
+			
+			
+			public const int RecyclerView_android_descendantFocusability = 1;
+			
+			public const int RecyclerView_android_orientation = 0;
+			
+			public const int RecyclerView_fastScrollEnabled = 6;
+			
+			public const int RecyclerView_fastScrollHorizontalThumbDrawable = 9;
+			
+			public const int RecyclerView_fastScrollHorizontalTrackDrawable = 10;
+			
+			public const int RecyclerView_fastScrollVerticalThumbDrawable = 7;
+			
+			public const int RecyclerView_fastScrollVerticalTrackDrawable = 8;
+			
+			public const int RecyclerView_layoutManager = 2;
+			
+			public const int RecyclerView_reverseLayout = 4;
+			
+			public const int RecyclerView_spanCount = 3;
+			
+			public const int RecyclerView_stackFromEnd = 5;
+			
+			
+			public const int ScrimInsetsFrameLayout_insetForeground = 0;
+			
+			
+			public const int ScrollingViewBehavior_Layout_behavior_overlapTop = 0;
+			
+			
+			public const int SearchView_android_focusable = 0;
+			
+			public const int SearchView_android_imeOptions = 3;
+			
+			public const int SearchView_android_inputType = 2;
+			
+			public const int SearchView_android_maxWidth = 1;
+			
+			public const int SearchView_closeIcon = 8;
+			
+			public const int SearchView_commitIcon = 13;
+			
+			public const int SearchView_defaultQueryHint = 7;
+			
+			public const int SearchView_goIcon = 9;
+			
+			public const int SearchView_iconifiedByDefault = 5;
+			
+			public const int SearchView_layout = 4;
+			
+			public const int SearchView_queryBackground = 15;
+			
+			public const int SearchView_queryHint = 6;
+			
+			public const int SearchView_searchHintIcon = 11;
+			
+			public const int SearchView_searchIcon = 10;
+			
+			public const int SearchView_submitBackground = 16;
+			
+			public const int SearchView_suggestionRowLayout = 14;
+			
+			public const int SearchView_voiceIcon = 12;
+			
+			
+			public const int Snackbar_snackbarButtonStyle = 1;
+			
+			public const int Snackbar_snackbarStyle = 0;
+			
+			
+			public const int SnackbarLayout_android_maxWidth = 0;
+			
+			public const int SnackbarLayout_elevation = 1;
+			
+			public const int SnackbarLayout_maxActionInlineWidth = 2;
+			
+			
+			public const int Spinner_android_dropDownWidth = 3;
+			
+			public const int Spinner_android_entries = 0;
+			
+			public const int Spinner_android_popupBackground = 1;
+			
+			public const int Spinner_android_prompt = 2;
+			
+			public const int Spinner_popupTheme = 4;
+			
+			
+			public const int StateListDrawable_android_constantSize = 3;
+			
+			public const int StateListDrawable_android_dither = 0;
+			
+			public const int StateListDrawable_android_enterFadeDuration = 4;
+			
+			public const int StateListDrawable_android_exitFadeDuration = 5;
+			
+			public const int StateListDrawable_android_variablePadding = 2;
+			
+			public const int StateListDrawable_android_visible = 1;
+			
+			
+			public const int StateListDrawableItem_android_drawable = 0;
+			
+			
+			public const int SwitchCompat_android_textOff = 1;
+			
+			public const int SwitchCompat_android_textOn = 0;
+			
+			public const int SwitchCompat_android_thumb = 2;
+			
+			public const int SwitchCompat_showText = 13;
+			
+			public const int SwitchCompat_splitTrack = 12;
+			
+			public const int SwitchCompat_switchMinWidth = 10;
+			
+			public const int SwitchCompat_switchPadding = 11;
+			
+			public const int SwitchCompat_switchTextAppearance = 9;
+			
+			public const int SwitchCompat_thumbTextPadding = 8;
+			
+			public const int SwitchCompat_thumbTint = 3;
+			
+			public const int SwitchCompat_thumbTintMode = 4;
+			
+			public const int SwitchCompat_track = 5;
+			
+			public const int SwitchCompat_trackTint = 6;
+			
+			public const int SwitchCompat_trackTintMode = 7;
+			
+			
+			public const int TabItem_android_icon = 0;
+			
+			public const int TabItem_android_layout = 1;
+			
+			public const int TabItem_android_text = 2;
+			
+			
+			public const int TabLayout_tabBackground = 3;
+			
+			public const int TabLayout_tabContentStart = 2;
+			
+			public const int TabLayout_tabGravity = 9;
+			
+			public const int TabLayout_tabIconTint = 21;
+			
+			public const int TabLayout_tabIconTintMode = 22;
+			
+			public const int TabLayout_tabIndicator = 4;
+			
+			public const int TabLayout_tabIndicatorAnimationDuration = 6;
+			
+			public const int TabLayout_tabIndicatorColor = 0;
+			
+			public const int TabLayout_tabIndicatorFullWidth = 7;
+			
+			public const int TabLayout_tabIndicatorGravity = 5;
+			
+			public const int TabLayout_tabIndicatorHeight = 1;
+			
+			public const int TabLayout_tabInlineLabel = 10;
+			
+			public const int TabLayout_tabMaxWidth = 12;
+			
+			public const int TabLayout_tabMinWidth = 11;
+			
+			public const int TabLayout_tabMode = 8;
+			
+			public const int TabLayout_tabPadding = 20;
+			
+			public const int TabLayout_tabPaddingBottom = 19;
+			
+			public const int TabLayout_tabPaddingEnd = 18;
+			
+			public const int TabLayout_tabPaddingStart = 16;
+			
+			public const int TabLayout_tabPaddingTop = 17;
+			
+			public const int TabLayout_tabRippleColor = 23;
+			
+			public const int TabLayout_tabSelectedTextColor = 15;
+			
+			public const int TabLayout_tabTextAppearance = 13;
+			
+			public const int TabLayout_tabTextColor = 14;
+			
+			public const int TabLayout_tabUnboundedRipple = 24;
+			
+			
+			public const int TextAppearance_android_fontFamily = 10;
+			
+			public const int TextAppearance_android_shadowColor = 6;
+			
+			public const int TextAppearance_android_shadowDx = 7;
+			
+			public const int TextAppearance_android_shadowDy = 8;
+			
+			public const int TextAppearance_android_shadowRadius = 9;
+			
+			public const int TextAppearance_android_textColor = 3;
+			
+			public const int TextAppearance_android_textColorHint = 4;
+			
+			public const int TextAppearance_android_textColorLink = 5;
+			
+			public const int TextAppearance_android_textSize = 0;
+			
+			public const int TextAppearance_android_textStyle = 2;
+			
+			public const int TextAppearance_android_typeface = 1;
+			
+			public const int TextAppearance_fontFamily = 12;
+			
+			public const int TextAppearance_textAllCaps = 11;
+			
+			
+			public const int TextInputLayout_android_hint = 1;
+			
+			public const int TextInputLayout_android_textColorHint = 0;
+			
+			public const int TextInputLayout_boxBackgroundColor = 26;
+			
+			public const int TextInputLayout_boxBackgroundMode = 19;
+			
+			public const int TextInputLayout_boxCollapsedPaddingTop = 20;
+			
+			public const int TextInputLayout_boxCornerRadiusBottomEnd = 24;
+			
+			public const int TextInputLayout_boxCornerRadiusBottomStart = 23;
+			
+			public const int TextInputLayout_boxCornerRadiusTopEnd = 22;
+			
+			public const int TextInputLayout_boxCornerRadiusTopStart = 21;
+			
+			public const int TextInputLayout_boxStrokeColor = 25;
+			
+			public const int TextInputLayout_boxStrokeWidth = 27;
+			
+			public const int TextInputLayout_counterEnabled = 10;
+			
+			public const int TextInputLayout_counterMaxLength = 11;
+			
+			public const int TextInputLayout_counterOverflowTextAppearance = 13;
+			
+			public const int TextInputLayout_counterTextAppearance = 12;
+			
+			public const int TextInputLayout_errorEnabled = 8;
+			
+			public const int TextInputLayout_errorTextAppearance = 9;
+			
+			public const int TextInputLayout_helperText = 5;
+			
+			public const int TextInputLayout_helperTextEnabled = 6;
+			
+			public const int TextInputLayout_helperTextTextAppearance = 7;
+			
+			public const int TextInputLayout_hintAnimationEnabled = 3;
+			
+			public const int TextInputLayout_hintEnabled = 2;
+			
+			public const int TextInputLayout_hintTextAppearance = 4;
+			
+			public const int TextInputLayout_passwordToggleContentDescription = 16;
+			
+			public const int TextInputLayout_passwordToggleDrawable = 15;
+			
+			public const int TextInputLayout_passwordToggleEnabled = 14;
+			
+			public const int TextInputLayout_passwordToggleTint = 17;
+			
+			public const int TextInputLayout_passwordToggleTintMode = 18;
+			
+			
+			public const int ThemeEnforcement_android_textAppearance = 0;
+			
+			public const int ThemeEnforcement_enforceMaterialTheme = 1;
+			
+			public const int ThemeEnforcement_enforceTextAppearance = 2;
+			
+			
+			public const int Toolbar_android_gravity = 0;
+			
+			public const int Toolbar_android_minHeight = 1;
+			
+			public const int Toolbar_buttonGravity = 21;
+			
+			public const int Toolbar_collapseContentDescription = 23;
+			
+			public const int Toolbar_collapseIcon = 22;
+			
+			public const int Toolbar_contentInsetEnd = 6;
+			
+			public const int Toolbar_contentInsetEndWithActions = 10;
+			
+			public const int Toolbar_contentInsetLeft = 7;
+			
+			public const int Toolbar_contentInsetRight = 8;
+			
+			public const int Toolbar_contentInsetStart = 5;
+			
+			public const int Toolbar_contentInsetStartWithNavigation = 9;
+			
+			public const int Toolbar_logo = 4;
+			
+			public const int Toolbar_logoDescription = 26;
+			
+			public const int Toolbar_maxButtonHeight = 20;
+			
+			public const int Toolbar_navigationContentDescription = 25;
+			
+			public const int Toolbar_navigationIcon = 24;
+			
+			public const int Toolbar_popupTheme = 11;
+			
+			public const int Toolbar_subtitle = 3;
+			
+			public const int Toolbar_subtitleTextAppearance = 13;
+			
+			public const int Toolbar_subtitleTextColor = 28;
+			
+			public const int Toolbar_title = 2;
+			
+			public const int Toolbar_titleMargin = 14;
+			
+			public const int Toolbar_titleMarginBottom = 18;
+			
+			public const int Toolbar_titleMarginEnd = 16;
+			
+			public const int Toolbar_titleMarginStart = 15;
+			
+			public const int Toolbar_titleMarginTop = 17;
+			
+			public const int Toolbar_titleMargins = 19;
+			
+			public const int Toolbar_titleTextAppearance = 12;
+			
+			public const int Toolbar_titleTextColor = 27;
+			
+			
+			public const int View_android_focusable = 1;
+			
+			public const int View_android_theme = 0;
+			
+			public const int View_paddingEnd = 3;
+			
+			public const int View_paddingStart = 2;
+			
+			public const int View_theme = 4;
+			
+			
+			public const int ViewBackgroundHelper_android_background = 0;
+			
+			public const int ViewBackgroundHelper_backgroundTint = 1;
+			
+			public const int ViewBackgroundHelper_backgroundTintMode = 2;
+			
+			
+			public const int ViewStubCompat_android_id = 0;
+			
+			public const int ViewStubCompat_android_inflatedId = 2;
+			
+			public const int ViewStubCompat_android_layout = 1;
+		}
+		
+		public partial class Styleable {
+			
+			public static int[] ActionBar = new int[] {
+					2130771990,
+					2130771992,
+					2130771993,
+					2130771994,
+					2130771995,
+					2130771996,
+					2130771997,
+					2130771998,
+					2130771999,
+					2130772000,
+					2130772001,
+					2130772002,
+					2130772003,
+					2130772004,
+					2130772005,
+					2130772006,
+					2130772007,
+					2130772008,
+					2130772009,
+					2130772010,
+					2130772011,
+					2130772012,
+					2130772013,
+					2130772014,
+					2130772015,
+					2130772016,
+					2130772017,
+					2130772018,
+					2130772093};
+			
+			public static int[] ActionBarLayout = new int[] {
+					16842931};
+			
+			public static int[] ActionMenuItemView = new int[] {
+					16843071};
+			
+			public static int[] ActionMode = new int[] {
+					2130771990,
+					2130771996,
+					2130771997,
+					2130772001,
+					2130772003,
+					2130772019};
+			
+			public static int[] ActivityChooserView = new int[] {
+					2130772020,
+					2130772021};
+			
+			public static int[] AlertDialog = new int[] {
+					16842994,
+					2130772022,
+					2130772023,
+					2130772024,
+					2130772025,
+					2130772026,
+					2130772027,
+					2130772028};
+			
+			public static int[] AnimatedStateListDrawableCompat = new int[] {
+					16843036,
+					16843156,
+					16843157,
+					16843158,
+					16843532,
+					16843533};
+			
+			public static int[] AnimatedStateListDrawableItem = new int[] {
+					16842960,
+					16843161};
+			
+			public static int[] AnimatedStateListDrawableTransition = new int[] {
+					16843161,
+					16843849,
+					16843850,
+					16843851};
+			
+			public static int[] AppBarLayout = new int[] {
+					16842964,
+					16843919,
+					16844096,
+					2130772017,
+					2130772273,
+					2130772274};
+			
+			public static int[] AppBarLayoutStates = new int[] {
+					2130772275,
+					2130772276,
+					2130772277,
+					2130772278};
+			
+			public static int[] AppBarLayout_Layout = new int[] {
+					2130772279,
+					2130772280};
+			
+			public static int[] AppCompatImageView = new int[] {
+					16843033,
+					2130772029,
+					2130772030,
+					2130772031};
+			
+			public static int[] AppCompatSeekBar = new int[] {
+					16843074,
+					2130772032,
+					2130772033,
+					2130772034};
+			
+			public static int[] AppCompatTextHelper = new int[] {
+					16842804,
+					16843117,
+					16843118,
+					16843119,
+					16843120,
+					16843666,
+					16843667};
+			
+			public static int[] AppCompatTextView = new int[] {
+					16842804,
+					2130772035,
+					2130772036,
+					2130772037,
+					2130772038,
+					2130772039,
+					2130772040,
+					2130772041,
+					2130772042,
+					2130772043,
+					2130772044};
+			
+			public static int[] AppCompatTheme = new int[] {
+					16842839,
+					16842926,
+					2130772045,
+					2130772046,
+					2130772047,
+					2130772048,
+					2130772049,
+					2130772050,
+					2130772051,
+					2130772052,
+					2130772053,
+					2130772054,
+					2130772055,
+					2130772056,
+					2130772057,
+					2130772058,
+					2130772059,
+					2130772060,
+					2130772061,
+					2130772062,
+					2130772063,
+					2130772064,
+					2130772065,
+					2130772066,
+					2130772067,
+					2130772068,
+					2130772069,
+					2130772070,
+					2130772071,
+					2130772072,
+					2130772073,
+					2130772074,
+					2130772075,
+					2130772076,
+					2130772077,
+					2130772078,
+					2130772079,
+					2130772080,
+					2130772081,
+					2130772082,
+					2130772083,
+					2130772084,
+					2130772085,
+					2130772086,
+					2130772087,
+					2130772088,
+					2130772089,
+					2130772090,
+					2130772091,
+					2130772092,
+					2130772093,
+					2130772094,
+					2130772095,
+					2130772096,
+					2130772097,
+					2130772098,
+					2130772099,
+					2130772100,
+					2130772101,
+					2130772102,
+					2130772103,
+					2130772104,
+					2130772105,
+					2130772106,
+					2130772107,
+					2130772108,
+					2130772109,
+					2130772110,
+					2130772111,
+					2130772112,
+					2130772113,
+					2130772114,
+					2130772115,
+					2130772116,
+					2130772117,
+					2130772118,
+					2130772119,
+					2130772120,
+					2130772121,
+					2130772122,
+					2130772123,
+					2130772124,
+					2130772125,
+					2130772126,
+					2130772127,
+					2130772128,
+					2130772129,
+					2130772130,
+					2130772131,
+					2130772132,
+					2130772133,
+					2130772134,
+					2130772135,
+					2130772136,
+					2130772137,
+					2130772138,
+					2130772139,
+					2130772140,
+					2130772141,
+					2130772142,
+					2130772143,
+					2130772144,
+					2130772145,
+					2130772146,
+					2130772147,
+					2130772148,
+					2130772149,
+					2130772150,
+					2130772151,
+					2130772152,
+					2130772153,
+					2130772154,
+					2130772155,
+					2130772156,
+					2130772157,
+					2130772158,
+					2130772159,
+					2130772160,
+					2130772161,
+					2130772162,
+					2130772163};
+			
+			public static int[] BottomAppBar = new int[] {
+					2130772238,
+					2130772281,
+					2130772282,
+					2130772283,
+					2130772284,
+					2130772285};
+			
+			public static int[] BottomNavigationView = new int[] {
+					2130772017,
+					2130772286,
+					2130772287,
+					2130772288,
+					2130772289,
+					2130772290,
+					2130772358,
+					2130772359,
+					2130772360,
+					2130772361};
+			
+			public static int[] BottomSheetBehavior_Layout = new int[] {
+					2130772291,
+					2130772292,
+					2130772293,
+					2130772294};
+			
+			public static int[] ButtonBarLayout = new int[] {
+					2130772164};
+			
+			public static int[] CardView = new int[] {
+					16843071,
+					16843072,
+					2130771978,
+					2130771979,
+					2130771980,
+					2130771981,
+					2130771982,
+					2130771983,
+					2130771984,
+					2130771985,
+					2130771986,
+					2130771987,
+					2130771988};
+			
+			public static int[] Chip = new int[] {
+					16842804,
+					16842923,
+					16843039,
+					16843087,
+					16843237,
+					2130772198,
+					2130772249,
+					2130772253,
+					2130772255,
+					2130772295,
+					2130772296,
+					2130772297,
+					2130772298,
+					2130772299,
+					2130772300,
+					2130772301,
+					2130772302,
+					2130772303,
+					2130772304,
+					2130772305,
+					2130772306,
+					2130772307,
+					2130772308,
+					2130772309,
+					2130772310,
+					2130772311,
+					2130772312,
+					2130772313,
+					2130772314,
+					2130772315,
+					2130772316,
+					2130772317,
+					2130772318,
+					2130772319};
+			
+			public static int[] ChipGroup = new int[] {
+					2130772320,
+					2130772321,
+					2130772322,
+					2130772323,
+					2130772324,
+					2130772325};
+			
+			public static int[] CollapsingToolbarLayout = new int[] {
+					2130771992,
+					2130772326,
+					2130772327,
+					2130772328,
+					2130772329,
+					2130772330,
+					2130772331,
+					2130772332,
+					2130772333,
+					2130772334,
+					2130772335,
+					2130772336,
+					2130772337,
+					2130772338,
+					2130772339,
+					2130772340};
+			
+			public static int[] CollapsingToolbarLayout_Layout = new int[] {
+					2130772341,
+					2130772342};
+			
+			public static int[] ColorStateListItem = new int[] {
+					16843173,
+					16843551,
+					2130772433};
+			
+			public static int[] CompoundButton = new int[] {
+					16843015,
+					2130772165,
+					2130772166};
+			
+			public static int[] CoordinatorLayout = new int[] {
+					2130772425,
+					2130772426};
+			
+			public static int[] CoordinatorLayout_Layout = new int[] {
+					16842931,
+					2130772427,
+					2130772428,
+					2130772429,
+					2130772430,
+					2130772431,
+					2130772432};
+			
+			public static int[] DesignTheme = new int[] {
+					2130772242,
+					2130772243};
+			
+			public static int[] DrawerArrowToggle = new int[] {
+					2130772167,
+					2130772168,
+					2130772169,
+					2130772170,
+					2130772171,
+					2130772172,
+					2130772173,
+					2130772174};
+			
+			public static int[] FloatingActionButton = new int[] {
+					2130772017,
+					2130772238,
+					2130772239,
+					2130772249,
+					2130772253,
+					2130772255,
+					2130772343,
+					2130772344,
+					2130772345,
+					2130772346,
+					2130772347,
+					2130772348,
+					2130772349};
+			
+			public static int[] FloatingActionButton_Behavior_Layout = new int[] {
+					2130772350};
+			
+			public static int[] FlowLayout = new int[] {
+					2130772351,
+					2130772352};
+			
+			public static int[] FontFamily = new int[] {
+					2130772434,
+					2130772435,
+					2130772436,
+					2130772437,
+					2130772438,
+					2130772439};
+			
+			public static int[] FontFamilyFont = new int[] {
+					16844082,
+					16844083,
+					16844095,
+					16844143,
+					16844144,
+					2130772440,
+					2130772441,
+					2130772442,
+					2130772443,
+					2130772444};
+			
+			public static int[] ForegroundLinearLayout = new int[] {
+					16843017,
+					16843264,
+					2130772353};
+			
+			public static int[] GradientColor = new int[] {
+					16843165,
+					16843166,
+					16843169,
+					16843170,
+					16843171,
+					16843172,
+					16843265,
+					16843275,
+					16844048,
+					16844049,
+					16844050,
+					16844051};
+			
+			public static int[] GradientColorItem = new int[] {
+					16843173,
+					16844052};
+			
+			public static int[] LinearLayoutCompat = new int[] {
+					16842927,
+					16842948,
+					16843046,
+					16843047,
+					16843048,
+					2130772000,
+					2130772175,
+					2130772176,
+					2130772177};
+			
+			public static int[] LinearLayoutCompat_Layout = new int[] {
+					16842931,
+					16842996,
+					16842997,
+					16843137};
+			
+			public static int[] ListPopupWindow = new int[] {
+					16843436,
+					16843437};
+			
+			public static int[] MaterialButton = new int[] {
+					16843191,
+					16843192,
+					16843193,
+					16843194,
+					2130771998,
+					2130772186,
+					2130772187,
+					2130772238,
+					2130772239,
+					2130772253,
+					2130772256,
+					2130772257,
+					2130772354,
+					2130772355,
+					2130772356,
+					2130772357};
+			
+			public static int[] MaterialCardView = new int[] {
+					2130772256,
+					2130772257};
+			
+			public static int[] MaterialComponentsTheme = new int[] {
+					2130772128,
+					2130772129,
+					2130772130,
+					2130772137,
+					2130772151,
+					2130772242,
+					2130772243,
+					2130772244,
+					2130772245,
+					2130772246,
+					2130772247,
+					2130772248,
+					2130772250,
+					2130772251,
+					2130772252,
+					2130772254,
+					2130772258,
+					2130772259,
+					2130772260,
+					2130772261,
+					2130772262,
+					2130772263,
+					2130772264,
+					2130772265,
+					2130772266,
+					2130772267,
+					2130772268,
+					2130772269,
+					2130772270,
+					2130772271,
+					2130772272,
+					2130772369};
+			
+			public static int[] MenuGroup = new int[] {
+					16842766,
+					16842960,
+					16843156,
+					16843230,
+					16843231,
+					16843232};
+			
+			public static int[] MenuItem = new int[] {
+					16842754,
+					16842766,
+					16842960,
+					16843014,
+					16843156,
+					16843230,
+					16843231,
+					16843233,
+					16843234,
+					16843235,
+					16843236,
+					16843237,
+					16843375,
+					2130772178,
+					2130772179,
+					2130772180,
+					2130772181,
+					2130772182,
+					2130772183,
+					2130772184,
+					2130772185,
+					2130772186,
+					2130772187};
+			
+			public static int[] MenuView = new int[] {
+					16842926,
+					16843052,
+					16843053,
+					16843054,
+					16843055,
+					16843056,
+					16843057,
+					2130772188,
+					2130772189};
+			
+			public static int[] NavigationView = new int[] {
+					16842964,
+					16842973,
+					16843039,
+					2130772017,
+					2130772358,
+					2130772359,
+					2130772360,
+					2130772361,
+					2130772362,
+					2130772363,
+					2130772364,
+					2130772365};
+			
+			public static int[] PopupWindow = new int[] {
+					16843126,
+					16843465,
+					2130772190};
+			
+			public static int[] PopupWindowBackgroundState = new int[] {
+					2130772191};
+			
+			public static int[] RecycleListView = new int[] {
+					2130772192,
+					2130772193};
+			
+			public static int[] RecyclerView = new int[] {
+					16842948,
+					16842993,
+					2130771968,
+					2130771969,
+					2130771970,
+					2130771971,
+					2130771972,
+					2130771973,
+					2130771974,
+					2130771975,
+					2130771976};
+			
+			public static int[] ScrimInsetsFrameLayout = new int[] {
+					2130772366};
+			
+			public static int[] ScrollingViewBehavior_Layout = new int[] {
+					2130772367};
+			
+			public static int[] SearchView = new int[] {
+					16842970,
+					16843039,
+					16843296,
+					16843364,
+					2130772194,
+					2130772195,
+					2130772196,
+					2130772197,
+					2130772198,
+					2130772199,
+					2130772200,
+					2130772201,
+					2130772202,
+					2130772203,
+					2130772204,
+					2130772205,
+					2130772206};
+			
+			public static int[] Snackbar = new int[] {
+					2130772368,
+					2130772369};
+			
+			public static int[] SnackbarLayout = new int[] {
+					16843039,
+					2130772017,
+					2130772370};
+			
+			public static int[] Spinner = new int[] {
+					16842930,
+					16843126,
+					16843131,
+					16843362,
+					2130772018};
+			
+			public static int[] StateListDrawable = new int[] {
+					16843036,
+					16843156,
+					16843157,
+					16843158,
+					16843532,
+					16843533};
+			
+			public static int[] StateListDrawableItem = new int[] {
+					16843161};
+			
+			public static int[] SwitchCompat = new int[] {
+					16843044,
+					16843045,
+					16843074,
+					2130772207,
+					2130772208,
+					2130772209,
+					2130772210,
+					2130772211,
+					2130772212,
+					2130772213,
+					2130772214,
+					2130772215,
+					2130772216,
+					2130772217};
+			
+			public static int[] TabItem = new int[] {
+					16842754,
+					16842994,
+					16843087};
+			
+			public static int[] TabLayout = new int[] {
+					2130772371,
+					2130772372,
+					2130772373,
+					2130772374,
+					2130772375,
+					2130772376,
+					2130772377,
+					2130772378,
+					2130772379,
+					2130772380,
+					2130772381,
+					2130772382,
+					2130772383,
+					2130772384,
+					2130772385,
+					2130772386,
+					2130772387,
+					2130772388,
+					2130772389,
+					2130772390,
+					2130772391,
+					2130772392,
+					2130772393,
+					2130772394,
+					2130772395};
+			
+			public static int[] TextAppearance = new int[] {
+					16842901,
+					16842902,
+					16842903,
+					16842904,
+					16842906,
+					16842907,
+					16843105,
+					16843106,
+					16843107,
+					16843108,
+					16843692,
+					2130772035,
+					2130772041};
+			
+			public static int[] TextInputLayout = new int[] {
+					16842906,
+					16843088,
+					2130772396,
+					2130772397,
+					2130772398,
+					2130772399,
+					2130772400,
+					2130772401,
+					2130772402,
+					2130772403,
+					2130772404,
+					2130772405,
+					2130772406,
+					2130772407,
+					2130772408,
+					2130772409,
+					2130772410,
+					2130772411,
+					2130772412,
+					2130772413,
+					2130772414,
+					2130772415,
+					2130772416,
+					2130772417,
+					2130772418,
+					2130772419,
+					2130772420,
+					2130772421};
+			
+			public static int[] ThemeEnforcement = new int[] {
+					16842804,
+					2130772422,
+					2130772423};
+			
+			public static int[] Toolbar = new int[] {
+					16842927,
+					16843072,
+					2130771992,
+					2130771995,
+					2130771999,
+					2130772011,
+					2130772012,
+					2130772013,
+					2130772014,
+					2130772015,
+					2130772016,
+					2130772018,
+					2130772218,
+					2130772219,
+					2130772220,
+					2130772221,
+					2130772222,
+					2130772223,
+					2130772224,
+					2130772225,
+					2130772226,
+					2130772227,
+					2130772228,
+					2130772229,
+					2130772230,
+					2130772231,
+					2130772232,
+					2130772233,
+					2130772234};
+			
+			public static int[] View = new int[] {
+					16842752,
+					16842970,
+					2130772235,
+					2130772236,
+					2130772237};
+			
+			public static int[] ViewBackgroundHelper = new int[] {
+					16842964,
+					2130772238,
+					2130772239};
+			
+			public static int[] ViewStubCompat = new int[] {
+					16842960,
+					16842994,
+					16842995};
+			
+			static Styleable() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Styleable() {
+			}
+		}
 	}
 }
 #pragma warning restore 1591

@@ -6,20 +6,20 @@ using Android.Widget;
 using Android.Views;
 
 using SytaNia.Activities.Base;
-using LSRetail.Omni.Domain.DataModel.Base.Printer;
+using MelriVik.Omni.Domain.DataModel.Base.Printer;
 using Infrastructure.Devices.Printer.Base;
-using LSPay.Engine.Factory;
-using LSPay.Engine.Domain.EFT;
+using MelveDex.Engine.Factory;
+using MelveDex.Engine.Domain.EFT;
 using System.Collections.Generic;
 using System;
-using LSPay.Engine.Domain.ExternalAccessoryManagement;
+using MelveDex.Engine.Domain.ExternalAccessoryManagement;
 using System.Threading;
 using SytaNia.Utils;
-using LSPay.Engine.Domain.BarcodeReader;
+using MelveDex.Engine.Domain.BarcodeReader;
 using Infrastructure.Devices.Printer.Base.Utils;
 using Newtonsoft.Json;
-using LSRetail.Omni.Infrastructure.Data.SQLite.DB;
-using LSRetail.Omni.Domain.DataModel.Base.Log;
+using MelriVik.Omni.Infrastructure.Data.SQLite.DB;
+using MelriVik.Omni.Domain.DataModel.Base.Log;
 using Xamarin.Essentials;
 using ZXing;
 

@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Net;
-using MelriVik.Omni.Infrastructure.UI.Droid.Views;
 using Android.Runtime;
 using Android.Content.PM;
 using AlertDialog = Android.App.AlertDialog;
@@ -426,7 +425,7 @@ namespace SytaNia.Activities.Settings
         /// </summary>
         public override async void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
-            if (requestCode == PickFileResultCode && resultCode == (int)Result.Ok)
+            if (requestCode == PickFileResultCode && resultCode == (int)Android.App.Result.Ok)
             {
                 var config = new SettingsConfig();
                 var configString = string.Empty;
@@ -574,7 +573,7 @@ namespace SytaNia.Activities.Settings
             var serializer = new XmlSerializer(typeof(SettingsConfig));
 
             var paymentService = PaymentService.GetPaymentService();
-            List<Setting> settings = paymentService.GetPaymentProviderSettings();
+            List<Setting> settings = paymentService.GetPaymentProviderSettings() ?? new List<Setting>();
 
             // The login password is never exported. Any provider setting flagged SensitiveData, or
             // absent, becomes null, and XmlSerializer omits null strings, so an import of this

@@ -1,0 +1,489 @@
+// Stand-in for Mono.Android (Android.Views, Android.Widget): views built from layouts, with ids,
+// visibility, text and click listeners; menus, the layout inflater, key events, toasts.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Host;
+
+namespace Android.Views
+{
+    public enum ViewStates
+    {
+        Visible = 0,
+        Invisible = 4,
+        Gone = 8
+    }
+
+    [Flags]
+    public enum SystemUiFlags
+    {
+        Visible = 0,
+        LowProfile = 1,
+        HideNavigation = 2,
+        Fullscreen = 4,
+        Immersive = 2048,
+        ImmersiveSticky = 4096
+    }
+
+    public enum StatusBarVisibility
+    {
+        Visible = 0,
+        Hidden = 1
+    }
+
+    [Flags]
+    public enum SoftInput
+    {
+        AdjustResize = 16,
+        AdjustPan = 32
+    }
+
+    [Flags]
+    public enum GravityFlags
+    {
+        Left = 3,
+        Right = 5,
+        Center = 17
+    }
+
+    public enum Keycode
+    {
+        Back = 4,
+        VolumeUp = 24,
+        VolumeDown = 25,
+        Enter = 66,
+        Menu = 82
+    }
+
+    public enum KeyEventActions
+    {
+        Down = 0,
+        Up = 1
+    }
+
+    public class KeyEvent : Java.Lang.Object
+    {
+        public KeyEvent(KeyEventActions action, Keycode code)
+        {
+            Action = action;
+            KeyCode = code;
+        }
+
+        public KeyEventActions Action { get; }
+
+        public Keycode KeyCode { get; }
+    }
+
+    public class InflateException : Java.Lang.Throwable
+    {
+        public InflateException(string message) : base(message)
+        {
+        }
+    }
+
+    public class View : Java.Lang.Object
+    {
+        public const int NoId = -1;
+
+        private IOnClickListener clickListener;
+
+        public interface IOnClickListener
+        {
+            void OnClick(View v);
+        }
+
+        public View(Context context)
+        {
+            Context = context;
+        }
+
+        public Context Context { get; }
+
+        public int Id { get; set; } = NoId;
+
+        public ViewStates Visibility { get; set; } = ViewStates.Visible;
+
+        public StatusBarVisibility SystemUiVisibility { get; set; }
+
+        /// <summary>The drawable or colour resource last set as background.</summary>
+        internal int BackgroundResource { get; private set; }
+
+        internal ViewGroup ParentGroup { get; set; }
+
+        public event EventHandler Click;
+
+        public void SetOnClickListener(IOnClickListener listener)
+        {
+            clickListener = listener;
+        }
+
+        public bool PerformClick()
+        {
+            bool handled = false;
+            if (clickListener != null)
+            {
+                clickListener.OnClick(this);
+                handled = true;
+            }
+            if (Click != null)
+            {
+                Click(this, EventArgs.Empty);
+                handled = true;
+            }
+            return handled;
+        }
+
+        internal void ParentGroupRemove()
+        {
+            ParentGroup?.RemoveView(this);
+        }
+
+        public void SetBackgroundResource(int resid)
+        {
+            BackgroundResource = resid;
+        }
+
+        public T FindViewById<T>(int id) where T : View
+        {
+            return (T)FindViewById(id);
+        }
+
+        public View FindViewById(int id)
+        {
+            if (id == NoId)
+            {
+                return null;
+            }
+            return Find(id);
+        }
+
+        internal virtual View Find(int id)
+        {
+            return Id == id ? this : null;
+        }
+    }
+
+    public class ViewGroup : View
+    {
+        private readonly List<View> children = new List<View>();
+
+        public ViewGroup(Context context) : base(context)
+        {
+        }
+
+        public int ChildCount
+        {
+            get
+            {
+                lock (children)
+                {
+                    return children.Count;
+                }
+            }
+        }
+
+        public View GetChildAt(int index)
+        {
+            lock (children)
+            {
+                return index >= 0 && index < children.Count ? children[index] : null;
+            }
+        }
+
+        internal List<View> Children
+        {
+            get
+            {
+                lock (children)
+                {
+                    return children.ToList();
+                }
+            }
+        }
+
+        public virtual void AddView(View child)
+        {
+            lock (children)
+            {
+                children.Add(child);
+            }
+            child.ParentGroup = this;
+        }
+
+        public void RemoveView(View child)
+        {
+            lock (children)
+            {
+                children.Remove(child);
+            }
+            child.ParentGroup = null;
+        }
+
+        public void RemoveAllViews()
+        {
+            lock (children)
+            {
+                children.Clear();
+            }
+        }
+
+        internal override View Find(int id)
+        {
+            if (Id == id)
+            {
+                return this;
+            }
+            foreach (var child in Children)
+            {
+                var found = child.Find(id);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+    }
+
+    public class LayoutInflater : Java.Lang.Object
+    {
+        private readonly Context context;
+
+        internal LayoutInflater(Context context)
+        {
+            this.context = context;
+        }
+
+        public static LayoutInflater From(Context context)
+        {
+            return new LayoutInflater(context);
+        }
+
+        public View Inflate(int resource, ViewGroup root)
+        {
+            return Inflate(resource, root, root != null);
+        }
+
+        /// <summary>Builds the layout's view tree; attached to root, root is returned, as on Android.</summary>
+        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
+        {
+            var view = Device.Resources.Inflate(resource, context);
+            if (root != null && attachToRoot)
+            {
+                root.AddView(view);
+                return root;
+            }
+            return view;
+        }
+    }
+
+    public class Window : Java.Lang.Object
+    {
+        internal Window(Context context)
+        {
+            DecorView = new ViewGroup(context);
+        }
+
+        public View DecorView { get; }
+    }
+
+    public interface IMenuItem
+    {
+        int ItemId { get; }
+        IMenuItem SetTitle(string title);
+        IMenuItem SetTitle(int title);
+    }
+
+    public interface IMenu
+    {
+        IMenuItem Add(int titleRes);
+        IMenuItem Add(string title);
+        IMenuItem FindItem(int id);
+        IMenuItem GetItem(int index);
+        int Size();
+    }
+
+    internal class MenuItem : Java.Lang.Object, IMenuItem
+    {
+        internal MenuItem(int id, string title)
+        {
+            ItemId = id;
+            Title = title;
+        }
+
+        public int ItemId { get; }
+
+        internal string Title { get; private set; }
+
+        public IMenuItem SetTitle(string title)
+        {
+            Title = title;
+            return this;
+        }
+
+        public IMenuItem SetTitle(int title)
+        {
+            Title = Device.Resources.GetString(title);
+            return this;
+        }
+
+        public override string ToString()
+        {
+            return Title;
+        }
+    }
+
+    internal class Menu : Java.Lang.Object, IMenu
+    {
+        private readonly List<MenuItem> items = new List<MenuItem>();
+
+        internal IReadOnlyList<MenuItem> Items => items;
+
+        internal IMenuItem AddItem(int id, string title)
+        {
+            var item = new MenuItem(id, title);
+            items.Add(item);
+            return item;
+        }
+
+        public IMenuItem Add(int titleRes)
+        {
+            return AddItem(0, Device.Resources.GetString(titleRes));
+        }
+
+        public IMenuItem Add(string title)
+        {
+            return AddItem(0, title);
+        }
+
+        public IMenuItem FindItem(int id)
+        {
+            return items.FirstOrDefault(i => i.ItemId == id);
+        }
+
+        public IMenuItem GetItem(int index)
+        {
+            return items[index];
+        }
+
+        public int Size()
+        {
+            return items.Count;
+        }
+    }
+
+    public class MenuInflater : Java.Lang.Object
+    {
+        internal MenuInflater()
+        {
+        }
+
+        public void Inflate(int menuRes, IMenu menu)
+        {
+            Device.Resources.InflateMenu(menuRes, menu);
+        }
+    }
+}
+
+namespace Android.Widget
+{
+    using Android.Views;
+
+    public class TextView : View
+    {
+        public TextView(Context context) : base(context)
+        {
+        }
+
+        public string Text { get; set; } = "";
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context)
+        {
+        }
+    }
+
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ImageView : View
+    {
+        public ImageView(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ProgressBar : View
+    {
+        public ProgressBar(Context context) : base(context)
+        {
+        }
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        public LinearLayout(Context context) : base(context)
+        {
+        }
+    }
+
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context)
+        {
+        }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context)
+        {
+        }
+    }
+
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1
+    }
+
+    /// <summary>A toast: shown means recorded on the phone's screen log.</summary>
+    public class Toast : Java.Lang.Object
+    {
+        private readonly string text;
+
+        private Toast(string text)
+        {
+            this.text = text;
+        }
+
+        public static Toast MakeText(Context context, string text, ToastLength duration)
+        {
+            return new Toast(text);
+        }
+
+        public static Toast MakeText(Context context, int resId, ToastLength duration)
+        {
+            return new Toast(Device.Resources.GetString(resId));
+        }
+
+        public void Show()
+        {
+            Device.ShowToast(text);
+        }
+    }
+}

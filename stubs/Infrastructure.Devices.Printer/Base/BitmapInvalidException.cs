@@ -1,0 +1,16 @@
+// Replacement for the vendor's printer library: a picture the printer cannot print.
+using System;
+
+namespace Infrastructure.Devices.Printer.Base
+{
+    public class BitmapInvalidException : Exception
+    {
+        public BitmapInvalidException()
+        {
+        }
+
+        public BitmapInvalidException(string message) : base(message)
+        {
+        }
+    }
+}

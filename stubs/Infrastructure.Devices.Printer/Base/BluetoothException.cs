@@ -1,0 +1,16 @@
+// Replacement for the vendor's printer library: a failure of a Bluetooth printer connection.
+using System;
+
+namespace Infrastructure.Devices.Printer.Base
+{
+    public class BluetoothException : Exception
+    {
+        public BluetoothException()
+        {
+        }
+
+        public BluetoothException(string message) : base(message)
+        {
+        }
+    }
+}
