@@ -1,0 +1,34 @@
+using System.Reflection;
+using Android.App;
+using Android.Host;
+using SytaNia.Utils;
+
+// The stand-in phone is one per process, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SytaNia.Tests
+{
+    /// <summary>
+    /// Boots the stand-in phone with the app for one test, on an empty storage folder, and clears
+    /// the app's process-wide state, which on a phone goes with the process.
+    /// </summary>
+    public static class AppHost
+    {
+        public static string Boot()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sytania-tests", Guid.NewGuid().ToString("N"));
+            AppData.PaymentService = null;
+            AppData.Printer = null;
+            typeof(PaymentService).GetField("paymentService", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Phone.Boot(typeof(Resource).Assembly, folder);
+            return folder;
+        }
+
+        /// <summary>Stores settings as the settings screen would.</summary>
+        public static void Store(string key, string value) => PreferenceUtils.SetString(Application.Context, key, value);
+
+        public static void Store(string key, int value) => PreferenceUtils.SetInt(Application.Context, key, value);
+
+        public static void Store(string key, bool value) => PreferenceUtils.SetBool(Application.Context, key, value);
+    }
+}
