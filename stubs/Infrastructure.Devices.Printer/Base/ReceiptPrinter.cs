@@ -19,22 +19,6 @@ namespace Infrastructure.Devices.Printer.Base
 
         public PrinterConnectionTypes ConnectionType { get; }
 
-        /// <summary>
-        /// The address of the last successful Connect.
-        /// </summary>
-        public string Address { get; private set; }
-
-        /// <summary>
-        /// The file the printed lines go to.
-        /// </summary>
-        public string OutputPath
-        {
-            get
-            {
-                return Path.Combine(Android.App.Application.Context.FilesDir.AbsolutePath, "printer", ConnectionType + ".txt");
-            }
-        }
-
         public Task<bool> IsConnected()
         {
             return Task.FromResult(connected);
@@ -43,10 +27,6 @@ namespace Infrastructure.Devices.Printer.Base
         public Task<bool> Connect(string address)
         {
             connected = ConnectionType == PrinterConnectionTypes.Usb || !string.IsNullOrEmpty(address);
-            if (connected)
-            {
-                Address = address;
-            }
             return Task.FromResult(connected);
         }
 
@@ -82,8 +62,9 @@ namespace Infrastructure.Devices.Printer.Base
                 }
             }
             text += "[CUT]\n";
-            Directory.CreateDirectory(Path.GetDirectoryName(OutputPath));
-            File.AppendAllText(OutputPath, text);
+            var outputPath = Path.Combine(Android.App.Application.Context.FilesDir.AbsolutePath, "printer", ConnectionType + ".txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(outputPath));
+            File.AppendAllText(outputPath, text);
             return Task.FromResult(true);
         }
     }
