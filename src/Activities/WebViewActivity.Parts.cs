@@ -27,14 +27,15 @@ namespace SytaNia.Activities
         {
             /// <summary>
             /// Runs on the thread OnPageStarted starts: after 8 seconds the load counts as failed
-            /// unless OnPageFinished has cleared timeout by then.
+            /// unless OnPageFinished has cleared timeout by then. The failure is posted to the UI
+            /// thread, which owns the views it changes.
             /// </summary>
             private void DoStuff(Action onTimeout)
             {
                 Java.Lang.Thread.Sleep(8000);
                 if (timeout)
                 {
-                    onTimeout();
+                    new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(onTimeout);
                 }
             }
         }

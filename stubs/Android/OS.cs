@@ -137,6 +137,11 @@ namespace Android.OS
         {
         }
 
+        /// <summary>A handler for the looper's thread; the stand-in has no UI thread, so any thread serves.</summary>
+        public Handler(Looper looper)
+        {
+        }
+
         public bool Post(Action action)
         {
             return PostDelayed(action, 0);
@@ -153,6 +158,11 @@ namespace Android.OS
             timer.Change(Math.Max(0, delayMillis), Timeout.Infinite);
             return true;
         }
+    }
+
+    public class Looper : Java.Lang.Object
+    {
+        public static Looper MainLooper { get; } = new Looper();
     }
 
     public static class Environment
