@@ -15,9 +15,7 @@ namespace Android.App
 {
     public enum Result
     {
-        Canceled = 0,
-        Ok = -1,
-        FirstUser = 1
+        Ok = -1
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -30,7 +28,6 @@ namespace Android.App
         public string TaskAffinity { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
-        public ScreenOrientation ScreenOrientation { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -44,7 +41,6 @@ namespace Android.App
         public string[] Actions { get; }
         public string[] Categories { get; set; }
         public string DataScheme { get; set; }
-        public string DataHost { get; set; }
     }
 
     /// <summary>The running application; its instance is the application context.</summary>
@@ -129,16 +125,6 @@ namespace Android.App
         public override void StartActivity(Intent intent)
         {
             Device.StartActivity(intent, this, null);
-        }
-
-        public void StartActivityForResult(Intent intent, int requestCode)
-        {
-            Device.StartActivity(intent, this, requestCode);
-        }
-
-        public void RequestPermissions(string[] permissions, int requestCode)
-        {
-            Device.RequestPermissions(this, permissions, requestCode);
         }
 
         public virtual void Finish()
@@ -228,39 +214,20 @@ namespace Android.App
 
         public Android.Content.Context Context { get; }
 
-        public bool IsShowing { get; private set; }
-
         internal string TitleText { get; set; }
 
         internal string MessageText { get; set; }
 
         internal bool Cancelable { get; set; } = true;
 
-        public void SetCancelable(bool flag)
-        {
-            Cancelable = flag;
-        }
-
-        public void SetTitle(int titleId)
-        {
-            TitleText = Device.Resources.GetString(titleId);
-        }
-
         public virtual void Show()
         {
-            IsShowing = true;
             Device.ShowDialog(this);
         }
 
         public void Dismiss()
         {
-            IsShowing = false;
             Device.DismissDialog(this);
-        }
-
-        public void Cancel()
-        {
-            Dismiss();
         }
 
         internal void PutButton(int which, string text, EventHandler<DialogClickEventArgs> handler)
@@ -297,11 +264,6 @@ namespace Android.App
             PutButton((int)DialogButtonType.Positive, text, handler);
         }
 
-        public Button GetButton(int whichButton)
-        {
-            return ButtonViews.TryGetValue(whichButton, out var button) ? button : null;
-        }
-
         public class Builder : Java.Lang.Object
         {
             private readonly DialogSpec spec;
@@ -312,16 +274,12 @@ namespace Android.App
             }
 
             public Builder SetTitle(int titleId) { spec.Title = Device.Resources.GetString(titleId); return this; }
-            public Builder SetTitle(string title) { spec.Title = title; return this; }
             public Builder SetMessage(int messageId) { spec.Message = Device.Resources.GetString(messageId); return this; }
             public Builder SetMessage(string message) { spec.Message = message; return this; }
             public Builder SetCancelable(bool cancelable) { spec.Cancelable = cancelable; return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Positive, textId, handler); return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Positive, text, handler); return this; }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Negative, textId, handler); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Negative, text, handler); return this; }
             public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Neutral, textId, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Neutral, text, handler); return this; }
 
             public AlertDialog Create()
             {
@@ -388,12 +346,6 @@ namespace Android.Support.V7.App
         }
 
         public float Elevation { get; set; }
-
-        public string Title { get; set; }
-
-        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
-        {
-        }
     }
 
     public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
@@ -416,21 +368,6 @@ namespace Android.Support.V7.App
         {
         }
 
-        public void SetTitle(string title)
-        {
-            TitleText = title;
-        }
-
-        public void SetMessage(string message)
-        {
-            MessageText = message;
-        }
-
-        public Button GetButton(int whichButton)
-        {
-            return ButtonViews.TryGetValue(whichButton, out var button) ? button : null;
-        }
-
         public class Builder : Java.Lang.Object
         {
             private readonly DialogSpec spec;
@@ -440,14 +377,9 @@ namespace Android.Support.V7.App
                 spec = new DialogSpec(context);
             }
 
-            public Builder SetTitle(int titleId) { spec.Title = Device.Resources.GetString(titleId); return this; }
             public Builder SetTitle(string title) { spec.Title = title; return this; }
-            public Builder SetMessage(int messageId) { spec.Message = Device.Resources.GetString(messageId); return this; }
             public Builder SetMessage(string message) { spec.Message = message; return this; }
-            public Builder SetCancelable(bool cancelable) { spec.Cancelable = cancelable; return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Positive, textId, handler); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Negative, textId, handler); return this; }
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Neutral, textId, handler); return this; }
 
             public AlertDialog Create()
             {
@@ -486,11 +418,6 @@ namespace Android.Support.V4.App
         {
             return Device.ShouldShowRationale(permission);
         }
-
-        public static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
-        {
-            Device.RequestPermissions(activity, permissions, requestCode);
-        }
     }
 
     public class Fragment : Java.Lang.Object
@@ -510,8 +437,6 @@ namespace Android.Support.V4.App
         public bool HasOptionsMenu { get; set; }
 
         public Android.Views.View View { get; internal set; }
-
-        public bool IsAdded => Activity != null;
 
         public FragmentManager FragmentManager { get; internal set; }
 
@@ -705,12 +630,6 @@ namespace Android.Support.V4.App
             this.manager = manager;
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment)
-        {
-            steps.Add(() => manager.Attach(fragment, Container(containerViewId)));
-            return this;
-        }
-
         public FragmentTransaction Replace(int containerViewId, Fragment fragment)
         {
             steps.Add(() =>
@@ -722,12 +641,6 @@ namespace Android.Support.V4.App
                 }
                 manager.Attach(fragment, container);
             });
-            return this;
-        }
-
-        public FragmentTransaction Remove(Fragment fragment)
-        {
-            steps.Add(() => manager.Remove(fragment));
             return this;
         }
 
@@ -755,26 +668,6 @@ namespace Android.Support.V4.App
         }
 
         public FragmentStatePagerAdapter(FragmentManager fm)
-        {
-            FragmentManager = fm;
-        }
-
-        internal FragmentManager FragmentManager { get; }
-
-        public abstract Fragment GetItem(int position);
-
-        internal override Fragment Page(int position) => GetItem(position);
-
-        internal override FragmentManager PageManager => FragmentManager;
-    }
-
-    public abstract class FragmentPagerAdapter : Android.Support.V4.View.PagerAdapter
-    {
-        protected FragmentPagerAdapter(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public FragmentPagerAdapter(FragmentManager fm)
         {
             FragmentManager = fm;
         }

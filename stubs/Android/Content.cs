@@ -10,8 +10,7 @@ namespace Android.Content
 {
     public enum FileCreationMode
     {
-        Private = 0,
-        Append = 32768
+        Private = 0
     }
 
     [Flags]
@@ -19,7 +18,6 @@ namespace Android.Content
     {
         GrantReadUriPermission = 1,
         SingleTop = 536870912,
-        NewTask = 268435456,
         ClearTop = 67108864
     }
 
@@ -34,10 +32,7 @@ namespace Android.Content
     {
         public DialogClickEventArgs(int which)
         {
-            Which = which;
         }
-
-        public int Which { get; }
     }
 
     /// <summary>
@@ -97,11 +92,6 @@ namespace Android.Content
         public virtual void UnregisterReceiver(BroadcastReceiver receiver)
         {
             Device.UnregisterReceiver(receiver);
-        }
-
-        public virtual void SendBroadcast(Intent intent)
-        {
-            Device.SendBroadcast(intent);
         }
     }
 
@@ -177,12 +167,6 @@ namespace Android.Content
         public Intent SetClass(Context packageContext, System.Type type)
         {
             ComponentType = type;
-            return this;
-        }
-
-        public Intent SetAction(string action)
-        {
-            Action = action;
             return this;
         }
 
@@ -278,11 +262,6 @@ namespace Android.Content
         {
         }
 
-        public IntentFilter(string action)
-        {
-            actions.Add(action);
-        }
-
         public void AddAction(string action)
         {
             actions.Add(action);
@@ -311,7 +290,6 @@ namespace Android.Content
 
     public interface ISharedPreferences
     {
-        bool Contains(string key);
         bool GetBoolean(string key, bool defValue);
         int GetInt(string key, int defValue);
         string GetString(string key, string defValue);
@@ -359,7 +337,6 @@ namespace Android.Content.PM
     [Flags]
     public enum ConfigChanges
     {
-        KeyboardHidden = 32,
         Orientation = 128,
         ScreenSize = 1024
     }

@@ -53,10 +53,6 @@ namespace Java.Lang
 
     public class Throwable : System.Exception
     {
-        public Throwable()
-        {
-        }
-
         public Throwable(string message) : base(message)
         {
         }
@@ -111,13 +107,6 @@ namespace Java.Interop
         public ExportAttribute()
         {
         }
-
-        public ExportAttribute(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; }
     }
 }
 
@@ -125,10 +114,6 @@ namespace Java.IO
 {
     public class IOException : Java.Lang.Throwable
     {
-        public IOException()
-        {
-        }
-
         public IOException(string message) : base(message)
         {
         }
@@ -167,8 +152,6 @@ namespace Java.IO
         public string Path { get; }
 
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-
-        public string Name => System.IO.Path.GetFileName(Path);
 
         public bool Exists()
         {
@@ -237,11 +220,6 @@ namespace Java.IO
         }
 
         public Java.Nio.Channels.FileChannel Channel => new Java.Nio.Channels.FileChannel(stream);
-
-        public void Close()
-        {
-            stream.Dispose();
-        }
 
         protected override void Dispose(bool disposing)
         {

@@ -22,9 +22,6 @@ namespace Android.Runtime
 {
     public enum JniHandleOwnership
     {
-        DoNotTransfer = 0,
-        TransferLocalRef = 1,
-        TransferGlobalRef = 2
     }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property | AttributeTargets.Field)]
@@ -45,12 +42,6 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
-        Kitkat = 19,
-        Lollipop = 21,
-        LollipopMr1 = 22,
-        M = 23,
-        N = 24,
-        O = 26,
         P = 28
     }
 
@@ -99,11 +90,6 @@ namespace Android.OS
             return Values.TryGetValue(key, out var value) && value is int i ? i : defaultValue;
         }
 
-        public void PutString(string key, string value)
-        {
-            Values[key] = value;
-        }
-
         public string GetString(string key)
         {
             return Values.TryGetValue(key, out var value) ? value as string : null;
@@ -112,11 +98,6 @@ namespace Android.OS
         public string GetString(string key, string defaultValue)
         {
             return Values.TryGetValue(key, out var value) && value is string s ? s : defaultValue;
-        }
-
-        public ICollection<string> KeySet()
-        {
-            return Values.Keys;
         }
 
         public override string ToString()
@@ -183,10 +164,6 @@ namespace Android.OS
         }
 
         public Java.IO.FileDescriptor FileDescriptor { get; }
-
-        public void Close()
-        {
-        }
     }
 }
 
@@ -248,8 +225,6 @@ namespace Android.Net
             }
         }
 
-        public string Host => Authority;
-
         public string Path
         {
             get
@@ -294,14 +269,10 @@ namespace Android.Net.Http
         {
             IssuedTo = issuedTo;
             IssuedBy = issuedBy;
-            ValidNotBefore = validNotBefore;
-            ValidNotAfter = validNotAfter;
         }
 
         public string IssuedTo { get; }
         public string IssuedBy { get; }
-        public string ValidNotBefore { get; }
-        public string ValidNotAfter { get; }
 
         public override string ToString()
         {
@@ -311,9 +282,6 @@ namespace Android.Net.Http
 
     public class SslError : Java.Lang.Object
     {
-        public const int SslNotyetvalid = 0;
-        public const int SslExpired = 1;
-        public const int SslIdmismatch = 2;
         public const int SslUntrusted = 3;
 
         public SslError(int error, SslCertificate certificate, string url)
@@ -343,11 +311,6 @@ namespace Android.Graphics
         public Color(int argb)
         {
             this.argb = argb;
-        }
-
-        public int ToArgb()
-        {
-            return argb;
         }
 
         public static implicit operator int(Color color)

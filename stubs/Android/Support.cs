@@ -104,8 +104,6 @@ namespace Android.Support.Design.Widget
     public class TabLayout : ViewGroup
     {
         public const int ModeScrollable = 0;
-        public const int ModeFixed = 1;
-        public const int GravityFill = 0;
         public const int GravityCenter = 1;
 
         private readonly List<Tab> tabs = new List<Tab>();
@@ -153,8 +151,6 @@ namespace Android.Support.Design.Widget
 
             public string Text { get; }
 
-            public bool IsSelected => pager.CurrentItem == Position;
-
             public void Select()
             {
                 pager.CurrentItem = Position;
@@ -197,11 +193,6 @@ namespace Android.Support.V7.Widget
                 adapter.Owner = this;
             }
             Rebind();
-        }
-
-        public Adapter GetAdapter()
-        {
-            return adapter;
         }
 
         internal void Rebind()
@@ -254,8 +245,6 @@ namespace Android.Support.V7.Widget
             public View ItemView { get; }
 
             public int AdapterPosition { get; internal set; } = -1;
-
-            public int LayoutPosition => AdapterPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object
@@ -282,10 +271,6 @@ namespace Android.Support.V7.Widget
         public interface IOnMenuItemClickListener
         {
             bool OnMenuItemClick(IMenuItem item);
-        }
-
-        public PopupMenu(Context context, View anchor) : this(context, anchor, 0)
-        {
         }
 
         public PopupMenu(Context context, View anchor, int gravity)

@@ -18,48 +18,37 @@ namespace Android.Views
     [Flags]
     public enum SystemUiFlags
     {
-        Visible = 0,
-        LowProfile = 1,
         HideNavigation = 2,
         Fullscreen = 4,
-        Immersive = 2048,
         ImmersiveSticky = 4096
     }
 
     public enum StatusBarVisibility
     {
-        Visible = 0,
-        Hidden = 1
     }
 
     [Flags]
     public enum SoftInput
     {
-        AdjustResize = 16,
         AdjustPan = 32
     }
 
     [Flags]
     public enum GravityFlags
     {
-        Left = 3,
-        Right = 5,
-        Center = 17
+        Right = 5
     }
 
     public enum Keycode
     {
         Back = 4,
         VolumeUp = 24,
-        VolumeDown = 25,
-        Enter = 66,
-        Menu = 82
+        VolumeDown = 25
     }
 
     public enum KeyEventActions
     {
-        Down = 0,
-        Up = 1
+        Down = 0
     }
 
     public class KeyEvent : Java.Lang.Object
@@ -67,12 +56,9 @@ namespace Android.Views
         public KeyEvent(KeyEventActions action, Keycode code)
         {
             Action = action;
-            KeyCode = code;
         }
 
         public KeyEventActions Action { get; }
-
-        public Keycode KeyCode { get; }
     }
 
     public class InflateException : Java.Lang.Throwable
@@ -260,11 +246,6 @@ namespace Android.Views
             return new LayoutInflater(context);
         }
 
-        public View Inflate(int resource, ViewGroup root)
-        {
-            return Inflate(resource, root, root != null);
-        }
-
         /// <summary>Builds the layout's view tree; attached to root, root is returned, as on Android.</summary>
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
@@ -292,16 +273,12 @@ namespace Android.Views
     {
         int ItemId { get; }
         IMenuItem SetTitle(string title);
-        IMenuItem SetTitle(int title);
     }
 
     public interface IMenu
     {
         IMenuItem Add(int titleRes);
-        IMenuItem Add(string title);
         IMenuItem FindItem(int id);
-        IMenuItem GetItem(int index);
-        int Size();
     }
 
     internal class MenuItem : Java.Lang.Object, IMenuItem
@@ -319,12 +296,6 @@ namespace Android.Views
         public IMenuItem SetTitle(string title)
         {
             Title = title;
-            return this;
-        }
-
-        public IMenuItem SetTitle(int title)
-        {
-            Title = Device.Resources.GetString(title);
             return this;
         }
 
@@ -352,24 +323,9 @@ namespace Android.Views
             return AddItem(0, Device.Resources.GetString(titleRes));
         }
 
-        public IMenuItem Add(string title)
-        {
-            return AddItem(0, title);
-        }
-
         public IMenuItem FindItem(int id)
         {
             return items.FirstOrDefault(i => i.ItemId == id);
-        }
-
-        public IMenuItem GetItem(int index)
-        {
-            return items[index];
-        }
-
-        public int Size()
-        {
-            return items.Count;
         }
     }
 
@@ -406,20 +362,6 @@ namespace Android.Widget
         }
     }
 
-    public class EditText : TextView
-    {
-        public EditText(Context context) : base(context)
-        {
-        }
-    }
-
-    public class ImageView : View
-    {
-        public ImageView(Context context) : base(context)
-        {
-        }
-    }
-
     public class ProgressBar : View
     {
         public ProgressBar(Context context) : base(context)
@@ -441,24 +383,9 @@ namespace Android.Widget
         }
     }
 
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context)
-        {
-        }
-    }
-
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context)
-        {
-        }
-    }
-
     public enum ToastLength
     {
-        Short = 0,
-        Long = 1
+        Short = 0
     }
 
     /// <summary>A toast: shown means recorded on the phone's screen log.</summary>
@@ -469,11 +396,6 @@ namespace Android.Widget
         private Toast(string text)
         {
             this.text = text;
-        }
-
-        public static Toast MakeText(Context context, string text, ToastLength duration)
-        {
-            return new Toast(text);
         }
 
         public static Toast MakeText(Context context, int resId, ToastLength duration)

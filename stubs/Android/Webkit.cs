@@ -23,28 +23,13 @@ namespace Android.Webkit
     public enum CacheModes
     {
         Default = -1,
-        CacheElseNetwork = 1,
-        NoCache = 2,
-        CacheOnly = 3
+        NoCache = 2
     }
 
     public enum ClientError
     {
-        TooManyRequests = -15,
-        FileNotFound = -14,
-        File = -13,
-        BadUrl = -12,
-        FailedSslHandshake = -11,
-        UnsupportedScheme = -10,
-        RedirectLoop = -9,
-        Timeout = -8,
-        Io = -7,
         Connect = -6,
-        ProxyAuthentication = -5,
-        Authentication = -4,
-        UnsupportedAuthScheme = -3,
-        HostLookup = -2,
-        Unknown = -1
+        HostLookup = -2
     }
 
     public class WebSettings : Java.Lang.Object
@@ -184,20 +169,9 @@ namespace Android.Webkit
         }
     }
 
-    /// <summary>The answer to a page's script dialog; the host makes one and reads what the app did.</summary>
+    /// <summary>The answer to a page's script dialog; the host makes one.</summary>
     public class JsResult : Java.Lang.Object
     {
-        public bool? Confirmed { get; private set; }
-
-        public void Confirm()
-        {
-            Confirmed = true;
-        }
-
-        public void Cancel()
-        {
-            Confirmed = false;
-        }
     }
 
     /// <summary>
@@ -224,19 +198,11 @@ namespace Android.Webkit
         }
     }
 
-    /// <summary>The answer to a certificate error; records whether the app went on or cancelled.</summary>
+    /// <summary>The answer to a certificate error.</summary>
     public class SslErrorHandler : Java.Lang.Object
     {
-        public bool? Proceeded { get; private set; }
-
-        public void Proceed()
-        {
-            Proceeded = true;
-        }
-
         public void Cancel()
         {
-            Proceeded = false;
         }
     }
 
@@ -244,14 +210,7 @@ namespace Android.Webkit
     {
         public string Host { get; set; }
 
-        public bool Cancelled { get; private set; }
-
         public void Cancel()
-        {
-            Cancelled = true;
-        }
-
-        public void Ignore()
         {
         }
 
@@ -264,8 +223,6 @@ namespace Android.Webkit
     public interface IWebResourceRequest
     {
         Android.Net.Uri Url { get; }
-        bool IsForMainFrame { get; }
-        string Method { get; }
     }
 
     public class WebResourceError : Java.Lang.Object

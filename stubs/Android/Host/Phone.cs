@@ -598,17 +598,11 @@ namespace Android.Host
     /// <summary>A page request as the WebView reports it with a load error.</summary>
     public sealed class PageRequest : IWebResourceRequest
     {
-        public PageRequest(string url, bool isForMainFrame = true, string method = "GET")
+        public PageRequest(string url)
         {
             Url = Android.Net.Uri.Parse(url);
-            IsForMainFrame = isForMainFrame;
-            Method = method;
         }
 
         public Android.Net.Uri Url { get; }
-
-        public bool IsForMainFrame { get; }
-
-        public string Method { get; }
     }
 }

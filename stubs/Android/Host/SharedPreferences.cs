@@ -55,14 +55,6 @@ namespace Android.Host
             }
         }
 
-        public bool Contains(string key)
-        {
-            lock (values)
-            {
-                return values.ContainsKey(key);
-            }
-        }
-
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
 
         public int GetInt(string key, int defValue) => Get(key, defValue);

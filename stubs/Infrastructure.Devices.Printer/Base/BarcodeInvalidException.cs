@@ -5,10 +5,6 @@ namespace Infrastructure.Devices.Printer.Base
 {
     public class BarcodeInvalidException : Exception
     {
-        public BarcodeInvalidException()
-        {
-        }
-
         public BarcodeInvalidException(string message) : base(message)
         {
         }

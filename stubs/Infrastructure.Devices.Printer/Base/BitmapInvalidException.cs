@@ -5,12 +5,5 @@ namespace Infrastructure.Devices.Printer.Base
 {
     public class BitmapInvalidException : Exception
     {
-        public BitmapInvalidException()
-        {
-        }
-
-        public BitmapInvalidException(string message) : base(message)
-        {
-        }
     }
 }

@@ -5,12 +5,5 @@ namespace Infrastructure.Devices.Printer.Base
 {
     public class BluetoothException : Exception
     {
-        public BluetoothException()
-        {
-        }
-
-        public BluetoothException(string message) : base(message)
-        {
-        }
     }
 }

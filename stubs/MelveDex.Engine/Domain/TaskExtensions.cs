@@ -10,11 +10,6 @@ namespace MelveDex.Engine.Domain
         /// Waits for the task at most the given time; throws TimeoutException when it is not done
         /// by then.
         /// </summary>
-        public static Task TimeoutAfter(this Task task, int milliseconds)
-        {
-            return task.WaitAsync(TimeSpan.FromMilliseconds(milliseconds));
-        }
-
         public static Task<T> TimeoutAfter<T>(this Task<T> task, int milliseconds)
         {
             return task.WaitAsync(TimeSpan.FromMilliseconds(milliseconds));

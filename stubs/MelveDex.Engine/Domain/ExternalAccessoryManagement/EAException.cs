@@ -7,7 +7,6 @@ namespace MelveDex.Engine.Domain.ExternalAccessoryManagement
     {
         public enum EAErrorCode
         {
-            Unknown = 0,
             ConnectionInterupted = 1,
             NotSupported = 2,
             InvalidSetting = 3
