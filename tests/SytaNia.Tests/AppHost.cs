@@ -10,13 +10,16 @@ namespace SytaNia.Tests
 {
     /// <summary>
     /// Boots the stand-in phone with the app for one test, on an empty storage folder, and clears
-    /// the app's process-wide state, which on a phone goes with the process.
+    /// the app's process-wide state, which on a phone goes with the process. The stand-in has no UI
+    /// looper: without xunit's context, the app's awaited dialogs go on when clicked, as on the UI
+    /// thread, and a dialog left open does not hold the test.
     /// </summary>
     public static class AppHost
     {
         public static string Boot()
         {
             var folder = Path.Combine(Path.GetTempPath(), "sytania-tests", Guid.NewGuid().ToString("N"));
+            SynchronizationContext.SetSynchronizationContext(null);
             AppData.PaymentService = null;
             AppData.Printer = null;
             typeof(PaymentService).GetField("paymentService", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

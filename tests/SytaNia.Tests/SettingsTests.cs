@@ -28,19 +28,9 @@ namespace SytaNia.Tests
             "<PrinterSelectedDevice>3</PrinterSelectedDevice><PrinterPrintWidth>48</PrinterPrintWidth>" +
             "<PrinterNetworkAddress>10.1.2.9</PrinterNetworkAddress><PrinterModel>2</PrinterModel><PrinterLanguage>1</PrinterLanguage></SettingsConfig>";
 
-        /// <summary>
-        /// The stand-in has no UI looper: without xunit's context, the app's awaited dialogs go on
-        /// when clicked, as on the UI thread, and a dialog left open does not hold the test.
-        /// </summary>
-        private static void Boot()
-        {
-            SynchronizationContext.SetSynchronizationContext(null);
-            AppHost.Boot();
-        }
-
         private static Activity OpenSettings(bool grant = true)
         {
-            Boot();
+            AppHost.Boot();
             foreach (var permission in new[] { Manifest.Permission.Camera, Manifest.Permission.ReadExternalStorage, Manifest.Permission.WriteExternalStorage })
             {
                 Phone.SetPermission(permission, grant);
@@ -67,7 +57,7 @@ namespace SytaNia.Tests
         [Fact]
         public void EachScreenOpensWithItsViewsAndStrings()
         {
-            Boot();
+            AppHost.Boot();
             var web = Phone.Start(nameof(WebViewActivity));
             Assert.NotNull(web.FindViewById<WebView>(Resource.Id.web_view));
             Assert.NotNull(web.FindViewById<ProgressBar>(Resource.Id.progress_bar));
@@ -318,7 +308,7 @@ namespace SytaNia.Tests
         [InlineData(false)]
         public void WebViewClearsCookiesOnlyAfterSettingsWereOpened(bool openSettings)
         {
-            Boot();
+            AppHost.Boot();
             if (openSettings)
             {
                 Phone.Start(nameof(SettingsActivity));
