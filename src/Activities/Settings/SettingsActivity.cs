@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content;
 using Android.OS;
 using SytaNia.Activities.Base;
 using SytaNia.Utils;
@@ -10,6 +11,7 @@ namespace SytaNia.Activities.Settings
     /// cookies and reloads when it next starts or resumes.
     /// </summary>
     [Activity(Label = "Settings")]
+    [IntentFilter(new[] { Intent.ActionMain }, Categories = new[] { Intent.CategoryLauncher })]
     public class SettingsActivity : BaseActivity
     {
         private SettingsFragment settingsFragment;
