@@ -433,6 +433,7 @@ namespace SytaNia
             {
                 (eft as IPED).ProgressUpdate += ProgressUpdateReceived;
                 var tr = await HandlePedPurchaseRequest(eft as IPED, purchaseRequest);
+                (eft as IPED).ProgressUpdate -= ProgressUpdateReceived;
                 response = tr;
             }
             else if (eft is IPIS)
@@ -542,6 +543,7 @@ namespace SytaNia
             {
                 (eft as IPED).ProgressUpdate += ProgressUpdateReceived;
                 response = await HandlePedVoidRequest(eft as IPED, voidRequest);
+                (eft as IPED).ProgressUpdate -= ProgressUpdateReceived;
             }
             else if (eft is IPIS)
             {
@@ -628,6 +630,7 @@ namespace SytaNia
             {
                 (eft as IPED).ProgressUpdate += ProgressUpdateReceived;
                 var tr = await HandlePedRefundRequest(eft as IPED, refundRequest);
+                (eft as IPED).ProgressUpdate -= ProgressUpdateReceived;
                 response = tr;
             }
             else if (eft is IPIS)
@@ -763,6 +766,7 @@ namespace SytaNia
             {
                 ped.ProgressUpdate += ProgressUpdateReceived;
                 await HandlePedCancelRequest(ped);
+                ped.ProgressUpdate -= ProgressUpdateReceived;
             }
         }
 

@@ -44,6 +44,7 @@ namespace SytaNia.Activities
 		private bool backPressedOnce = false;
 		private MyJSInterface jsr;
 		private BroadcastReceiver receiver;
+		private bool paymentConnectionInitialized = false;
 
 		public delegate void WebPageLoadFailed(string url, string errorCode, string description);
 
@@ -223,6 +224,7 @@ namespace SytaNia.Activities
 
 		private void Reload()
 		{
+			TerminatePaymentConnection();
 			Intent intent = new Intent();
 			intent.SetClass(this, typeof(WebViewActivity));
 			StartActivity(intent);
@@ -803,6 +805,7 @@ namespace SytaNia.Activities
             {
                 return; //payment connection is already initialized
             }
+            paymentConnectionInitialized = true;
 
             SytaNia.Utils.AppData.PaymentService = PaymentService.GetPaymentService();
             webView.Visibility = ViewStates.Gone;
@@ -830,13 +833,18 @@ namespace SytaNia.Activities
             }
         }
 
-        private async void TerminatePaymentConnection()
+        private void TerminatePaymentConnection()
         {
+            if (!paymentConnectionInitialized)
+            {
+                return; //this screen did not initialize the payment connection, or has ended it
+            }
+            paymentConnectionInitialized = false;
             SytaNia.Utils.AppData.PaymentService.OnBarcodeScanned -= HandleBarcodeScanned;
             SytaNia.Utils.AppData.PaymentService.OnConnectionChanged -= ConnectionStatusChanged;
             SytaNia.Utils.AppData.PaymentService.OnProgressUpdate -= ProgressUpdateReceived;
 
-            await SytaNia.Utils.AppData.PaymentService.TerminateConnection();
+            SytaNia.Utils.AppData.PaymentService.TerminateConnectionSync();
             SytaNia.Utils.AppData.PaymentService = null;
         }
 

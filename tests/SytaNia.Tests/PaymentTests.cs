@@ -142,6 +142,31 @@ namespace SytaNia.Tests
 
             var last = CallPaymentApp(web, "GetLastTransaction", PaymentApp.ActionLastTransaction, "dev");
             Assert.Equal((string)refund["TransactionId"], (string)last["TransactionId"]);
+            Assert.NotNull(AppData.PaymentService);
+
+            Phone.PressBack();
+            Phone.PressBack();
+            Assert.Empty(Phone.Activities);
+            Assert.Null(AppData.PaymentService);
+        }
+
+        [Fact]
+        public void BackFromSettings_NewScreenPaysOnTheTerminal_ProgressOncePerRequest_LeavingEndsTheConnection()
+        {
+            Launch(ExternalAccessoryType.AltaPay);
+            Phone.Start("SettingsActivity");
+            Phone.PressBack();
+            var web = Phone.Top.FindViewById<WebView>(Resource.Id.web_view);
+            Assert.True(Phone.WaitUntil(() => web.Visibility == ViewStates.Visible && AppData.PaymentService?.PedConnectionStatus == ConnectionStatus.CONNECTED));
+
+            Assert.Equal("Approved", (string)Call(web, "Purchase", "dev", Amounts, "client-1", "")["AuthorizationStatus"]);
+            Assert.Equal("Approved", (string)Call(web, "Purchase", "dev", Amounts, "client-2", "")["AuthorizationStatus"]);
+            Assert.Equal(2, Phone.Web(web).Scripts.Count(s => s.Contains("onEFTData('###SYTANIA', 'Present card')")));
+
+            Phone.PressBack();
+            Phone.PressBack();
+            Assert.Empty(Phone.Activities);
+            Assert.Null(AppData.PaymentService);
         }
 
         [Fact]
