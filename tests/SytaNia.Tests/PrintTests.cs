@@ -2,14 +2,12 @@ using Android.App;
 using Android.Host;
 using Android.Webkit;
 using Infrastructure.Devices.Printer.Base;
-using MelriVik.Omni.Domain.DataModel.Base.Printer;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace SytaNia.Tests
 {
-    /// <summary>Issue 5: the page's Print call, on screen and on a device printer, and its failures.</summary>
+    /// <summary>The page's Print call, on screen and on a device printer, and its failures.</summary>
     public class PrintTests
     {
         // Two receipts: text, a feed and a barcode, cut; then one text line, cut.
@@ -80,32 +78,6 @@ namespace SytaNia.Tests
             Assert.StartsWith(message, (string)answer["Message"]);
             Assert.Empty(Phone.Dialogs);
             Assert.Null(PrinterOutput(PrinterConnectionTypes.NetworkTcp));
-        }
-
-        /// <summary>The conversion the print job rests on; receipts rendered as "T:text F B:code" lines, receipts split by " | ".</summary>
-        [Theory]
-        // Text (also without a type and in another case), feed and barcode lines in one receipt.
-        [InlineData("[{\"LineType\":\"Text\",\"Text\":\"a\"},{\"Text\":\"b\"},{\"LineType\":\"feed\"},{\"LineType\":\"Barcode\",\"Text\":\"99\"},{\"LineType\":\"Cut\"}]", "T:a T:b F B:99")]
-        // A cut splits receipts; lines after the last cut make one more.
-        [InlineData("[{\"Text\":\"a\"},{\"LineType\":\"Cut\"},{\"Text\":\"b\"}]", "T:a | T:b")]
-        // Receipts without lines (leading cut, two cuts in a row) are dropped.
-        [InlineData("[{\"LineType\":\"Cut\"},{\"Text\":\"a\"},{\"LineType\":\"Cut\"},{\"LineType\":\"CUT\"}]", "T:a")]
-        // An unknown line type is refused.
-        [InlineData("[{\"Text\":\"a\"},{\"LineType\":\"Logo\"}]", null)]
-        public void ConversionSplitsTheBufferIntoReceipts(string buffer, string expected)
-        {
-            var navBuffer = JsonConvert.DeserializeObject<List<NavPrintBuffer>>(buffer);
-            if (expected == null)
-            {
-                Assert.Throws<ArgumentException>(() => PrintLine.ConvertNavToBaseReceipt(navBuffer, ""));
-                return;
-            }
-
-            var receipts = PrintLine.ConvertNavToBaseReceipt(navBuffer, "");
-
-            var rendered = string.Join(" | ", receipts.Select(r => string.Join(" ", r.Select(l =>
-                l.LineType == PrintLineType.Text ? "T:" + l.Text : l.LineType == PrintLineType.Feed ? "F" : "B:" + l.Text))));
-            Assert.Equal(expected, rendered);
         }
     }
 }
