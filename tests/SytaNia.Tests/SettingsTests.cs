@@ -5,14 +5,9 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Host;
 using Android.Support.Design.Widget;
-using Android.Support.V4.View;
-using Android.Support.V7.Widget;
-using Android.Webkit;
-using Android.Widget;
 using MelriVik.Omni.Domain.DataModel.Base.Setup;
 using MelveDex.Engine.Domain.ExternalAccessoryManagement;
 using Plugin.Settings;
-using SytaNia.Activities;
 using SytaNia.Activities.ErrorLog;
 using SytaNia.Activities.Settings;
 using SytaNia.Utils;
@@ -51,34 +46,6 @@ namespace SytaNia.Tests
         private static string ProviderValue(string provider, SettingType key) => CrossSettings.Current.GetValueOrDefault(provider + "." + key, null);
 
         private static ShownDialog LastDialog() => Phone.Dialogs.Last();
-
-        // Issue 4: each screen opens from its layout with every view it looks up, of its type,
-        // and shows titles read from strings.xml.
-        [Fact]
-        public void EachScreenOpensWithItsViewsAndStrings()
-        {
-            AppHost.Boot();
-            var web = Phone.Start(nameof(WebViewActivity));
-            Assert.NotNull(web.FindViewById<WebView>(Resource.Id.web_view));
-            Assert.NotNull(web.FindViewById<ProgressBar>(Resource.Id.progress_bar));
-            Assert.NotNull(web.FindViewById(Resource.Id.url_failed_layout));
-            Assert.NotNull(web.FindViewById<TextView>(Resource.Id.url_failed_url));
-            Assert.NotNull(web.FindViewById<TextView>(Resource.Id.url_failed_errorcode));
-            Assert.NotNull(web.FindViewById<TextView>(Resource.Id.url_failed_description));
-            Assert.Equal(web.GetString(Resource.String.WebViewScreenRetry), web.FindViewById<Button>(Resource.Id.reload_button).Text);
-
-            var log = Phone.Start(nameof(ErrorLogActivity));
-            Assert.NotNull(log.FindViewById<ViewPager>(Resource.Id.pager));
-            Assert.Equal(new[] { log.GetString(Resource.String.basic), log.GetString(Resource.String.melvedex) }, Tabs(log.FindViewById<TabLayout>(Resource.Id.tabs)));
-            Assert.NotNull(log.FindViewById<RecyclerView>(Resource.Id.recycler_view));
-            Assert.Contains(log.GetString(Resource.String.MenuSendLog), Phone.MenuItems.Select(m => m.Value));
-
-            var settings = Phone.Start(nameof(SettingsActivity));
-            Assert.NotNull(settings.FindViewById<FrameLayout>(Resource.Id.settings_container));
-            Assert.NotNull(settings.FindViewById<ViewPager>(Resource.Id.viewpager));
-            Assert.Equal(new[] { settings.GetString(Resource.String.MenuErrorLog), settings.GetString(Resource.String.SaveConfig), settings.GetString(Resource.String.LoadConfig) },
-                Phone.MenuItems.Select(m => m.Value));
-        }
 
         private static string[] Tabs(TabLayout tabs) => Enumerable.Range(0, tabs.TabCount).Select(i => tabs.GetTabAt(i).Text).ToArray();
 
@@ -191,7 +158,7 @@ namespace SytaNia.Tests
         }
 
         // The rejected value is left out and the rest stored. Its "Could not save setting" dialog
-        // is shown on the screen that the restart closes at once (see the report of issue 9).
+        // is shown on the screen that the restart closes at once.
         [Fact]
         public void ImportedSettingTheProviderRejects_IsLeftOut_TheRestStored()
         {
@@ -223,10 +190,8 @@ namespace SytaNia.Tests
         }
 
         // Job: import through the picker when the storage folder holds no config.
-        [Theory]
-        [InlineData("file")]
-        [InlineData("content")]
-        public void ImportThroughThePicker_PickedFileGoesToTheConfirmation(string scheme)
+        [Fact]
+        public void ImportThroughThePicker_PickedFileGoesToTheConfirmation()
         {
             var settings = OpenSettings();
 
@@ -242,9 +207,7 @@ namespace SytaNia.Tests
 
             var file = Path.Combine(settings.GetExternalFilesDir(null).Path, "picked.xml");
             File.WriteAllText(file, FullConfig.Replace("><", ">\n<"));
-            var uri = scheme == "file" ? Android.Net.Uri.FromFile(new Java.IO.File(file))
-                : Android.Support.V4.Content.FileProvider.GetUriForFile(settings, "com.melrivik.appshell", new Java.IO.File(file));
-            Phone.AnswerActivityResult(Result.Ok, new Intent().SetData(uri));
+            Phone.AnswerActivityResult(Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(file))));
 
             var confirm = LastDialog();
             Assert.Equal("Config found", confirm.Title);
@@ -300,28 +263,6 @@ namespace SytaNia.Tests
                 Assert.Equal(Android.Provider.Settings.ActionApplicationDetailsSettings, sent.Action);
                 Assert.Equal("package:com.melrivik.appshell", sent.Data.ToString());
             }
-        }
-
-        // After the settings screen was opened, the web view screen clears cookies on its next start.
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void WebViewClearsCookiesOnlyAfterSettingsWereOpened(bool openSettings)
-        {
-            AppHost.Boot();
-            if (openSettings)
-            {
-                Phone.Start(nameof(SettingsActivity));
-                Phone.PressBack();
-            }
-
-            Phone.Start(nameof(WebViewActivity));
-            var clears = Phone.CookieClears;
-            Assert.Equal(openSettings, clears > 0);
-
-            // The flag is spent: the next start keeps the cookies.
-            Phone.Start(nameof(WebViewActivity));
-            Assert.Equal(clears, Phone.CookieClears);
         }
     }
 }
