@@ -10,6 +10,7 @@ using Android.Widget;
 using MelriVik.Omni.Domain.DataModel.Base.Log;
 using MelriVik.Omni.Infrastructure.Data.SQLite;
 using MelriVik.Omni.Infrastructure.Data.SQLite.Logs;
+using MelveDex.Engine.Domain.ExternalAccessoryManagement;
 using SytaNia.Utils;
 using Xunit;
 
@@ -125,15 +126,13 @@ namespace SytaNia.Tests
             Assert.Equal(new[] { "general error", "general warning" }, general.Take(2).Select(Body));
             Assert.Equal(new[] { Resource.Drawable.logtype_error, Resource.Drawable.logtype_warning }, general.Take(2).Select(Marker));
             Assert.Contains(general.Skip(2), r => Body(r) == "NAV Url: " && Marker(r) == Resource.Drawable.logtype_info);
-            Assert.DoesNotContain(general, r => Body(r).StartsWith("payment") || Body(r).StartsWith("Terminal:"));
+            Assert.Contains(general, r => Body(r) == "ConnectionStatusChanged: " + ConnectionStatus.CONNECTED && Marker(r) == Resource.Drawable.logtype_info);
 
-            // The payment engine's own entries (the terminal connecting) land in the payment tab.
+            // The engine's log, written through the app's LogService, lands in the payment tab at its level; no entry is in both tabs.
             Assert.Equal("payment error" + NL + NL + stack, Body(payment[0]));
             Assert.Equal(Resource.Drawable.logtype_error, Marker(payment[0]));
-            Assert.Equal("Terminal: Connection CONNECTED", Body(payment[1]));
             Assert.Equal(Resource.Drawable.logtype_info, Marker(payment[1]));
-            Assert.StartsWith("Terminal: Connecting", Body(payment[2]));
-            Assert.DoesNotContain(payment, r => Body(r).StartsWith("general"));
+            Assert.Empty(general.Select(Body).Intersect(payment.Select(Body)));
 
             foreach (var row in general.Concat(payment))
             {
