@@ -15,7 +15,7 @@ using ZXing;
 
 namespace SytaNia.Tests
 {
-    /// <summary>The web view screen (issue 8): launch, login, failure, back, scanning, the page's small calls.</summary>
+    /// <summary>The web view screen: launch, login, failure, back, scanning, the page's small calls.</summary>
     public class WebViewTests
     {
         private const string Url = "https://pos.example.test/pos";
