@@ -16,7 +16,7 @@ namespace SytaNia.Tests
     /// </summary>
     public static class AppHost
     {
-        public static string Boot()
+        public static void Boot()
         {
             var folder = Path.Combine(Path.GetTempPath(), "sytania-tests", Guid.NewGuid().ToString("N"));
             SynchronizationContext.SetSynchronizationContext(null);
@@ -24,7 +24,6 @@ namespace SytaNia.Tests
             AppData.Printer = null;
             typeof(PaymentService).GetField("paymentService", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Phone.Boot(typeof(Resource).Assembly, folder);
-            return folder;
         }
 
         /// <summary>Stores settings as the settings screen would.</summary>
