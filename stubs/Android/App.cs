@@ -163,14 +163,6 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
-        {
-        }
-
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
-        {
-        }
-
         public virtual void OnBackPressed()
         {
             Finish();
@@ -181,22 +173,11 @@ namespace Android.App
             return false;
         }
 
-        public virtual bool OnCreateOptionsMenu(IMenu menu)
-        {
-            return true;
-        }
-
-        public virtual bool OnOptionsItemSelected(IMenuItem item)
-        {
-            return false;
-        }
-
         internal void PerformCreate() => OnCreate(null);
         internal void PerformResume() => OnResume();
         internal void PerformPause() => OnPause();
         internal void PerformDestroy() => OnDestroy();
         internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
-        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         /// <summary>The fragments attached to this activity, nested ones after their parent.</summary>
         internal virtual IEnumerable<Android.Support.V4.App.Fragment> AllFragments => Enumerable.Empty<Android.Support.V4.App.Fragment>();

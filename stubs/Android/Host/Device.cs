@@ -340,7 +340,6 @@ namespace Android.Host
             if (menu == null)
             {
                 menu = new Menu();
-                activity.OnCreateOptionsMenu(menu);
                 foreach (var fragment in MenuFragments(activity).ToList())
                 {
                     fragment.OnCreateOptionsMenu(menu, activity.MenuInflater);

@@ -122,15 +122,11 @@ namespace Android.Host
             }
         }
 
-        /// <summary>Selects an options menu item by id: the activity first, then the fragments. True if handled.</summary>
+        /// <summary>Selects an options menu item by id: it goes to the fragments that offer a menu. True if handled.</summary>
         public static bool SelectMenuItem(int id)
         {
             var top = Top ?? throw new InvalidOperationException("No activity on screen.");
             var item = Device.OptionsMenu(top).FindItem(id) ?? throw new ArgumentException("No menu item with id " + id + " on screen.");
-            if (top.OnOptionsItemSelected(item))
-            {
-                return true;
-            }
             foreach (var fragment in Device.MenuFragments(top).ToList())
             {
                 if (fragment.OnOptionsItemSelected(item))
@@ -199,14 +195,9 @@ namespace Android.Host
                     ?? throw new InvalidOperationException("No activity result is awaited.");
                 request.Answered = true;
             }
-            switch (request.Requester)
+            if (request.Requester is Android.Support.V4.App.Fragment fragment)
             {
-                case Android.Support.V4.App.Fragment fragment:
-                    fragment.OnActivityResult(request.RequestCode.Value, (int)result, data);
-                    break;
-                case Activity activity:
-                    activity.PerformActivityResult(request.RequestCode.Value, result, data);
-                    break;
+                fragment.OnActivityResult(request.RequestCode.Value, (int)result, data);
             }
         }
 
@@ -259,14 +250,9 @@ namespace Android.Host
                     Device.Granted[permissions[i]] = results[i] == Permission.Granted;
                 }
             }
-            switch (request.Requester)
+            if (request.Requester is Android.Support.V4.App.Fragment fragment)
             {
-                case Android.Support.V4.App.Fragment fragment:
-                    fragment.OnRequestPermissionsResult(request.RequestCode, permissions, results);
-                    break;
-                case Activity activity:
-                    activity.OnRequestPermissionsResult(request.RequestCode, permissions, results);
-                    break;
+                fragment.OnRequestPermissionsResult(request.RequestCode, permissions, results);
             }
         }
 
