@@ -427,8 +427,6 @@ namespace Android.Support.V4.App
 
         internal bool IsResumed { get; set; }
 
-        internal int ContainerId { get; set; }
-
         internal IEnumerable<Fragment> ChildFragments => childFragmentManager == null ? Enumerable.Empty<Fragment>() : childFragmentManager.AllFragments;
 
         public void SetMenuVisibility(bool menuVisible)
@@ -456,24 +454,12 @@ namespace Android.Support.V4.App
             Device.RequestPermissions(this, permissions, requestCode);
         }
 
-        public virtual void OnCreate(Bundle savedInstanceState)
-        {
-        }
-
         public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             return null;
         }
 
-        public virtual void OnResume()
-        {
-        }
-
         public virtual void OnPause()
-        {
-        }
-
-        public virtual void OnDestroy()
         {
         }
 
@@ -497,7 +483,7 @@ namespace Android.Support.V4.App
 
     /// <summary>
     /// Keeps the fragments of an activity (or, as a child manager, of a fragment) and attaches each
-    /// one: Activity set, OnCreate, OnCreateView, its view added to the container, resumed with the activity.
+    /// one: Activity set, OnCreateView, its view added to the container, resumed with the activity.
     /// </summary>
     public class FragmentManager : Java.Lang.Object
     {
@@ -549,7 +535,6 @@ namespace Android.Support.V4.App
             var host = Host;
             fragment.Activity = host;
             fragment.FragmentManager = this;
-            fragment.ContainerId = container?.Id ?? 0;
             lock (fragments)
             {
                 if (!fragments.Contains(fragment))
@@ -557,7 +542,6 @@ namespace Android.Support.V4.App
                     fragments.Add(fragment);
                 }
             }
-            fragment.OnCreate(null);
             var view = fragment.OnCreateView(LayoutInflater.From(host), container, null);
             fragment.View = view;
             if (view != null && container != null)
@@ -571,23 +555,6 @@ namespace Android.Support.V4.App
                 {
                     Device.ResumeFragments(host);
                 }
-            }
-        }
-
-        internal void Remove(Fragment fragment)
-        {
-            lock (fragments)
-            {
-                fragments.Remove(fragment);
-            }
-            foreach (var child in fragment.ChildFragments.ToList())
-            {
-                Device.EndFragment(child);
-            }
-            Device.EndFragment(fragment);
-            if (fragment.View != null)
-            {
-                fragment.View.ParentGroupRemove();
             }
         }
 
@@ -613,15 +580,7 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction Replace(int containerViewId, Fragment fragment)
         {
-            steps.Add(() =>
-            {
-                var container = Container(containerViewId);
-                foreach (var old in manager.Fragments.Where(f => f.ContainerId == containerViewId && f != fragment))
-                {
-                    manager.Remove(old);
-                }
-                manager.Attach(fragment, container);
-            });
+            steps.Add(() => manager.Attach(fragment, Container(containerViewId)));
             return this;
         }
 

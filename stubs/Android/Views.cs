@@ -95,8 +95,6 @@ namespace Android.Views
         /// <summary>The drawable or colour resource last set as background.</summary>
         internal int BackgroundResource { get; private set; }
 
-        internal ViewGroup ParentGroup { get; set; }
-
         public event EventHandler Click;
 
         public void SetOnClickListener(IOnClickListener listener)
@@ -118,11 +116,6 @@ namespace Android.Views
                 handled = true;
             }
             return handled;
-        }
-
-        internal void ParentGroupRemove()
-        {
-            ParentGroup?.RemoveView(this);
         }
 
         public void SetBackgroundResource(int resid)
@@ -194,16 +187,6 @@ namespace Android.Views
             {
                 children.Add(child);
             }
-            child.ParentGroup = this;
-        }
-
-        public void RemoveView(View child)
-        {
-            lock (children)
-            {
-                children.Remove(child);
-            }
-            child.ParentGroup = null;
         }
 
         public void RemoveAllViews()

@@ -269,10 +269,6 @@ namespace Android.Host
                 return;
             }
             activity.IsDestroyed = true;
-            foreach (var fragment in activity.AllFragments)
-            {
-                fragment.OnDestroy();
-            }
             activity.PerformDestroy();
             lock (Sync)
             {
@@ -297,18 +293,7 @@ namespace Android.Host
             foreach (var fragment in activity.AllFragments.Where(f => !f.IsResumed).ToList())
             {
                 fragment.IsResumed = true;
-                fragment.OnResume();
             }
-        }
-
-        internal static void EndFragment(Fragment fragment)
-        {
-            if (fragment.IsResumed)
-            {
-                fragment.IsResumed = false;
-                fragment.OnPause();
-            }
-            fragment.OnDestroy();
         }
 
         // ---- options menu ----
