@@ -199,8 +199,6 @@ namespace Android.App
 
         internal string MessageText { get; set; }
 
-        internal bool Cancelable { get; set; } = true;
-
         public virtual void Show()
         {
             Device.ShowDialog(this);
@@ -257,7 +255,7 @@ namespace Android.App
             public Builder SetTitle(int titleId) { spec.Title = Device.Resources.GetString(titleId); return this; }
             public Builder SetMessage(int messageId) { spec.Message = Device.Resources.GetString(messageId); return this; }
             public Builder SetMessage(string message) { spec.Message = message; return this; }
-            public Builder SetCancelable(bool cancelable) { spec.Cancelable = cancelable; return this; }
+            public Builder SetCancelable(bool cancelable) { return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Positive, textId, handler); return this; }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Negative, textId, handler); return this; }
             public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Neutral, textId, handler); return this; }
@@ -291,7 +289,6 @@ namespace Android.App
         internal Android.Content.Context Context { get; }
         internal string Title { get; set; }
         internal string Message { get; set; }
-        internal bool Cancelable { get; set; } = true;
 
         internal void Button(DialogButtonType which, int textId, EventHandler<DialogClickEventArgs> handler)
         {
@@ -307,7 +304,6 @@ namespace Android.App
         {
             dialog.TitleText = Title;
             dialog.MessageText = Message;
-            dialog.Cancelable = Cancelable;
             foreach (var button in buttons)
             {
                 dialog.PutButton((int)button.Item1, button.Item2, button.Item3);
