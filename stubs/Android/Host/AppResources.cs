@@ -94,10 +94,6 @@ namespace Android.Host
         private void ReadManifest()
         {
             var path = Path.Combine(AppFolder, "Properties", "AndroidManifest.xml");
-            if (!File.Exists(path))
-            {
-                path = Path.Combine(AppFolder, "AndroidManifest.xml");
-            }
             if (File.Exists(path))
             {
                 var doc = XDocument.Load(path);
@@ -107,10 +103,6 @@ namespace Android.Host
                     var authorities = (string)provider.Attribute(AndroidNs + "authorities") ?? "";
                     ProviderAuthorities.AddRange(authorities.Split(';', StringSplitOptions.RemoveEmptyEntries));
                 }
-            }
-            if (string.IsNullOrEmpty(PackageName))
-            {
-                PackageName = App.GetName().Name.ToLowerInvariant();
             }
         }
 
@@ -153,24 +145,11 @@ namespace Android.Host
         internal int GetColor(int id)
         {
             var name = Required("Color", id);
-            return ParseColor(name, 0);
-        }
-
-        private int ParseColor(string name, int depth)
-        {
-            if (!colors.TryGetValue(name, out var value) || depth > 10)
+            if (!colors.TryGetValue(name, out var value))
             {
                 throw new Android.Content.Res.Resources.NotFoundException("Color resource " + name);
             }
-            if (value.StartsWith("@color/"))
-            {
-                return ParseColor(value.Substring("@color/".Length), depth + 1);
-            }
             var hex = value.TrimStart('#');
-            if (hex.Length == 3 || hex.Length == 4)
-            {
-                hex = string.Concat(hex.Select(c => new string(c, 2)));
-            }
             if (hex.Length == 6)
             {
                 hex = "ff" + hex;
@@ -187,7 +166,7 @@ namespace Android.Host
             }
             return Directory.GetFiles(dir).FirstOrDefault(f =>
                 string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase)
-                && (f.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) || f.EndsWith(".axml", StringComparison.OrdinalIgnoreCase)));
+                && f.EndsWith(".xml", StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>Builds the view tree of Resources/layout/&lt;name&gt;.xml; a missing layout throws.</summary>
@@ -201,14 +180,6 @@ namespace Android.Host
         private View Build(XElement element, Context context)
         {
             var tag = element.Name.LocalName;
-            if (tag == "include")
-            {
-                var layout = ((string)element.Attribute("layout") ?? "").Replace("@layout/", "");
-                var file = ResourceFile("layout", layout) ?? throw new InflateException("Layout resource file not found: " + layout);
-                var included = Build(XDocument.Load(file).Root, context);
-                Apply(element, included);
-                return included;
-            }
             if (!viewTypes.TryGetValue(tag, out var type) && !viewTypes.TryGetValue(tag.Substring(tag.LastIndexOf('.') + 1), out type))
             {
                 type = element.HasElements ? typeof(ViewGroup) : typeof(View);
@@ -244,9 +215,6 @@ namespace Android.Host
             {
                 case "gone":
                     view.Visibility = ViewStates.Gone;
-                    break;
-                case "invisible":
-                    view.Visibility = ViewStates.Invisible;
                     break;
                 case "visible":
                     view.Visibility = ViewStates.Visible;
