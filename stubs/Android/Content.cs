@@ -73,11 +73,6 @@ namespace Android.Content
             return Device.Resources.GetString(resId);
         }
 
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
-        {
-            return Device.Preferences(name);
-        }
-
         public virtual void StartActivity(Intent intent)
         {
             Device.StartActivity(intent, null, null);

@@ -1,5 +1,5 @@
 // Replacement for the settings plugin (Plugin.Settings): string settings kept in the app's default
-// shared preferences (or the named preferences file), on the stand-in phone.
+// shared preferences, on the stand-in phone.
 using Android.Content;
 using Android.Preferences;
 using Plugin.Settings.Abstractions;
@@ -8,10 +8,10 @@ namespace Plugin.Settings.Abstractions
 {
     public interface ISettings
     {
-        string GetValueOrDefault(string key, string defaultValue, string fileName = null);
+        string GetValueOrDefault(string key, string defaultValue);
 
         /// <summary>Stores the value; a null value removes the key.</summary>
-        bool AddOrUpdateValue(string key, string value, string fileName = null);
+        bool AddOrUpdateValue(string key, string value);
     }
 }
 
@@ -25,22 +25,16 @@ namespace Plugin.Settings
 
         private class PreferenceSettings : ISettings
         {
-            private static ISharedPreferences Preferences(string fileName)
+            private static ISharedPreferences Preferences => PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
+
+            public string GetValueOrDefault(string key, string defaultValue)
             {
-                var context = Android.App.Application.Context;
-                return fileName == null
-                    ? PreferenceManager.GetDefaultSharedPreferences(context)
-                    : context.GetSharedPreferences(fileName, FileCreationMode.Private);
+                return Preferences.GetString(key, defaultValue);
             }
 
-            public string GetValueOrDefault(string key, string defaultValue, string fileName = null)
+            public bool AddOrUpdateValue(string key, string value)
             {
-                return Preferences(fileName).GetString(key, defaultValue);
-            }
-
-            public bool AddOrUpdateValue(string key, string value, string fileName = null)
-            {
-                var editor = Preferences(fileName).Edit();
+                var editor = Preferences.Edit();
                 if (value == null)
                 {
                     editor.Remove(key);
