@@ -94,21 +94,11 @@ namespace Android.Host
             Top?.OnBackPressed();
         }
 
-        /// <summary>Presses a key on the top activity (OnKeyDown); an unhandled Back goes to OnBackPressed.</summary>
+        /// <summary>Presses a key on the top activity (OnKeyDown); true if handled.</summary>
         public static bool PressKey(Keycode key)
         {
             var top = Top;
-            if (top == null)
-            {
-                return false;
-            }
-            bool handled = top.OnKeyDown(key, new KeyEvent(KeyEventActions.Down, key));
-            if (!handled && key == Keycode.Back)
-            {
-                top.OnBackPressed();
-                return true;
-            }
-            return handled;
+            return top != null && top.OnKeyDown(key, new KeyEvent(KeyEventActions.Down, key));
         }
 
         /// <summary>The top activity's options menu item titles with their ids (built as Android builds it).</summary>
@@ -280,7 +270,7 @@ namespace Android.Host
         /// <summary>How often the app cleared the WebView cookies since boot.</summary>
         public static int CookieClears => Device.CookieClears;
 
-        /// <summary>What a WebView was told: loads and scripts in order, its clients, its bridge names.</summary>
+        /// <summary>What a WebView was told: loads and scripts in order, its client, its bridge names.</summary>
         public static WebRecord Web(WebView view)
         {
             return new WebRecord(view);
@@ -492,11 +482,6 @@ namespace Android.Host
         /// <summary>Button texts, positive, negative, neutral order as present.</summary>
         public IReadOnlyList<string> Buttons => Dialog.ButtonViews.OrderByDescending(b => b.Key).Select(b => b.Value.Text).ToList();
 
-        public void Click(DialogButtonType button)
-        {
-            (Dialog.ButtonViews.TryGetValue((int)button, out var view) ? view : throw new ArgumentException("The dialog has no " + button + " button.")).PerformClick();
-        }
-
         public void Click(string buttonText)
         {
             var view = Dialog.ButtonViews.Values.FirstOrDefault(b => b.Text == buttonText) ?? throw new ArgumentException("The dialog has no button " + buttonText + ".");
@@ -562,8 +547,6 @@ namespace Android.Host
                 BridgeNames = view.Bridges.Keys.ToList();
             }
             Client = view.Client;
-            ChromeClient = view.ChromeClient;
-            Settings = view.Settings;
         }
 
         public IReadOnlyList<WebEntry> Entries { get; }
@@ -575,10 +558,6 @@ namespace Android.Host
         public IReadOnlyList<string> BridgeNames { get; }
 
         public WebViewClient Client { get; }
-
-        public WebChromeClient ChromeClient { get; }
-
-        public WebSettings Settings { get; }
     }
 
     /// <summary>A page request as the WebView reports it with a load error.</summary>
