@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (Android.Webkit): the WebView keeps its settings, its clients, its bridge
+// Stand-in for Mono.Android (Android.Webkit): the WebView keeps its settings, its client, its bridge
 // objects and, in order, the pages it was told to load and the scripts it was told to run. The page
 // and the network are outside the phone: their events come by calling the kept WebViewClient.
 using System;
@@ -22,7 +22,6 @@ namespace Android.Webkit
 
     public enum CacheModes
     {
-        Default = -1,
         NoCache = 2
     }
 
@@ -42,18 +41,14 @@ namespace Android.Webkit
         public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
         public bool JavaScriptEnabled { get; set; }
         public bool DomStorageEnabled { get; set; }
-        public CacheModes CacheMode { get; set; } = CacheModes.Default;
-        public bool SupportMultipleWindows { get; private set; }
-        public bool AppCacheEnabled { get; private set; }
+        public CacheModes CacheMode { get; set; }
 
         public void SetSupportMultipleWindows(bool support)
         {
-            SupportMultipleWindows = support;
         }
 
         public void SetAppCacheEnabled(bool flag)
         {
-            AppCacheEnabled = flag;
         }
     }
 
@@ -73,13 +68,8 @@ namespace Android.Webkit
 
         internal WebViewClient Client { get; private set; }
 
-        internal WebChromeClient ChromeClient { get; private set; }
-
-        internal static bool DebuggingEnabled { get; private set; }
-
         public static void SetWebContentsDebuggingEnabled(bool enabled)
         {
-            DebuggingEnabled = enabled;
         }
 
         public void SetWebViewClient(WebViewClient client)
@@ -89,7 +79,6 @@ namespace Android.Webkit
 
         public void SetWebChromeClient(WebChromeClient client)
         {
-            ChromeClient = client;
         }
 
         public void ClearCache(bool includeDiskFiles)
