@@ -225,7 +225,7 @@ namespace Android.Content
 
         public string GetStringExtra(string name)
         {
-            return extras?.GetString(name);
+            return extras != null && extras.Values.TryGetValue(name, out var value) ? value as string : null;
         }
 
         public Java.Lang.Object GetParcelableExtra(string name)

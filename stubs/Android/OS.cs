@@ -82,32 +82,12 @@ namespace Android.OS
 
         public int GetInt(string key)
         {
-            return GetInt(key, 0);
-        }
-
-        public int GetInt(string key, int defaultValue)
-        {
-            return Values.TryGetValue(key, out var value) && value is int i ? i : defaultValue;
-        }
-
-        public string GetString(string key)
-        {
-            return Values.TryGetValue(key, out var value) ? value as string : null;
+            return Values.TryGetValue(key, out var value) && value is int i ? i : 0;
         }
 
         public string GetString(string key, string defaultValue)
         {
             return Values.TryGetValue(key, out var value) && value is string s ? s : defaultValue;
-        }
-
-        public override string ToString()
-        {
-            var parts = new List<string>();
-            foreach (var pair in Values)
-            {
-                parts.Add(pair.Key + "=" + pair.Value);
-            }
-            return "Bundle[{" + string.Join(", ", parts) + "}]";
         }
     }
 
@@ -246,16 +226,6 @@ namespace Android.Net
         public override string ToString()
         {
             return text;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Uri other && other.text == text;
-        }
-
-        public override int GetHashCode()
-        {
-            return text.GetHashCode();
         }
     }
 }
