@@ -152,8 +152,6 @@ namespace Android.Content
 
         public ActivityFlags Flags { get; private set; }
 
-        public ICollection<string> Categories => categories.Count == 0 ? null : categories;
-
         /// <summary>The app activity class named by SetClass, if any.</summary>
         internal System.Type ComponentType { get; private set; }
 
@@ -228,11 +226,6 @@ namespace Android.Content
             return extras != null && extras.Values.TryGetValue(name, out var value) ? value as string : null;
         }
 
-        public Java.Lang.Object GetParcelableExtra(string name)
-        {
-            return extras != null && extras.Values.TryGetValue(name, out var value) ? value as Java.Lang.Object : null;
-        }
-
         public static Intent CreateChooser(Intent target, string title)
         {
             var chooser = new Intent(ActionChooser);
@@ -243,7 +236,8 @@ namespace Android.Content
 
         public override string ToString()
         {
-            return "Intent { act=" + Action + (Data != null ? " dat=" + Data : "") + (Type != null ? " typ=" + Type : "")
+            return "Intent { act=" + Action + (categories.Count > 0 ? " cat=[" + string.Join(",", categories) + "]" : "")
+                + (Data != null ? " dat=" + Data : "") + (Type != null ? " typ=" + Type : "")
                 + (Package != null ? " pkg=" + Package : "") + (ComponentType != null ? " cmp=" + ComponentType.Name : "")
                 + (extras != null ? " (has extras)" : "") + " }";
         }

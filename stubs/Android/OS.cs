@@ -169,11 +169,6 @@ namespace Android.Net
             return new Uri(scheme + ":" + ssp + (fragment == null ? "" : "#" + fragment));
         }
 
-        public static Uri FromFile(Java.IO.File file)
-        {
-            return new Uri("file://" + file.AbsolutePath.Replace('\\', '/'));
-        }
-
         public string Scheme
         {
             get

@@ -37,14 +37,12 @@ namespace Android.Support.V4.View
     }
 
     /// <summary>
-    /// Given an adapter, creates every page and attaches its fragment; a TabLayout placed inside it
-    /// in the layout takes the page titles as tabs.
+    /// Given an adapter, creates every page and attaches its fragment, the first page shown (its
+    /// menu offered); a TabLayout placed inside it in the layout takes the page titles as tabs.
     /// </summary>
     public class ViewPager : ViewGroup
     {
         private PagerAdapter adapter;
-        private int currentItem;
-        private readonly List<Fragment> pages = new List<Fragment>();
 
         public ViewPager(Context context) : base(context)
         {
@@ -56,8 +54,6 @@ namespace Android.Support.V4.View
             set
             {
                 adapter = value;
-                pages.Clear();
-                currentItem = 0;
                 if (adapter == null)
                 {
                     return;
@@ -69,29 +65,14 @@ namespace Android.Support.V4.View
                     var fragment = adapter.Page(i);
                     if (fragment != null)
                     {
-                        fragment.SetMenuVisibility(i == currentItem);
-                        pages.Add(fragment);
+                        fragment.SetMenuVisibility(i == 0);
                         adapter.PageManager.Attach(fragment, this);
                     }
                 }
                 foreach (var tabs in Children.OfType<Android.Support.Design.Widget.TabLayout>())
                 {
-                    tabs.SetTabs(this, titles);
+                    tabs.SetTabs(titles);
                 }
-            }
-        }
-
-        public int CurrentItem
-        {
-            get => currentItem;
-            set
-            {
-                currentItem = value;
-                for (int i = 0; i < pages.Count; i++)
-                {
-                    pages[i].SetMenuVisibility(i == value);
-                }
-                pages.FirstOrDefault()?.Activity?.InvalidateOptionsMenu();
             }
         }
     }
@@ -99,8 +80,6 @@ namespace Android.Support.V4.View
 
 namespace Android.Support.Design.Widget
 {
-    using Android.Support.V4.View;
-
     public class TabLayout : ViewGroup
     {
         public const int ModeScrollable = 0;
@@ -127,34 +106,20 @@ namespace Android.Support.Design.Widget
         {
         }
 
-        internal void SetTabs(ViewPager pager, List<string> titles)
+        internal void SetTabs(List<string> titles)
         {
             tabs.Clear();
-            for (int i = 0; i < titles.Count; i++)
-            {
-                tabs.Add(new Tab(pager, i, titles[i]));
-            }
+            tabs.AddRange(titles.Select(title => new Tab(title)));
         }
 
         public sealed class Tab : Java.Lang.Object
         {
-            private readonly ViewPager pager;
-
-            internal Tab(ViewPager pager, int position, string text)
+            internal Tab(string text)
             {
-                this.pager = pager;
-                Position = position;
                 Text = text;
             }
 
-            public int Position { get; }
-
             public string Text { get; }
-
-            public void Select()
-            {
-                pager.CurrentItem = Position;
-            }
         }
     }
 }

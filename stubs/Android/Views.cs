@@ -150,25 +150,6 @@ namespace Android.Views
         {
         }
 
-        public int ChildCount
-        {
-            get
-            {
-                lock (children)
-                {
-                    return children.Count;
-                }
-            }
-        }
-
-        public View GetChildAt(int index)
-        {
-            lock (children)
-            {
-                return index >= 0 && index < children.Count ? children[index] : null;
-            }
-        }
-
         internal List<View> Children
         {
             get

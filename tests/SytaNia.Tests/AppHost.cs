@@ -1,6 +1,8 @@
 using System.Reflection;
 using Android.App;
+using Android.Content;
 using Android.Host;
+using Android.OS;
 using SytaNia.Utils;
 
 // The stand-in phone is one per process, so the tests run one at a time.
@@ -33,5 +35,9 @@ namespace SytaNia.Tests
         public static void Store(string key, int value) => PreferenceUtils.SetInt(Application.Context, key, value);
 
         public static void Store(string key, bool value) => PreferenceUtils.SetBool(Application.Context, key, value);
+
+        /// <summary>An extra the app put on an intent it sent out (kept by the stand-in bundle).</summary>
+        public static object Extra(Intent intent, string name) => ((Dictionary<string, object>)typeof(Bundle)
+            .GetField("Values", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(intent.Extras))[name];
     }
 }

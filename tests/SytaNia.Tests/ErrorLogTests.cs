@@ -4,6 +4,7 @@ using Android.App;
 using Android.Content;
 using Android.Host;
 using Android.Support.Design.Widget;
+using Android.Support.V4.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -60,23 +61,24 @@ namespace SytaNia.Tests
             return screen;
         }
 
+        /// <summary>The user turns to the page: as the pager does then, only that page's fragment offers its menu.</summary>
         private static void SelectTab(int position)
         {
-            Phone.Top.FindViewById<TabLayout>(Resource.Id.tabs).GetTabAt(position).Select();
+            var pages = ((FragmentActivity)Phone.Top).SupportFragmentManager.Fragments;
+            for (int i = 0; i < pages.Count; i++)
+            {
+                pages[i].SetMenuVisibility(i == position);
+            }
         }
+
+        /// <summary>The views in a view group (kept by the stand-in view group).</summary>
+        private static List<View> Children(View group) => (List<View>)typeof(ViewGroup)
+            .GetProperty("Children", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(group);
 
         /// <summary>The rows of each page's list, page order.</summary>
         private static List<List<View>> Pages()
         {
-            var pages = new List<List<View>>();
-            var pager = (ViewGroup)Phone.Top.FindViewById(Resource.Id.pager);
-            for (int i = 0; i < pager.ChildCount; i++)
-            {
-                if (pager.GetChildAt(i) is RecyclerView list)
-                {
-                    pages.Add(Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).ToList());
-                }
-            }
+            var pages = Children(Phone.Top.FindViewById(Resource.Id.pager)).OfType<RecyclerView>().Select(Children).ToList();
             Assert.Equal(2, pages.Count);
             return pages;
         }
@@ -94,7 +96,7 @@ namespace SytaNia.Tests
             var chooser = Phone.SentIntents.Last().Intent;
             Assert.Equal(Intent.ActionChooser, chooser.Action);
             Assert.Equal(ActivityFlags.GrantReadUriPermission, chooser.Flags);
-            var mail = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
+            var mail = (Intent)AppHost.Extra(chooser, Intent.ExtraIntent);
             Assert.Equal(Intent.ActionSend, mail.Action);
             Assert.Equal("Logger", mail.GetStringExtra(Intent.ExtraSubject));
             Assert.Equal("message/rfc822", mail.Type);
@@ -104,7 +106,7 @@ namespace SytaNia.Tests
         /// <summary>The device file a content URI of the app's file provider names.</summary>
         private static string FileOf(Intent mail)
         {
-            var uri = mail.GetParcelableExtra(Intent.ExtraStream).ToString();
+            var uri = AppHost.Extra(mail, Intent.ExtraStream).ToString();
             Assert.StartsWith(Authority, uri);
             return Path.Combine(Phone.DeviceFolder, Uri.UnescapeDataString(uri.Substring(Authority.Length)));
         }

@@ -135,9 +135,9 @@ namespace SytaNia.Tests
 
             var chooser = Phone.SentIntents.Last().Intent;
             Assert.Equal(Intent.ActionChooser, chooser.Action);
-            var mail = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
+            var mail = (Intent)AppHost.Extra(chooser, Intent.ExtraIntent);
             Assert.Equal("message/rfc822", mail.Type);
-            var uri = (Android.Net.Uri)mail.GetParcelableExtra(Intent.ExtraStream);
+            var uri = (Android.Net.Uri)AppHost.Extra(mail, Intent.ExtraStream);
             Assert.Equal("content", uri.Scheme);
             Assert.Equal("com.melrivik.appshell", uri.Authority);
             Assert.EndsWith("/AppShellConfig.xml", uri.Path);
@@ -238,11 +238,11 @@ namespace SytaNia.Tests
             var picker = Phone.SentIntents.Last();
             Assert.Equal((Intent.ActionOpenDocument, "text/xml", (int?)SettingsFragment.PickFileResultCode),
                 (picker.Intent.Action, picker.Intent.Type, picker.RequestCode));
-            Assert.Contains(Intent.CategoryOpenable, picker.Intent.Categories);
+            Assert.Contains(" cat=[" + Intent.CategoryOpenable + "]", picker.Intent.ToString());
 
             var file = Path.Combine(settings.GetExternalFilesDir(null).Path, "picked.xml");
             File.WriteAllText(file, FullConfig.Replace("><", ">\n<"));
-            var uri = scheme == "file" ? Android.Net.Uri.FromFile(new Java.IO.File(file))
+            var uri = scheme == "file" ? Android.Net.Uri.Parse("file://" + file)
                 : Android.Support.V4.Content.FileProvider.GetUriForFile(settings, "com.melrivik.appshell", new Java.IO.File(file));
             Phone.AnswerActivityResult(Result.Ok, new Intent().SetData(uri));
 
