@@ -95,7 +95,7 @@ namespace MelveDex.Engine.Devices
             {
                 code = random.Next(0, 1000000).ToString("000000");
             }
-            Log("Pairing with " + (pairingRequest?.DeviceName ?? "this device") + ", code " + code);
+            Log("Pairing with this device, code " + code);
             PairingCodeCreated?.Invoke(code);
             return Task.FromResult(true);
         }

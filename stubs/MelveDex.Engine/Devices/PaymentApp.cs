@@ -29,7 +29,6 @@ namespace MelveDex.Engine.Devices
         public const string ActionRefund = PackageName + ".REFUND";
         public const string ActionLastTransaction = PackageName + ".LAST_TRANSACTION";
 
-        public const string ExtraCallerPackage = "CallerPackage";
         public const string ExtraReturnAddress = "ReturnAddress";
         public const string ExtraTransactionId = "TransactionId";
         public const string ExtraEFTTransactionId = "EFTTransactionId";

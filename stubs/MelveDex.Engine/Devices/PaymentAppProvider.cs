@@ -97,12 +97,12 @@ namespace MelveDex.Engine.Devices
 
         public object GetPurchaseInitiationService(PurchaseRequest request, string packageName, string returnAddress)
         {
-            return Request(PaymentApp.ActionPurchase, request.AmountBreakdown, request.TransactionId, packageName, returnAddress);
+            return Request(PaymentApp.ActionPurchase, request.AmountBreakdown, request.TransactionId, returnAddress);
         }
 
         public object GetVoidInitiationService(VoidRequest request, string packageName, string returnAddress)
         {
-            var intent = Request(PaymentApp.ActionVoid, request.AmountBreakdown, request.TransactionId, packageName, returnAddress);
+            var intent = Request(PaymentApp.ActionVoid, request.AmountBreakdown, request.TransactionId, returnAddress);
             intent.PutExtra(PaymentApp.ExtraEFTTransactionId, request.EFTTransactionId);
             intent.PutExtra(PaymentApp.ExtraTenderType, ((int)request.TenderType).ToString());
             return intent;
@@ -110,12 +110,12 @@ namespace MelveDex.Engine.Devices
 
         public object GetRefundInitiationService(RefundRequest request, string packageName, string returnAddress)
         {
-            return Request(PaymentApp.ActionRefund, request.AmountBreakdown, request.TransactionId, packageName, returnAddress);
+            return Request(PaymentApp.ActionRefund, request.AmountBreakdown, request.TransactionId, returnAddress);
         }
 
         public object GetLastTransaction(string packageName, string returnAddress)
         {
-            return Request(PaymentApp.ActionLastTransaction, null, null, packageName, returnAddress);
+            return Request(PaymentApp.ActionLastTransaction, null, null, returnAddress);
         }
 
         public TransactionResponse ProcessResponse(Intent intent, Context context)
@@ -126,11 +126,10 @@ namespace MelveDex.Engine.Devices
             return response;
         }
 
-        private Intent Request(string action, AmountBreakdown amounts, string transactionId, string packageName, string returnAddress)
+        private Intent Request(string action, AmountBreakdown amounts, string transactionId, string returnAddress)
         {
             var intent = new Intent(action);
             intent.SetPackage(PaymentApp.PackageName);
-            intent.PutExtra(PaymentApp.ExtraCallerPackage, packageName);
             intent.PutExtra(PaymentApp.ExtraReturnAddress, returnAddress);
             if (transactionId != null)
                 intent.PutExtra(PaymentApp.ExtraTransactionId, transactionId);

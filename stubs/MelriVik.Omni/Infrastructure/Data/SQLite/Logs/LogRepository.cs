@@ -16,13 +16,8 @@ namespace MelriVik.Omni.Infrastructure.Data.SQLite.Logs
         /// </summary>
         private const string DateFormat = "yyyy-MM-dd HH:mm:ss";
 
-        public LogRepository()
-        {
-        }
-
         /// <summary>
-        /// Inserts the entry. A default TimeStamp leaves CREATEDATE to the table's default (now,
-        /// local time).
+        /// Inserts the entry with its TimeStamp as CREATEDATE.
         /// </summary>
         public void Save(MelriVik.Omni.Domain.DataModel.Base.Log.Log log)
         {
@@ -31,15 +26,8 @@ namespace MelriVik.Omni.Infrastructure.Data.SQLite.Logs
                 connection.Open();
                 using (var command = connection.CreateCommand())
                 {
-                    if (log.TimeStamp == default(DateTime))
-                    {
-                        command.CommandText = "INSERT INTO LOGTABLE (LOGLEVEL, LOGTYPE, MESSAGE, STACKTRACE) VALUES ($level, $type, $message, $stacktrace)";
-                    }
-                    else
-                    {
-                        command.CommandText = "INSERT INTO LOGTABLE (LOGLEVEL, LOGTYPE, MESSAGE, STACKTRACE, CREATEDATE) VALUES ($level, $type, $message, $stacktrace, $createdate)";
-                        command.Parameters.AddWithValue("$createdate", log.TimeStamp.ToString(DateFormat, CultureInfo.InvariantCulture));
-                    }
+                    command.CommandText = "INSERT INTO LOGTABLE (LOGLEVEL, LOGTYPE, MESSAGE, STACKTRACE, CREATEDATE) VALUES ($level, $type, $message, $stacktrace, $createdate)";
+                    command.Parameters.AddWithValue("$createdate", log.TimeStamp.ToString(DateFormat, CultureInfo.InvariantCulture));
                     command.Parameters.AddWithValue("$level", (int)log.LogLevel);
                     command.Parameters.AddWithValue("$type", (int)log.LogType);
                     command.Parameters.AddWithValue("$message", (object)log.Message ?? DBNull.Value);
