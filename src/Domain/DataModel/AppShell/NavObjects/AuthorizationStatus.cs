@@ -6,7 +6,6 @@ namespace Domain.DataModel.AppShell.NavObjects
     /// </summary>
     public enum AuthorizationStatus
     {
-        Unknown = 0,
         Approved = 1,
         Declined = 2,
         Failed = 3,
