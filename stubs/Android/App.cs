@@ -163,14 +163,6 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
-        {
-        }
-
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
-        {
-        }
-
         public virtual void OnBackPressed()
         {
             Finish();
@@ -181,22 +173,11 @@ namespace Android.App
             return false;
         }
 
-        public virtual bool OnCreateOptionsMenu(IMenu menu)
-        {
-            return true;
-        }
-
-        public virtual bool OnOptionsItemSelected(IMenuItem item)
-        {
-            return false;
-        }
-
         internal void PerformCreate() => OnCreate(null);
         internal void PerformResume() => OnResume();
         internal void PerformPause() => OnPause();
         internal void PerformDestroy() => OnDestroy();
         internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
-        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         /// <summary>The fragments attached to this activity, nested ones after their parent.</summary>
         internal virtual IEnumerable<Android.Support.V4.App.Fragment> AllFragments => Enumerable.Empty<Android.Support.V4.App.Fragment>();
@@ -217,8 +198,6 @@ namespace Android.App
         internal string TitleText { get; set; }
 
         internal string MessageText { get; set; }
-
-        internal bool Cancelable { get; set; } = true;
 
         public virtual void Show()
         {
@@ -276,7 +255,7 @@ namespace Android.App
             public Builder SetTitle(int titleId) { spec.Title = Device.Resources.GetString(titleId); return this; }
             public Builder SetMessage(int messageId) { spec.Message = Device.Resources.GetString(messageId); return this; }
             public Builder SetMessage(string message) { spec.Message = message; return this; }
-            public Builder SetCancelable(bool cancelable) { spec.Cancelable = cancelable; return this; }
+            public Builder SetCancelable(bool cancelable) { return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Positive, textId, handler); return this; }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Negative, textId, handler); return this; }
             public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { spec.Button(DialogButtonType.Neutral, textId, handler); return this; }
@@ -310,7 +289,6 @@ namespace Android.App
         internal Android.Content.Context Context { get; }
         internal string Title { get; set; }
         internal string Message { get; set; }
-        internal bool Cancelable { get; set; } = true;
 
         internal void Button(DialogButtonType which, int textId, EventHandler<DialogClickEventArgs> handler)
         {
@@ -326,7 +304,6 @@ namespace Android.App
         {
             dialog.TitleText = Title;
             dialog.MessageText = Message;
-            dialog.Cancelable = Cancelable;
             foreach (var button in buttons)
             {
                 dialog.PutButton((int)button.Item1, button.Item2, button.Item3);
@@ -446,8 +423,6 @@ namespace Android.Support.V4.App
 
         internal bool IsResumed { get; set; }
 
-        internal int ContainerId { get; set; }
-
         internal IEnumerable<Fragment> ChildFragments => childFragmentManager == null ? Enumerable.Empty<Fragment>() : childFragmentManager.AllFragments;
 
         public void SetMenuVisibility(bool menuVisible)
@@ -475,24 +450,12 @@ namespace Android.Support.V4.App
             Device.RequestPermissions(this, permissions, requestCode);
         }
 
-        public virtual void OnCreate(Bundle savedInstanceState)
-        {
-        }
-
         public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             return null;
         }
 
-        public virtual void OnResume()
-        {
-        }
-
         public virtual void OnPause()
-        {
-        }
-
-        public virtual void OnDestroy()
         {
         }
 
@@ -516,7 +479,7 @@ namespace Android.Support.V4.App
 
     /// <summary>
     /// Keeps the fragments of an activity (or, as a child manager, of a fragment) and attaches each
-    /// one: Activity set, OnCreate, OnCreateView, its view added to the container, resumed with the activity.
+    /// one: Activity set, OnCreateView, its view added to the container, resumed with the activity.
     /// </summary>
     public class FragmentManager : Java.Lang.Object
     {
@@ -568,7 +531,6 @@ namespace Android.Support.V4.App
             var host = Host;
             fragment.Activity = host;
             fragment.FragmentManager = this;
-            fragment.ContainerId = container?.Id ?? 0;
             lock (fragments)
             {
                 if (!fragments.Contains(fragment))
@@ -576,7 +538,6 @@ namespace Android.Support.V4.App
                     fragments.Add(fragment);
                 }
             }
-            fragment.OnCreate(null);
             var view = fragment.OnCreateView(LayoutInflater.From(host), container, null);
             fragment.View = view;
             if (view != null && container != null)
@@ -590,23 +551,6 @@ namespace Android.Support.V4.App
                 {
                     Device.ResumeFragments(host);
                 }
-            }
-        }
-
-        internal void Remove(Fragment fragment)
-        {
-            lock (fragments)
-            {
-                fragments.Remove(fragment);
-            }
-            foreach (var child in fragment.ChildFragments.ToList())
-            {
-                Device.EndFragment(child);
-            }
-            Device.EndFragment(fragment);
-            if (fragment.View != null)
-            {
-                fragment.View.ParentGroupRemove();
             }
         }
 
@@ -632,15 +576,7 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction Replace(int containerViewId, Fragment fragment)
         {
-            steps.Add(() =>
-            {
-                var container = Container(containerViewId);
-                foreach (var old in manager.Fragments.Where(f => f.ContainerId == containerViewId && f != fragment))
-                {
-                    manager.Remove(old);
-                }
-                manager.Attach(fragment, container);
-            });
+            steps.Add(() => manager.Attach(fragment, Container(containerViewId)));
             return this;
         }
 

@@ -11,7 +11,6 @@ namespace Android.Views
     public enum ViewStates
     {
         Visible = 0,
-        Invisible = 4,
         Gone = 8
     }
 
@@ -95,8 +94,6 @@ namespace Android.Views
         /// <summary>The drawable or colour resource last set as background.</summary>
         internal int BackgroundResource { get; private set; }
 
-        internal ViewGroup ParentGroup { get; set; }
-
         public event EventHandler Click;
 
         public void SetOnClickListener(IOnClickListener listener)
@@ -118,11 +115,6 @@ namespace Android.Views
                 handled = true;
             }
             return handled;
-        }
-
-        internal void ParentGroupRemove()
-        {
-            ParentGroup?.RemoveView(this);
         }
 
         public void SetBackgroundResource(int resid)
@@ -158,25 +150,6 @@ namespace Android.Views
         {
         }
 
-        public int ChildCount
-        {
-            get
-            {
-                lock (children)
-                {
-                    return children.Count;
-                }
-            }
-        }
-
-        public View GetChildAt(int index)
-        {
-            lock (children)
-            {
-                return index >= 0 && index < children.Count ? children[index] : null;
-            }
-        }
-
         internal List<View> Children
         {
             get
@@ -194,16 +167,6 @@ namespace Android.Views
             {
                 children.Add(child);
             }
-            child.ParentGroup = this;
-        }
-
-        public void RemoveView(View child)
-        {
-            lock (children)
-            {
-                children.Remove(child);
-            }
-            child.ParentGroup = null;
         }
 
         public void RemoveAllViews()
