@@ -103,7 +103,9 @@ namespace SytaNia.Activities
             webView.Settings.DomStorageEnabled = true;
             webView.SetWebViewClient( new MyWebViewClient( OnWebPageLoadFailed));
 			webView.SetWebChromeClient( new MyWebChromeClient());
+#if DEBUG
 			WebView.SetWebContentsDebuggingEnabled(true);
+#endif
 
 			webView.ClearCache (true);
 			webView.Settings.JavaScriptEnabled = true;
@@ -315,7 +317,10 @@ namespace SytaNia.Activities
 			{
 				LogService.Log(LogLevel.Information, "WebView: Inside - OnReceivedError");
 				LogService.Log(LogLevel.Warning, "OnReceivedError: Error Message Request: " + request.Url.ToString() + ", Error Code: " + error.ErrorCode.ToString() + ", Error Description: " + error.Description);
-				onWebPageLoadFailed(request.Url.ToString(), error.ErrorCode.ToString(), error.Description);
+				if (request.IsForMainFrame)
+				{
+					onWebPageLoadFailed(request.Url.ToString(), error.ErrorCode.ToString(), error.Description);
+				}
 				base.OnReceivedError(view, request, error);
 			}
 
@@ -332,6 +337,7 @@ namespace SytaNia.Activities
 		{
 			public override bool OnJsBeforeUnload(WebView view, string url, string message, JsResult result)
 			{
+				result.Confirm();
 				return true;
 			}
 
@@ -350,7 +356,7 @@ namespace SytaNia.Activities
             private PrinterUtils printerUtils;
             private LogService logService;
 
-            public ManualResetEvent pisResponseReceived;
+            public ManualResetEvent pisResponseReceived = new ManualResetEvent(false);
             public TransactionResponse pisResponse;
 
             public MyJSInterface(Context context, WebView webView)
@@ -999,7 +1005,7 @@ namespace SytaNia.Activities
                     System.IO.Stream raw = Android.App.Application.Context.Assets.Open(name);
                     if (raw != null)
                     {
-                        using (System.IO.StreamReader sr = new System.IO.StreamReader((Android.App.Application.Context.Assets.Open(name))))
+                        using (System.IO.StreamReader sr = new System.IO.StreamReader(raw))
                         {
                             using (var ms = new System.IO.MemoryStream())
                             {

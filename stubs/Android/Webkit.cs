@@ -1,6 +1,6 @@
-// Stand-in for Mono.Android (Android.Webkit): the WebView keeps its settings, its client, its bridge
+// Stand-in for Mono.Android (Android.Webkit): the WebView keeps its settings, its clients, its bridge
 // objects and, in order, the pages it was told to load and the scripts it was told to run. The page
-// and the network are outside the phone: their events come by calling the kept WebViewClient.
+// and the network are outside the phone: their events come by calling the kept clients.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -68,6 +68,8 @@ namespace Android.Webkit
 
         internal WebViewClient Client { get; private set; }
 
+        internal WebChromeClient ChromeClient { get; private set; }
+
         public static void SetWebContentsDebuggingEnabled(bool enabled)
         {
         }
@@ -79,6 +81,7 @@ namespace Android.Webkit
 
         public void SetWebChromeClient(WebChromeClient client)
         {
+            ChromeClient = client;
         }
 
         public void ClearCache(bool includeDiskFiles)
@@ -158,9 +161,15 @@ namespace Android.Webkit
         }
     }
 
-    /// <summary>The answer to a page's script dialog; the host makes one.</summary>
+    /// <summary>The answer to a page's script dialog; the host makes one and reads Confirmed.</summary>
     public class JsResult : Java.Lang.Object
     {
+        public bool Confirmed { get; private set; }
+
+        public void Confirm()
+        {
+            Confirmed = true;
+        }
     }
 
     /// <summary>
@@ -212,6 +221,8 @@ namespace Android.Webkit
     public interface IWebResourceRequest
     {
         Android.Net.Uri Url { get; }
+
+        bool IsForMainFrame { get; }
     }
 
     public class WebResourceError : Java.Lang.Object

@@ -127,6 +127,16 @@ namespace SytaNia.Tests
         }
 
         [Fact]
+        public void LeavingThePage_BeforeUnloadIsConfirmed()
+        {
+            var web = Web(Launch());
+            var result = new JsResult();
+
+            Assert.True(Phone.Web(web).ChromeClient.OnJsBeforeUnload(web, Url, "Leave this page?", result));
+            Assert.True(result.Confirmed);
+        }
+
+        [Fact]
         public void Login_FourthChallengeIsCancelled()
         {
             var screen = Launch();
@@ -160,6 +170,10 @@ namespace SytaNia.Tests
         {
             var screen = Launch();
             var web = Web(screen);
+
+            Phone.Web(web).Client.OnReceivedError(web, new PageRequest(Url + "/favicon.ico", isForMainFrame: false), new WebResourceError(ClientError.Connect, "refused"));
+            Assert.Equal(ViewStates.Visible, web.Visibility);
+            Assert.Equal(ViewStates.Gone, View(screen, Resource.Id.url_failed_layout).Visibility);
 
             Phone.Web(web).Client.OnReceivedError(web, new PageRequest(Url), new WebResourceError(ClientError.HostLookup, "net::ERR_NAME_NOT_RESOLVED"));
 

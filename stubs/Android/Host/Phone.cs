@@ -547,6 +547,7 @@ namespace Android.Host
                 BridgeNames = view.Bridges.Keys.ToList();
             }
             Client = view.Client;
+            ChromeClient = view.ChromeClient;
         }
 
         public IReadOnlyList<WebEntry> Entries { get; }
@@ -558,16 +559,21 @@ namespace Android.Host
         public IReadOnlyList<string> BridgeNames { get; }
 
         public WebViewClient Client { get; }
+
+        public WebChromeClient ChromeClient { get; }
     }
 
-    /// <summary>A page request as the WebView reports it with a load error.</summary>
+    /// <summary>A request of the page, or of one of its resources, as the WebView reports it with a load error.</summary>
     public sealed class PageRequest : IWebResourceRequest
     {
-        public PageRequest(string url)
+        public PageRequest(string url, bool isForMainFrame = true)
         {
             Url = Android.Net.Uri.Parse(url);
+            IsForMainFrame = isForMainFrame;
         }
 
         public Android.Net.Uri Url { get; }
+
+        public bool IsForMainFrame { get; }
     }
 }
