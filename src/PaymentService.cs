@@ -379,19 +379,26 @@ namespace SytaNia
         }
 
         /// <summary>
-        /// async void: callers cannot await completion, and an exception thrown by PowerOff is not
-        /// delivered to the caller.
+        /// async void: callers cannot await completion, so an exception thrown by PowerOff is
+        /// logged here and not delivered to the caller.
         /// </summary>
         public async void StopBarcodeScanner()
         {
-            await Task.Run(() =>
+            try
             {
-                var scanner = GetBarcodeScanner();
-                if (scanner != null)
+                await Task.Run(() =>
                 {
-                    scanner.PowerOff();
-                }
-            });
+                    var scanner = GetBarcodeScanner();
+                    if (scanner != null)
+                    {
+                        scanner.PowerOff();
+                    }
+                });
+            }
+            catch (Exception e)
+            {
+                LogService.Log(LogLevel.Error, "PaymentService.StopBarcodeScanner() failed: \n " + e.Message);
+            }
         }
 
         private void BarcodeScannerOnBarcodeRead(string code, BarcodeType type)
@@ -466,9 +473,9 @@ namespace SytaNia
             catch (Exception e)
             {
                 LogService.Log(LogLevel.Error, "PaymentService.PurchaseAsync() - PurchaseAsync failed: \n " + e.Message);
-                // A purchase failure becomes a failed response rather than null, and
-                // FinishSessionAsync is skipped on this path.
-                return new TransactionResponse
+                // A purchase failure becomes a failed response rather than null; the session is
+                // still finished below.
+                response = new TransactionResponse
                 {
                     AuthorizationStatus = AuthorizationStatus.Failed,
                     EftMessage = e?.Message ?? "No response received from PED",
@@ -579,7 +586,7 @@ namespace SytaNia
                 }
 
                 LogService.Log(LogLevel.Error, "PaymentService.VoidAsync() - VoidAsync failed: \n " + e.Message);
-                return null;
+                response = null;
             }
 
             try
@@ -620,7 +627,7 @@ namespace SytaNia
             RefundRequest refundRequest = new RefundRequest
             {
                 AmountBreakdown = converted,
-                TransactionId = "123456"
+                TransactionId = clientId
             };
 
             TransactionResponse response = null;
@@ -667,7 +674,7 @@ namespace SytaNia
                 LogService.Log(LogLevel.Error, "PaymentService.RefundAsync() - RefundAsync failed: \n " + e.Message);
                 // Unlike a purchase, a failed refund returns null, which ConvertResponse passes on
                 // as a null result.
-                return null;
+                response = null;
             }
 
             try
@@ -726,6 +733,15 @@ namespace SytaNia
                 catch (Exception e)
                 {
                     LogService.Log(LogLevel.Error, "PaymentService.GetLastTransactionAsync() - GetTransactionAsync failed: \n " + e.Message);
+                }
+
+                try
+                {
+                    await ((IPED)eft).FinishSessionAsync();
+                }
+                catch (Exception e)
+                {
+                    LogService.Log(LogLevel.Error, "PaymentService.GetLastTransactionAsync() - FinishSessionAsync failed: \n " + e.Message);
                 }
                 // The handler is detached here so repeated lookups do not stack duplicate progress
                 // callbacks.

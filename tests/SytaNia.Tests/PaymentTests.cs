@@ -78,12 +78,15 @@ namespace SytaNia.Tests
             Assert.Equal("Approved", (string)voided["AuthorizationStatus"]);
             Assert.Equal(12.50m, (decimal)voided["AmountBreakdown"]["TotalAmount"]);
 
-            Assert.Equal("Approved", (string)Call(web, "Refund", "dev", Amounts, 1, "client-4", "", "")["AuthorizationStatus"]);
+            var refund = Call(web, "Refund", "dev", Amounts, 1, "client-4", "", "");
+            Assert.Equal("Approved", (string)refund["AuthorizationStatus"]);
+            Assert.Equal("client-4", (string)refund["ClientId"]);
             var credit = Call(web, "Request", "dev", "{\"RequestType\":2,\"TenderType\":1,\"AmountBreakdown\":" + Amounts + "}", "client-5", "");
             Assert.Equal("Approved", (string)credit["AuthorizationStatus"]);
 
             var last = Call(web, "GetLastTransaction", "dev");
             Assert.Equal((string)credit["TransactionId"], (string)last["TransactionId"]);
+            Assert.False(AltaPayTerminal.Last.SessionOpen);
 
             await Phone.CallBridge(web, "SytaNia", "Cancel");
             Assert.True(AltaPayTerminal.Last.CancelRequested);

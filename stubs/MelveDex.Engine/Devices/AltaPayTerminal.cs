@@ -8,6 +8,7 @@
 //   ScanBarcode(code, type)         a code scanned on the terminal's reader; it is reported to the
 //                                   app (and true returned) only while the reader is powered on.
 //   CancelRequested                 set by CancelAsync, cleared when the next transaction starts.
+//   SessionOpen                     set by StartSessionAsync, cleared by FinishSessionAsync.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -60,6 +61,8 @@ namespace MelveDex.Engine.Devices
         public static AltaPayTerminal Last { get; private set; }
 
         public bool CancelRequested { get; private set; }
+
+        public bool SessionOpen { get; private set; }
 
         public bool ScanBarcode(string code, BarcodeType type = BarcodeType.Standard)
         {
@@ -137,12 +140,14 @@ namespace MelveDex.Engine.Devices
         {
             RequireConnection();
             Log("Session " + sessionId + " started");
+            SessionOpen = true;
             return Task.CompletedTask;
         }
 
         public Task FinishSessionAsync()
         {
             Log("Session finished");
+            SessionOpen = false;
             return Task.CompletedTask;
         }
 
