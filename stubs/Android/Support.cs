@@ -129,8 +129,11 @@ namespace Android.Support.V7.Widget
     /// <summary>A list: its adapter's rows are created and bound, one holder per item, when the data changes.</summary>
     public class RecyclerView : ViewGroup
     {
+        public const int NoPosition = -1;
+
         private Adapter adapter;
         private readonly object bindLock = new object();
+        private readonly List<ViewHolder> holders = new List<ViewHolder>();
 
         public RecyclerView(Context context) : base(context)
         {
@@ -164,6 +167,9 @@ namespace Android.Support.V7.Widget
         {
             lock (bindLock)
             {
+                // The rows bound to the old data are gone: their holders have no position any more.
+                holders.ForEach(old => old.AdapterPosition = NoPosition);
+                holders.Clear();
                 RemoveAllViews();
                 if (adapter == null)
                 {
@@ -174,6 +180,7 @@ namespace Android.Support.V7.Widget
                     var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
                     holder.AdapterPosition = i;
                     adapter.OnBindViewHolder(holder, i);
+                    holders.Add(holder);
                     AddView(holder.ItemView);
                 }
             }
@@ -209,7 +216,7 @@ namespace Android.Support.V7.Widget
 
             public View ItemView { get; }
 
-            public int AdapterPosition { get; internal set; } = -1;
+            public int AdapterPosition { get; internal set; } = NoPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object

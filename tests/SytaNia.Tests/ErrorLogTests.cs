@@ -167,7 +167,7 @@ namespace SytaNia.Tests
         }
 
         [Fact]
-        public void TappingAnEntry_ShowsItsTimeAsTitle_AndMessageWithStackTrace()
+        public void TappingAnEntry_ShowsItsTimeAsTitle_AndMessageWithStackTrace_ARowOfTheOldListDoesNothing()
         {
             Seed();
             Open();
@@ -181,10 +181,15 @@ namespace SytaNia.Tests
             Assert.Equal("payment error" + NL + NL + stack, dialog.Message);
             dialog.Click("OK");
             Assert.Empty(Phone.Dialogs);
+
+            Phone.SelectMenuItem(Resource.Id.loglevel);
+            Phone.PopupMenus.Single().Click("Error");
+            row.PerformClick();
+            Assert.Empty(Phone.Dialogs);
         }
 
         [Fact]
-        public void NoLogTable_ShowsTheLogErrorDialog_AndTheScreenStays()
+        public void NoLogTable_ShowsTheLogErrorDialog_AndTheScreenStays_SendLogMailsAnEmptyFile()
         {
             AppHost.Boot();
             Open();
@@ -201,6 +206,10 @@ namespace SytaNia.Tests
             Assert.All(Pages(), rows => Assert.Empty(rows));
             Phone.SelectMenuItem(Resource.Id.loglevel);
             Assert.Equal(new[] { "Error", "Warning", "Info" }, Assert.Single(Phone.PopupMenus).Titles);
+
+            SelectTab(0);
+            Phone.SelectMenuItem(Resource.Id.menu_send_log_text);
+            Assert.Equal("", File.ReadAllText(FileOf(SentMail())));
         }
 
         [Theory]

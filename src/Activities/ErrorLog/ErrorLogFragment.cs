@@ -191,7 +191,8 @@ namespace SytaNia.Activities.ErrorLog
 
         /// <summary>
         /// Writes the currently loaded entries, already filtered by level and type, as plain text;
-        /// each entry is timestamp, message, stack trace if any, then a dashed separator.
+        /// each entry is timestamp, message, stack trace if any, then a dashed separator. With no
+        /// entries loaded yet, the file is empty.
         /// </summary>
         private void SaveTextLogs()
         {
@@ -215,7 +216,7 @@ namespace SytaNia.Activities.ErrorLog
             using (var streamWriter = new StreamWriter(filename, append: true))
             {
                 StringBuilder builder = new StringBuilder();
-                foreach (MelriVik.Omni.Domain.DataModel.Base.Log.Log log in logs)
+                foreach (MelriVik.Omni.Domain.DataModel.Base.Log.Log log in logs ?? new List<MelriVik.Omni.Domain.DataModel.Base.Log.Log>())
                 {
                     builder.Append(log.TimeStamp.ToString("F") + System.Environment.NewLine + log.Message + System.Environment.NewLine + System.Environment.NewLine);
                     if (!string.IsNullOrEmpty(log.Stacktrace))

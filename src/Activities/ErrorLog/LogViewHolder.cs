@@ -27,9 +27,12 @@ namespace SytaNia.Activities.ErrorLog
 
         public void OnClick(View v)
         {
-            // AdapterPosition can be NO_POSITION (-1) while the layout is updating, which the
-            // adapter's handler does not check before indexing.
-            itemClicked(AdapterPosition);
+            // AdapterPosition is NO_POSITION (-1) while the layout is updating; such a click is
+            // dropped, as the adapter's handler indexes its entries with the position.
+            if (AdapterPosition != RecyclerView.NoPosition)
+            {
+                itemClicked(AdapterPosition);
+            }
         }
     }
 }
