@@ -186,7 +186,7 @@ namespace SytaNia.Tests
             var error = Phone.Dialogs.Single();
             Assert.Equal(settings.GetString(Resource.String.configErrorSelected), error.Message);
             error.Click("OK");
-            Assert.Equal("Config found", LastDialog().Title);
+            Assert.Equal(string.Format(settings.GetString(Resource.String.configMissingMessage), StorageFolder), LastDialog().Message);
         }
 
         // Job: import through the picker when the storage folder holds no config.
@@ -217,11 +217,11 @@ namespace SytaNia.Tests
             Assert.Equal("10.1.2.3", ProviderValue("AltaPay", SettingType.IpAddress));
         }
 
-        // Job: permissions. Export and import both ask for the three; a full grant goes on to import.
+        // Job: permissions. Export and import both ask for the three; a full grant goes on with the one asked.
         [Theory]
         [InlineData(Resource.Id.settings_export)]
         [InlineData(Resource.Id.settings_import)]
-        public void MissingPermissionsAreAskedFor_AFullGrantGoesOnToImport(int menuItem)
+        public void MissingPermissionsAreAskedFor_AFullGrantGoesOnWithTheMenuAction(int menuItem)
         {
             OpenSettings(grant: false);
             PutInStorageFolder(FullConfig);
@@ -233,7 +233,15 @@ namespace SytaNia.Tests
             Assert.Empty(Phone.SentIntents);
 
             Phone.AnswerPermissions(Permission.Granted, Permission.Granted, Permission.Granted);
-            Assert.Equal("Config found", LastDialog().Title);
+            if (menuItem == Resource.Id.settings_export)
+            {
+                Assert.Empty(Phone.Dialogs);
+                Assert.Equal(Intent.ActionChooser, Phone.SentIntents.Single().Intent.Action);
+            }
+            else
+            {
+                Assert.Equal("Config found", LastDialog().Title);
+            }
         }
 
         // A denial explains, or (never ask again) offers the app's details page.

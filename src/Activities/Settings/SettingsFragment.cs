@@ -36,6 +36,11 @@ namespace SytaNia.Activities.Settings
         /// </summary>
         public const int PickFileResultCode = 0;
 
+        /// <summary>
+        /// Request code for the permission prompt that export asks for; import's prompt uses 0.
+        /// </summary>
+        private const int ExportPermissionRequestCode = 1;
+
         private ViewPager viewpager;
         private Android.Support.Design.Widget.TabLayout tabLayout;
         private SettingsPagerAdapter adapter;
@@ -97,7 +102,7 @@ namespace SytaNia.Activities.Settings
                         break;
                     }
                 case Resource.Id.settings_export:
-                    if (CheckPermissions())
+                    if (CheckPermissions(ExportPermissionRequestCode))
                     {
                         ExportConfig();
                     }
@@ -142,16 +147,14 @@ namespace SytaNia.Activities.Settings
                     {
                         using (StreamReader sr = new StreamReader(file))
                         {
-                            // This is set before parsing, so a file that fails to deserialize
-                            // still counts as found. ProcessConfig then runs with whatever earlier
-                            // files supplied, or with SettingsConfig defaults.
-                            configFound = true;
-
                             try
                             {
                                 XmlSerializer serializer = new XmlSerializer(typeof(SettingsConfig));
                                 var newConfig = (SettingsConfig)serializer.Deserialize(sr);
                                 SelectFromConfig(config, newConfig);
+                                // Set only after parsing, so a file that fails to deserialize does
+                                // not count as found.
+                                configFound = true;
                             }
                             catch (Exception e)
                             {
@@ -421,7 +424,8 @@ namespace SytaNia.Activities.Settings
 
         /// <summary>
         /// Handles the file chosen in the picker that LoadConfig opened. A cancelled pick, or any
-        /// other request code, only reaches the base call.
+        /// other request code, only reaches the base call; a file that is no config ends at its
+        /// error dialog.
         /// </summary>
         public override async void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
@@ -443,6 +447,7 @@ namespace SytaNia.Activities.Settings
                         configString += line;
                     }
                 }
+                pfd.Close();
 
                 // check if file is valid
                 try
@@ -459,6 +464,7 @@ namespace SytaNia.Activities.Settings
                     var dialog = new AsyncDialog(Activity);
                     dialog.SetMessage(Resource.String.configErrorSelected);
                     await dialog.Show();
+                    return;
                 }
 
 
@@ -470,10 +476,10 @@ namespace SytaNia.Activities.Settings
 
         /// <summary>
         /// Returns true only when camera, read and write storage are all granted. Otherwise it asks
-        /// for all three with request code 0 and returns false; the menu action is not retried with
-        /// that false.
+        /// for all three with the given request code and returns false; the menu action then runs
+        /// from OnRequestPermissionsResult after a full grant.
         /// </summary>
-        public bool CheckPermissions()
+        public bool CheckPermissions(int requestCode = 0)
         {
             if ((ContextCompat.CheckSelfPermission(Activity, Manifest.Permission.Camera) != Permission.Granted)
                 || (ContextCompat.CheckSelfPermission(Activity, Manifest.Permission.ReadExternalStorage) != Permission.Granted)
@@ -484,7 +490,7 @@ namespace SytaNia.Activities.Settings
                     Manifest.Permission.ReadExternalStorage,
                     Manifest.Permission.WriteExternalStorage
                 },
-                    0);
+                    requestCode);
                 return false;
             }
             else
@@ -494,9 +500,8 @@ namespace SytaNia.Activities.Settings
         }
 
         /// <summary>
-        /// Only a request code 0 prompt from CheckPermissions reaches this in practice, but the
-        /// code is not checked. After a full grant it always runs LoadConfig, even when the prompt
-        /// came from Export.
+        /// Only the prompts of CheckPermissions reach this in practice. After a full grant it runs
+        /// the export when the prompt came from Export, else LoadConfig.
         /// </summary>
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
@@ -551,9 +556,16 @@ namespace SytaNia.Activities.Settings
                 }
             }
 
-            if (CheckPermissions())
+            if (CheckPermissions(requestCode))
             {
-                LoadConfig(true);
+                if (requestCode == ExportPermissionRequestCode)
+                {
+                    ExportConfig();
+                }
+                else
+                {
+                    LoadConfig(true);
+                }
             }
 
         }
