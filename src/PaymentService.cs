@@ -648,7 +648,7 @@ namespace SytaNia
             return response;
         }
 
-        private async Task<TransactionResponse> HandlePedRefundRequest(IPED ped, RefundRequest purchaseRequest)
+        private async Task<TransactionResponse> HandlePedRefundRequest(IPED ped, RefundRequest refundRequest)
         {
             try
             {
@@ -662,7 +662,7 @@ namespace SytaNia
             TransactionResponse response;
             try
             {
-                response = await ped.RefundAsync(purchaseRequest);
+                response = await ped.RefundAsync(refundRequest);
             }
             catch (Exception e)
             {
@@ -751,14 +751,14 @@ namespace SytaNia
             {
                 if (eft is IPIS pis)
                 {
-                    HandlePisGetLastTransactionAsync(pis);
+                    HandlePisGetLastTransactionRequest(pis);
                 }
             }
 
             return response;
         }
 
-        private void HandlePisGetLastTransactionAsync(IPIS pis)
+        private void HandlePisGetLastTransactionRequest(IPIS pis)
         {
             Intent intent = (Intent)pis.GetLastTransaction(
                 Application.Context.PackageName,

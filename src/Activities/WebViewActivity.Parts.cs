@@ -30,7 +30,7 @@ namespace SytaNia.Activities
             /// unless OnPageFinished has cleared timeout by then. The failure is posted to the UI
             /// thread, which owns the views it changes.
             /// </summary>
-            private void DoStuff(Action onTimeout)
+            private void WaitForPageLoadTimeout(Action onTimeout)
             {
                 Java.Lang.Thread.Sleep(8000);
                 if (timeout)

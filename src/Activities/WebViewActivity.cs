@@ -249,7 +249,7 @@ namespace SytaNia.Activities
 			{
 				LogService.Log(LogLevel.Information, "WebView: Inside - OnPageStarted");
 				LogService.Log(LogLevel.Information, String.Format("OnPageStart: Certificate: {0}", view.Certificate));
-				var t = new Java.Lang.Thread(new Java.Lang.Runnable(() => DoStuff(() => onWebPageLoadFailed(url, "", "You Timed Out after 8 seconds"))));
+				var t = new Java.Lang.Thread(new Java.Lang.Runnable(() => WaitForPageLoadTimeout(() => onWebPageLoadFailed(url, "", "You Timed Out after 8 seconds"))));
 				t.Start();
 				base.OnPageStarted(view, url, favicon);
 			}

@@ -12,12 +12,12 @@ namespace SytaNia.Activities.Base
             base.OnCreate(savedInstanceState);
             // Copying the incoming intent carries the provider's return link and extras over to
             // the web view screen.
-            var intentTwo = new Intent(Intent);
-            intentTwo.SetClass(this, typeof(WebViewActivity));
+            var webViewIntent = new Intent(Intent);
+            webViewIntent.SetClass(this, typeof(WebViewActivity));
             // ClearTop with SingleTop reuses an open web view screen and closes screens above it.
-            intentTwo.AddFlags(ActivityFlags.ClearTop);
-            intentTwo.AddFlags(ActivityFlags.SingleTop);
-            StartActivity(intentTwo);
+            webViewIntent.AddFlags(ActivityFlags.ClearTop);
+            webViewIntent.AddFlags(ActivityFlags.SingleTop);
+            StartActivity(webViewIntent);
             // Finishing keeps this screen off the back stack.
             Finish();
         }

@@ -34,7 +34,7 @@ namespace SytaNia.Activities.ErrorLog
         private LogType logType;
         private LogService logService;
         private ErrorLogAdapter adapter;
-        private RecyclerView itemLookupRecyclerView;
+        private RecyclerView logRecyclerView;
 
         public static ErrorLogFragment NewInstance() => new ErrorLogFragment();
 
@@ -56,12 +56,12 @@ namespace SytaNia.Activities.ErrorLog
             // offered.
             HasOptionsMenu = true;
             View root = ViewUtils.Inflate(inflater, Resource.Layout.LogFragmentLayout, null);
-            itemLookupRecyclerView = root.FindViewById<RecyclerView>(Resource.Id.recycler_view);
-            itemLookupRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity));
-            itemLookupRecyclerView.HasFixedSize = true;
-            itemLookupRecyclerView.AddItemDecoration(new DefaultItemDecoration(Activity));
+            logRecyclerView = root.FindViewById<RecyclerView>(Resource.Id.recycler_view);
+            logRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity));
+            logRecyclerView.HasFixedSize = true;
+            logRecyclerView.AddItemDecoration(new DefaultItemDecoration(Activity));
             adapter = new ErrorLogAdapter(ItemClicked);
-            itemLookupRecyclerView.SetAdapter(adapter);
+            logRecyclerView.SetAdapter(adapter);
 
             LoadLogs();
 
