@@ -439,9 +439,8 @@ namespace SytaNia
             if (eft is IPED)
             {
                 (eft as IPED).ProgressUpdate += ProgressUpdateReceived;
-                var tr = await HandlePedPurchaseRequest(eft as IPED, purchaseRequest);
+                response = await HandlePedPurchaseRequest(eft as IPED, purchaseRequest);
                 (eft as IPED).ProgressUpdate -= ProgressUpdateReceived;
-                response = tr;
             }
             else if (eft is IPIS)
             {
@@ -458,7 +457,7 @@ namespace SytaNia
         {
             try
             {
-                await ((IPED)ped).StartSessionAsync("123456");
+                await ped.StartSessionAsync("123456");
             }
             catch (Exception e)
             {
@@ -488,7 +487,7 @@ namespace SytaNia
 
             try
             {
-                await ((IPED)ped).FinishSessionAsync();
+                await ped.FinishSessionAsync();
             }
             catch (Exception e)
             {
@@ -564,7 +563,7 @@ namespace SytaNia
         {
             try
             {
-                await ((IPED)ped).StartSessionAsync(Guid.NewGuid().ToString());
+                await ped.StartSessionAsync(Guid.NewGuid().ToString());
             }
             catch (Exception e)
             {
@@ -591,7 +590,7 @@ namespace SytaNia
 
             try
             {
-                await ((IPED)ped).FinishSessionAsync();
+                await ped.FinishSessionAsync();
             }
             catch (Exception e)
             {
@@ -636,9 +635,8 @@ namespace SytaNia
             if (eft is IPED)
             {
                 (eft as IPED).ProgressUpdate += ProgressUpdateReceived;
-                var tr = await HandlePedRefundRequest(eft as IPED, refundRequest);
+                response = await HandlePedRefundRequest(eft as IPED, refundRequest);
                 (eft as IPED).ProgressUpdate -= ProgressUpdateReceived;
-                response = tr;
             }
             else if (eft is IPIS)
             {
@@ -652,7 +650,7 @@ namespace SytaNia
         {
             try
             {
-                await ((IPED)ped).StartSessionAsync(Guid.NewGuid().ToString());
+                await ped.StartSessionAsync(Guid.NewGuid().ToString());
             }
             catch (Exception e)
             {
@@ -679,7 +677,7 @@ namespace SytaNia
 
             try
             {
-                await ((IPED)ped).FinishSessionAsync();
+                await ped.FinishSessionAsync();
             }
             catch (Exception e)
             {
@@ -717,7 +715,7 @@ namespace SytaNia
                 ped.ProgressUpdate += ProgressUpdateReceived;
                 try
                 {
-                    await ((IPED)eft).StartSessionAsync(Guid.NewGuid().ToString());
+                    await ped.StartSessionAsync(Guid.NewGuid().ToString());
                 }
                 catch (Exception e)
                 {
@@ -728,7 +726,7 @@ namespace SytaNia
                 {
                     // An empty id is passed to request the most recent transaction. A failure here
                     // is logged and returns null.
-                    response = await ((IPED)eft).GetTransactionAsync("");
+                    response = await ped.GetTransactionAsync("");
                 }
                 catch (Exception e)
                 {
@@ -737,7 +735,7 @@ namespace SytaNia
 
                 try
                 {
-                    await ((IPED)eft).FinishSessionAsync();
+                    await ped.FinishSessionAsync();
                 }
                 catch (Exception e)
                 {
@@ -790,7 +788,7 @@ namespace SytaNia
         {
             try
             {
-                await ((IPED)ped).CancelAsync();
+                await ped.CancelAsync();
             }
             catch (Exception e)
             {
