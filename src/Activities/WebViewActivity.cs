@@ -56,7 +56,7 @@ namespace SytaNia.Activities
 			// Remove All Cookies from Prev Session if Diff Server
 			if (PreferenceUtils.GetBool(this, "SettingsOpened", false))
 			{
-				if ((int)Android.OS.Build.VERSION.SdkInt >= 22)
+				if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.LollipopMr1)
 				{
 					Android.Webkit.CookieManager.Instance.RemoveAllCookies(null);
 					Android.Webkit.CookieManager.Instance.Flush();
@@ -291,7 +291,7 @@ namespace SytaNia.Activities
 				string userLoggedInJS = "javascript:window.inAppShell = true;";
 				string userLoggedInJS2 = "javascript:window.userLoggedIn = 'User';";
 						
-				if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+				if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
 				{
 					LogService.Log(LogLevel.Information, "OnPageFinished: >= Kitkat");
 					view.EvaluateJavascript(userLoggedInJS, new MyJSInterface(view.Context, view));
@@ -354,7 +354,6 @@ namespace SytaNia.Activities
             private readonly WebView webView;
             private static SemaphoreSlim printSemaphoreSlim = new SemaphoreSlim(1, 1);
             private PrinterUtils printerUtils;
-            private LogService logService;
 
             public ManualResetEvent pisResponseReceived = new ManualResetEvent(false);
             public TransactionResponse pisResponse;
@@ -415,8 +414,7 @@ namespace SytaNia.Activities
                     Java.Lang.Thread.Sleep(100);
                 }
 
-                var jsonResponse = JsonConvert.SerializeObject(new Domain.DataModel.AppShell.PrinterResponse(printResult.PrintSuccess, printResult.Message));
-                return jsonResponse;
+                return JsonConvert.SerializeObject(new Domain.DataModel.AppShell.PrinterResponse(printResult.PrintSuccess, printResult.Message));
             }
 
             [Java.Interop.Export] // Export to Javascript.
@@ -443,8 +441,7 @@ namespace SytaNia.Activities
                         ScanDataLabel = result.Text
                     };
 
-                    var res = JsonConvert.SerializeObject(response);
-                    return res;
+                    return JsonConvert.SerializeObject(response);
                 }
 
                 return "";
@@ -487,8 +484,7 @@ namespace SytaNia.Activities
                 LogService.Log(LogLevel.Information, "Purchase: " + amountBreakdownJson);
 
                 var paymentService = PaymentService.GetPaymentService(context);
-                TransactionResponse response = null;
-                response = paymentService.PurchaseSync(amountBreakdownJson, clientId);
+                TransactionResponse response = paymentService.PurchaseSync(amountBreakdownJson, clientId);
 
                 if (response == null)
                 {
@@ -507,8 +503,7 @@ namespace SytaNia.Activities
                     }
                 }
 
-                var jsonResponse = JsonConvert.SerializeObject(paymentService.ConvertResponse(response));
-                return jsonResponse;
+                return JsonConvert.SerializeObject(paymentService.ConvertResponse(response));
             }
 
             [Java.Interop.Export] // Export to Javascript.
@@ -517,8 +512,7 @@ namespace SytaNia.Activities
             {
                 LogService.Log(LogLevel.Information, "Void - amountBreakdown: " + amountBreakdownJson + ", transactionId: " + transactionId + ", tenderType: " + tenderType);
                 var paymentService = PaymentService.GetPaymentService(context);
-                TransactionResponse response = null;
-                response = paymentService.VoidSync(deviceID, amountBreakdownJson, tenderType, clientId, transactionId);
+                TransactionResponse response = paymentService.VoidSync(deviceID, amountBreakdownJson, tenderType, clientId, transactionId);
 
                 if (response == null)
                 {
@@ -545,8 +539,7 @@ namespace SytaNia.Activities
             {
                 LogService.Log(LogLevel.Information, "Refund - amountBreakdown: " + amountBreakdownJson + ", transactionId: " + transactionId);
                 var paymentService = PaymentService.GetPaymentService(context);
-                TransactionResponse response = null;
-                response = paymentService.RefundSync(deviceID, amountBreakdownJson, tenderType, clientId, transactionId);
+                TransactionResponse response = paymentService.RefundSync(deviceID, amountBreakdownJson, tenderType, clientId, transactionId);
 
                 if (response == null)
                 {
@@ -573,8 +566,7 @@ namespace SytaNia.Activities
             {
                 LogService.Log(LogLevel.Information, "GetLastTransaction");
                 var paymentService = PaymentService.GetPaymentService(context);
-                TransactionResponse response = null;
-                response = paymentService.GetLastTransactionSync();
+                TransactionResponse response = paymentService.GetLastTransactionSync();
 
                 if (response == null)
                 {
@@ -877,7 +869,7 @@ namespace SytaNia.Activities
 			{
 				if (calledFromVolumeButton || !paymentService.GetBarcodeScanner().OverrideScanEvent())
 				{
-					bool result = await paymentService.StartBarcodeScanner();
+					await paymentService.StartBarcodeScanner();
 					LogService.Log(LogLevel.Information, "StartBarcodeScanner: Success");
 				}
 			}

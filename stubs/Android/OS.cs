@@ -42,6 +42,8 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
+        Kitkat = 19,
+        LollipopMr1 = 22,
         P = 28
     }
 
