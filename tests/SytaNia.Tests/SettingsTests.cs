@@ -49,7 +49,7 @@ namespace SytaNia.Tests
 
         private static string[] Tabs(TabLayout tabs) => Enumerable.Range(0, tabs.TabCount).Select(i => tabs.GetTabAt(i).Text).ToArray();
 
-        // Job: open and navigate.
+        // Open and navigate.
         [Fact]
         public void OpensWithTwoTabs_ErrorLogItemOpensTheLog_BackCloses()
         {
@@ -65,7 +65,7 @@ namespace SytaNia.Tests
             Assert.DoesNotContain(Phone.Activities, a => a is SettingsActivity);
         }
 
-        // Job: export, with a provider (its non-sensitive settings) and without one.
+        // Export, with a provider (its non-sensitive settings) and without one.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -111,7 +111,7 @@ namespace SytaNia.Tests
             Assert.Equal(Path.GetFullPath(path), Path.GetFullPath(Path.Combine(Phone.DeviceFolder, uri.Path.TrimStart('/'))));
         }
 
-        // Job: import from the storage folder; accept stores everything and restarts the screen.
+        // Import from the storage folder; accept stores everything and restarts the screen.
         [Fact]
         public void ImportFromStorageFolder_ConfirmedStoresTheConfigAndRestarts()
         {
@@ -189,7 +189,7 @@ namespace SytaNia.Tests
             Assert.Equal(string.Format(settings.GetString(Resource.String.configMissingMessage), StorageFolder), LastDialog().Message);
         }
 
-        // Job: import through the picker when the storage folder holds no config.
+        // Import through the picker when the storage folder holds no config.
         [Fact]
         public void ImportThroughThePicker_PickedFileGoesToTheConfirmation()
         {
@@ -217,7 +217,7 @@ namespace SytaNia.Tests
             Assert.Equal("10.1.2.3", ProviderValue("AltaPay", SettingType.IpAddress));
         }
 
-        // Job: permissions. Export and import both ask for the three; a full grant goes on with the one asked.
+        // Permissions. Export and import both ask for the three; a full grant goes on with the one asked.
         [Theory]
         [InlineData(Resource.Id.settings_export)]
         [InlineData(Resource.Id.settings_import)]
