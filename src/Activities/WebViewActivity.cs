@@ -369,7 +369,7 @@ namespace SytaNia.Activities
             [JavascriptInterface] // Called from Web page
             public void ProcessHtml(string html)
             {
-                if (html.Contains("ms-nav-auth-credentialtable-textboxholder") && html.Contains("ms-nav-auth-credentialtable-textboxholder"))
+                if (html.Contains("ms-nav-auth-credentialtable-textboxholder"))
                 {
                     string userName = PreferenceUtils.GetString(context, "User", "posuser");
                     string password = PreferenceUtils.GetString(context, "Password", "PASSWORD_PLACEHOLDER");
